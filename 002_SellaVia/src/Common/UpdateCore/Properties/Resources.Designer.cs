@@ -1,0 +1,40 @@
+namespace SellaVia.Common.UpdateCore.Properties
+{
+    [global:: System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0"), global:: System.Diagnostics.DebuggerNonUserCodeAttribute(), global:: System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources
+    {
+        private static global:: System.Resources.ResourceManager resourceMan;
+
+        internal Resources()
+        {
+        }
+
+        [global:: System.ComponentModel.EditorBrowsableAttribute(global:: System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global:: System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if ((resourceMan == null))
+                {
+                    global:: System.Resources.ResourceManager temp = new System.Resources.ResourceManager("SellaVia.Common.UpdateCore.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        private static global:: System.Globalization.CultureInfo resourceCulture;
+        [global:: System.ComponentModel.EditorBrowsableAttribute(global:: System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global:: System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using SellaVia.GDISkin.Helper;
+
+namespace SellaVia.Cszs.Business.CheckSystem
+{
+    public class DriverCheckBussiness
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using SellaVia.Cszs.Mode.UserLogin;
+
+namespace SellaVia.Cszs.Business.HomePage
+{
+    public class HomePageManagerBussiness
+    {
+        public HomePageManagerBussiness()
+        {
+
+        }
+
+
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using SellaVia.CommonPluginCore.Core;
+using SellaVia.CommonPluginCore.Event;
+using SellaVia.Cszs.SdkCore.Event;
+using SellaVia.NetSocket.Util.DownMode;
+using Appccelerate.EventBroker;
+using Appccelerate.EventBroker.Handlers;
+
+namespace SellaVia.Cszs.SdkCore.PubSubEvent
+{
+    /// <summary>
+    /// 请求重新下载文件
+    /// </summary>
+    public interface IPublisheRequestAgainDownFile : IRegisterEvent
+    {
+        /// <summary>
+        /// 请求重新下载文件
+        /// </summary>
+        [EventPublication(EventTopics.RequestAgainDownFileDownFile)]
+        event EventHandler<EventBrokerArgs<SingleFileDownMode>> RequestAgainDownFileDownFileEvent;
+    }
+}

@@ -1,0 +1,21 @@
+using SellaVia.CommonPluginCore.Core;
+using SellaVia.CommonPluginCore.Event;
+using SellaVia.Cszs.SdkCore.Event;
+using SellaVia.NetSocket.Util.DownMode;
+using Appccelerate.EventBroker;
+using Appccelerate.EventBroker.Handlers;
+
+namespace SellaVia.Cszs.SdkCore.PubSubEvent
+{
+    /// <summary>
+    /// 请求重新下载文件
+    /// </summary>
+    public interface ISubscriberRequestAgainDownFileDownFile : IRegisterEvent
+    {
+        /// <summary>
+        /// 请求重新下载文件
+        /// </summary>
+        [EventSubscription(EventTopics.RequestAgainDownFileDownFile, typeof(OnBackground))]
+        void HandleRequestAgainDownFileDownFile(object sender, EventBrokerArgs<SingleFileDownMode> eventArgs);
+    }
+}

@@ -1,0 +1,33 @@
+namespace SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement
+{
+    partial class BaseQueryExportControl
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // BaseQueryExportControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "BaseQueryExportControl";
+            this.Size = new System.Drawing.Size(703, 554);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
