@@ -59,8 +59,6 @@ namespace SellaVia.XxbglgjLauncher.From
             {
                 try
                 {
-                    // The button is re-enabled only by the form closing. After an exception it
-                    // stays disabled.
                     button1.Enabled = false;
                     // The workbook must be written to PrintData1245Path before the process below
                     // opens that same file.
@@ -81,13 +79,13 @@ namespace SellaVia.XxbglgjLauncher.From
                 catch (Exception ex)
                 {
                     // A locked output file or a missing spreadsheet handler both surface here.
+                    button1.Enabled = true;
                     NotifacionHelper.SellaViaMessageBox(this, "请先关闭当前打开的Excel再重试,或安装Excle:" + ex.Message);
                 }
             }
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            this.comboBox2.Visible = false;
             OpenFileDialog open = new OpenFileDialog();
             // Several files may be picked, but only the first is read.
             open.Multiselect = true;
@@ -138,8 +136,7 @@ namespace SellaVia.XxbglgjLauncher.From
             }
         }
         /// <summary>
-        /// gx is read only by duXml. Picking the side after import changes the marks and labels but
-        /// not the gf/xf code and number fields already stored in fp.
+        /// Picking the side after import moves the blue code and number to that side's line.
         /// </summary>
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -182,6 +179,13 @@ namespace SellaVia.XxbglgjLauncher.From
                 fp.ydq = "□";
                 fp.wdk = "□";
                 gx = 2;
+            }
+            if (fp.fpdm != null)
+            {
+                string dm = fp.fpdm == "0000000000" ? "" : fp.fpdm, hm = fp.fphm == "00000000" ? "" : fp.fphm;
+                fp.gffpdm = gx == 1 ? dm : ""; fp.gffphm = gx == 1 ? hm : "";
+                fp.xffpdm = gx == 1 ? "" : dm; fp.xffphm = gx == 1 ? "" : hm;
+                LodeUi(fp);
             }
 
         }
@@ -255,11 +259,11 @@ namespace SellaVia.XxbglgjLauncher.From
                 sp.se = xn1.SelectSingleNode("GoodsSE").InnerText;
                 list.Add(sp);
             }
-            // Short lists are padded with blank rows. For example, 3 items gain 6 blanks to give 9
+            // Short lists are padded with blank rows. For example, 3 items gain 5 blanks to give 8
             // rows. 8 or more items are left as read.
             if (list.Count < 8)
             {
-                for (int i = list.Count; i < 9; i++)
+                for (int i = list.Count; i < 8; i++)
                 {
                     SPMode sp = new SPMode();
                     sp.spmc = "";

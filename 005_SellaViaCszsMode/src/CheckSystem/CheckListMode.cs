@@ -8,7 +8,8 @@ namespace SellaVia.Cszs.Mode.CheckSystem
         unKnow=0,
         Normal = 1,
         Warn=2,
-        Error = 3
+        Error = 3,
+        OK = Normal
     }
     public class CheckListMode
     {

@@ -18,7 +18,8 @@ namespace SellaVia.Cszs.Mode.CheckSystem
         /// <summary>
         /// 开票检测
         /// </summary>
-        Kp = 2
+        Kp = 2,
+        硬件检测 = devier, 主机环境 = host, 开票环境 = Kp
     }
 
     /// <summary>

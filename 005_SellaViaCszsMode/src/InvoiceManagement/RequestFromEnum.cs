@@ -1,4 +1,3 @@
-using SellaVia.SkpSdkApi.replyMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 
 namespace SellaVia.Cszs.Mode.InvoiceManagement
@@ -15,6 +14,7 @@ namespace SellaVia.Cszs.Mode.InvoiceManagement
         /// <summary>
         /// 用户请求
         /// </summary>
-        User
+        User,
+        Main = User
     }
 }

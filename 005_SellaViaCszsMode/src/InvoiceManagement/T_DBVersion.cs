@@ -83,7 +83,7 @@ namespace SellaVia.Cszs.Mode.InvoiceManagement
         /// Read and written through ChinaTimeStampDateTimeConverter, so its JSON form differs from
         /// gxrq and tbsj, which use the default date format.
         /// </summary>
-        [JsonConverter(typeof(Common.Util.Helpers.ChinaTimeStampDateTimeConverter))]
+        [JsonConverter(typeof(SellaVia.Common.Util.Helpers.ChinaTimeStampDateTimeConverter))]
         public DateTime VersionCode
         {
             get { return _versioncode; }

@@ -12,6 +12,8 @@ namespace SellaVia.Cszs.Mode.MyShortcut
         /// </summary>
         Add,
         Update,
-        Del
+        Del,
+        AddOrEdit,
+        Delete = Del
     }
 }

@@ -34,7 +34,8 @@ namespace SellaVia.Cszs.Mode.MyShortcut
         /// <summary>
         /// 相对路径
         /// </summary>
-        RelativePaths =1
+        RelativePaths =1,
+        FullPath = UserSeting, appDirTypeCustom = UserSeting, RelativePath = RelativePaths, appDirTypeFixed = RelativePaths
     }
 
     /// <summary>
@@ -57,7 +58,10 @@ namespace SellaVia.Cszs.Mode.MyShortcut
         /// <summary>
         /// 其他快捷方式
         /// </summary>
-        OtherShortCut=3
+        OtherShortCut=3,
+        // 财税助手 (home page) shows every type.
+        CSZS = All,
+        Taxs = TaxType, TaxAssistant = TaxAssistantType, Other = OtherShortCut, 专项应用 = TaxAssistantType, 用户自定义 = OtherShortCut
     }
 
     /// <summary>

@@ -28,6 +28,7 @@ namespace SellaVia.Cszs.Mode.MyShortcut
         /// <summary>
         /// 执行批处理脚本
         /// </summary>
-        RunBat = 4
+        RunBat = 4,
+        app = AppExe, runVistualApp = AppExe, web = OpenUrl, webRun = NavigationToTable, setUp = NavigationWindow
     }
 }

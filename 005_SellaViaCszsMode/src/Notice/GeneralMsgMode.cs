@@ -1,6 +1,4 @@
 using SellaVia.Cszs.Mode.HttpSysData;
-using SellaVia.Cszs.Mode.SkpConvert.Handler;
-using SellaVia.Common.Util.Helper;
 using SellaVia.Common.Util.Mode;
 using System;
 using System.Collections.Generic;

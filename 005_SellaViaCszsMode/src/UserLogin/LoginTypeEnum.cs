@@ -14,6 +14,16 @@ namespace SellaVia.Cszs.Mode.UserLogin
         /// <summary>
         ///插盘登入
         /// </summary>
-        SkpLogin = 1
+        SkpLogin = 1,
+        /// <summary>
+        /// 金赋平台登入
+        /// </summary>
+        金赋平台 = 2,
+        // Other names the callers use for the same two states.
+        Anonymous = UnLogin, Anonymous1 = UnLogin, Default = UnLogin, DefaultUser = UnLogin, NoneKey = UnLogin,
+        Normal = UnLogin, NotLogin = UnLogin, UnLogined = UnLogin,
+        SkpDisk2 = SkpLogin, SkpLoginType = SkpLogin, SkpSkdk = SkpLogin, SkpKeyLogin = SkpLogin, User = SkpLogin,
+        HyLogin = SkpLogin, JZLogin = SkpLogin, Nsrdlfs = SkpLogin, Online = SkpLogin, Presion = SkpLogin,
+        Rygj = SkpLogin, Done = SkpLogin, ExistCardAndClient = SkpLogin, 税控登录 = SkpLogin
     }
 }

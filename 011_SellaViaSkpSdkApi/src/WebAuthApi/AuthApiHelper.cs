@@ -1,7 +1,6 @@
 using System;
 using SellaVia.Common.Util.Helpers;
 using Newtonsoft.Json;
-using SellaVia.Common.Util.Configuration;
 using System.Xml;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
-using SellaVia.SkpSdkApi.SkpApi.DYFpKjMode;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 using SellaVia.SkpSdkApi.SkpApi.FpKjMode;
 using SellaVia.Common.Util.Helpers;
@@ -138,7 +137,7 @@ namespace SellaVia.SkpSdkApi.Dzfp026Api.Mode
             common_fpkj_xmxx = new List<Common_fpkj_xmxxItem>();
             // The item list is rebuilt on each call, so a second fill replaces the lines instead
             // of adding to them.
-            foreach (var itemT_Fpkj026_mx in fpWarper.FpFyxms)
+            foreach (T_Fp026_mx itemT_Fpkj026_mx in fpWarper.FpFyxms)
             {
                 Common_fpkj_xmxxItem commonFpkjXmxxItem = new Common_fpkj_xmxxItem();
                 commonFpkjXmxxItem.fphxz = itemT_Fpkj026_mx.fphxz.ToString();
@@ -207,7 +206,7 @@ namespace SellaVia.SkpSdkApi.Dzfp026Api.Mode
 
 
             common_fpkj_xmxx = new List<Common_fpkj_xmxxItem>();
-            foreach (var itemT_Fpkj026_mx in fpkjWarper.FpFyxms)
+            foreach (T_Fpkj026_mx itemT_Fpkj026_mx in fpkjWarper.FpFyxms)
             {
                 Common_fpkj_xmxxItem commonFpkjXmxxItem = new Common_fpkj_xmxxItem();
                 commonFpkjXmxxItem.fphxz = itemT_Fpkj026_mx.fphxz.ToString();

@@ -91,7 +91,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
                 respXml = SellaVia.Common.Util.Helpers.XmlHelper.RemoveAllTag(respXml, "<ewm>", "/ewm>", out ewmstr);
                 if (!string.IsNullOrEmpty(ewmstr))
                 {
-                    return EnErrorCode(Common.Util.Controls.ErrorCommand.HYEx97, ewmstr);
+                    return EnErrorCode(Common.Util.Controls.ErrorCommand.HYEx97, ewmstr, "发票查询", "FPCX");
                 }
             }
             return respXml;

@@ -5,12 +5,10 @@ using System.Xml;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.IskpBusiness.SkpKpPrint;
 using SellaVia.SkpSdkApi.DzfpPush;
-using SellaVia.SkpSdkApi.DzfpPush.Yql;
 using SellaVia.SkpSdkApi.Check;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using SellaVia.SkpSdkApi.SkpApi.FpKjMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
-using SellaVia.SkpSdkApi.Utils;
 using NLog;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;
 
@@ -142,7 +140,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
                 if (!string.IsNullOrEmpty(retrunStr) && (IsQueryFpDetail || (IsNeedCheckData && head.fplxdm == "026")))
                 {
                     string qmStr = "";
-                    string unQmStr = XmlHelper.RemoveAllTag(retrunStr, "<ewm>", "/ewm>", ref qmStr);
+                    string unQmStr = XmlHelper.RemoveAllTag(retrunStr, "<ewm>", "/ewm>", out qmStr);
 
                     if (string.IsNullOrEmpty(unQmStr))
                         return retrunStr;

@@ -1,4 +1,3 @@
-using SellaVia.Common.Util.Config;
 using SellaVia.Common.Util.Mode;
 using SellaVia.SkpSdkApi.DzfpPush;
 using SellaVia.SkpSdkApi.SkpApi.FpKjMode;

@@ -4,7 +4,7 @@ using System;
 namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 {
     /// <summary>
-    /// One goods line of an invoice, linked to its header through InvoiceId. Quantity, prices,
+    /// One goods line of an invoice, linked to its header through fp_Id. spsl, prices,
     /// amounts and the tax rate are kept as the strings read back and are never parsed here, so
     /// their format is whatever the source supplied.
     /// </summary>
@@ -67,133 +67,133 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _id = value; }
         }
 
-        public string InvoiceId
+        public string fp_Id
         {
             get { return _fp_id; }
             set { _fp_id = value; }
         }
 
-        public int LineNature
+        public int fphxz
         {
             get { return _fphxz; }
             set { _fphxz = value; }
         }
 
-        public string GoodsName
+        public string spmc
         {
             get { return _spmc; }
             set { _spmc = value; }
         }
 
-        public string TaxItemName
+        public string spsm
         {
             get { return _spsm; }
             set { _spsm = value; }
         }
 
-        public string Specification
+        public string ggxh
         {
             get { return _ggxh; }
             set { _ggxh = value; }
         }
 
-        public string Unit
+        public string dw
         {
             get { return _dw; }
             set { _dw = value; }
         }
 
-        public string Quantity
+        public string spsl
         {
             get { return _spsl; }
             set { _spsl = value; }
         }
 
-        public string UnitPrice
+        public string dj
         {
             get { return _dj; }
             set { _dj = value; }
         }
 
-        public string Amount
+        public string je
         {
             get { return _je; }
             set { _je = value; }
         }
 
-        public string DeductionAmount
+        public string kcje
         {
             get { return _kcje; }
             set { _kcje = value; }
         }
 
-        public string TaxRate
+        public string sl
         {
             get { return _sl; }
             set { _sl = value; }
         }
 
-        public string TaxAmount
+        public string se
         {
             get { return _se; }
             set { _se = value; }
         }
 
-        public int TaxIncludedFlag
+        public int hsbz
         {
             get { return _hsbz; }
             set { _hsbz = value; }
         }
 
-        public string TaxIncludedUnitPrice
+        public string hsdj
         {
             get { return _hsdj; }
             set { _hsdj = value; }
         }
 
-        public string TaxIncludedAmount
+        public string hsje
         {
             get { return _hsje; }
             set { _hsje = value; }
         }
 
-        public string GoodsCode
+        public string spbm
         {
             get { return _spbm; }
             set { _spbm = value; }
         }
 
-        public string SelfCode
+        public string zxbm
         {
             get { return _zxbm; }
             set { _zxbm = value; }
         }
 
-        public string PreferentialFlag
+        public string yhzcbs
         {
             get { return _yhzcbs; }
             set { _yhzcbs = value; }
         }
 
-        public string TaxRateFlag
+        public string slbs
         {
             get { return _slbs; }
             set { _slbs = value; }
         }
 
-        public string VatManagementCode
+        public string zzstsgl
         {
             get { return _zzstsgl; }
             set { _zzstsgl = value; }
         }
 
-        public bool IsSynced
+        public bool sftb
         {
             get { return _sftb; }
             set { _sftb = value; }
         }
 
-        public DateTime SyncTime
+        public DateTime tbsj
         {
             get { return _tbsj; }
             set { _tbsj = value; }
@@ -201,7 +201,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 
         /// <summary>
         /// VersionCode goes through ChinaTimeStampDateTimeConverter instead of the default DateTime
-        /// format, so any reader of this JSON needs the same converter. SyncTime and IssueDateTime
+        /// format, so any reader of this JSON needs the same converter. tbsj and IssueDateTime
         /// use the default format.
         /// </summary>
         [JsonConverter(typeof(SellaVia.Common.Util.Helpers.ChinaTimeStampDateTimeConverter))]
@@ -211,7 +211,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _versioncode = value; }
         }
 
-        public string ListFlag
+        public string qdbz
         {
             get { return _qdbz; }
             set { _qdbz = value; }
@@ -229,33 +229,33 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
         }
 
         /// <summary>
-        /// Copies only the catalog-relevant fields. Quantity, prices, amounts and TaxItemName are
-        /// not carried over, and TaxItemName stays null on the result. The invoice type and issue
+        /// Copies only the catalog-relevant fields. spsl, prices, amounts and spsm are
+        /// not carried over, and spsm stays null on the result. The invoice type and issue
         /// time come from fp, which must not be null. The new entry gets its own Id and VersionCode
         /// from the T_Jcspml constructor.
         /// </summary>
-        public T_Jcspml ToGoodsCatalogItem(Ifp fp)
+        public T_Jcspml GetJcspml(Ifp fp)
         {
             T_Jcspml pm = new T_Jcspml();
-            pm.GoodsName = this.GoodsName;
-            pm.TaxRate = this.TaxRate;
-            pm.TaxIncludedFlag = this.TaxIncludedFlag;
-            pm.GoodsCode = this.GoodsCode;
-            pm.SelfCode = this.SelfCode;
-            pm.PreferentialFlag = this.PreferentialFlag;
-            pm.TaxRateFlag = this.TaxRateFlag;
-            pm.VatManagementCode = this.VatManagementCode;
-            pm.Specification = this.Specification;
-            pm.Unit = this.Unit;
-            pm.InvoiceTypeCode = fp.InvoiceTypeCode;
-            pm.IssueDateTime = fp.IssueDateTime;
+            pm.spmc = this.spmc;
+            pm.sl = this.sl;
+            pm.hsbz = this.hsbz;
+            pm.spbm = this.spbm;
+            pm.zxbm = this.zxbm;
+            pm.yhzcbs = this.yhzcbs;
+            pm.slbs = this.slbs;
+            pm.zzstsgl = this.zzstsgl;
+            pm.ggxh = this.ggxh;
+            pm.dw = this.dw;
+            pm.fplxdm = fp.fplxdm;
+            pm.kprqsj = fp.kprqsj;
             return pm;
         }
     }
 
     /// <summary>
     /// An extra tax line of an invoice, holding only a rate, an amount and a tax amount, linked to
-    /// the header by InvoiceId.
+    /// the header by fp_Id.
     /// </summary>
     [Serializable]
     public class T_Fp025_Qtxm
@@ -282,37 +282,37 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _id = value; }
         }
 
-        public string InvoiceId
+        public string fp_Id
         {
             get { return _fp_id; }
             set { _fp_id = value; }
         }
 
-        public string TaxRate
+        public string sl
         {
             get { return _sl; }
             set { _sl = value; }
         }
 
-        public string Amount
+        public string je
         {
             get { return _je; }
             set { _je = value; }
         }
 
-        public string TaxAmount
+        public string se
         {
             get { return _se; }
             set { _se = value; }
         }
 
-        public bool IsSynced
+        public bool sftb
         {
             get { return _sftb; }
             set { _sftb = value; }
         }
 
-        public DateTime SyncTime
+        public DateTime tbsj
         {
             get { return _tbsj; }
             set { _tbsj = value; }

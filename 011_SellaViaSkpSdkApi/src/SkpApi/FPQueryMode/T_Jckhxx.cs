@@ -4,7 +4,7 @@ using System;
 namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 {
     /// <summary>
-    /// Buyer record built from an invoice header by ToBuyerInfo. Each instance gets a new GUID, so
+    /// Buyer record built from an invoice header by GetJckhxx. Each instance gets a new GUID, so
     /// buyer records made from the same invoice never share an Id.
     /// </summary>
     [Serializable]
@@ -34,31 +34,31 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _id = value; }
         }
 
-        public string InvoiceTypeCode
+        public string fplxdm
         {
             get { return _fplxdm; }
             set { _fplxdm = value; }
         }
 
-        public string BuyerTaxId
+        public string ghdwsbh
         {
             get { return _ghdwsbh; }
             set { _ghdwsbh = value; }
         }
 
-        public string BuyerName
+        public string ghdwmc
         {
             get { return _ghdwmc; }
             set { _ghdwmc = value; }
         }
 
-        public string BuyerAddressPhone
+        public string ghdwdzdh
         {
             get { return _ghdwdzdh; }
             set { _ghdwdzdh = value; }
         }
 
-        public string BuyerBankAccount
+        public string ghdwyhzh
         {
             get { return _ghdwyhzh; }
             set { _ghdwyhzh = value; }
@@ -69,19 +69,19 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
         /// unlike VersionCode. It stays DateTime.MinValue when the source header never had its
         /// issue time set.
         /// </summary>
-        public DateTime IssueDateTime
+        public DateTime kprqsj
         {
             get;
             set;
         }
 
-        public bool IsSynced
+        public bool sftb
         {
             get { return _sftb; }
             set { _sftb = value; }
         }
 
-        public DateTime SyncTime
+        public DateTime tbsj
         {
             get { return _tbsj; }
             set { _tbsj = value; }

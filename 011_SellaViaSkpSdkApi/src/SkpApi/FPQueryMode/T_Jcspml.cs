@@ -43,19 +43,19 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 
         private string _ggxh = null;
 
-        public string InvoiceTypeCode
+        public string fplxdm
         {
             get { return _fplxdm; }
             set { _fplxdm = value; }
         }
 
-        public string TaxItemName
+        public string spsm
         {
             get { return _spsm; }
             set { _spsm = value; }
         }
 
-        public string Unit
+        public string dw
         {
             get { return _dw; }
             set { _dw = value; }
@@ -67,77 +67,77 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _id = value; }
         }
 
-        public string Specification
+        public string ggxh
         {
             get { return _ggxh; }
             set { _ggxh = value; }
         }
 
-        public string GoodsName
+        public string spmc
         {
             get { return _spmc; }
             set { _spmc = value; }
         }
 
-        public string TaxRate
+        public string sl
         {
             get { return _sl; }
             set { _sl = value; }
         }
 
         /// <summary>
-        /// Read-only view of TaxRate with one trailing "%" removed. Examples: "13%" gives "13",
+        /// Read-only view of sl with one trailing "%" removed. Examples: "13%" gives "13",
         /// "0.13" is returned unchanged, "13%%" gives "13%", and null or empty gives "". Having no
         /// setter, it is written out by Newtonsoft but ignored when reading back.
         /// </summary>
-        public string DisplayTaxRate
+        public string Dis_sl
         {
             get
             {
                 string result = "";
-                if (string.IsNullOrEmpty(TaxRate))
+                if (string.IsNullOrEmpty(sl))
                 {
                     return result;
                 }
-                if (TaxRate.EndsWith("%"))
+                if (sl.EndsWith("%"))
                 {
-                    return TaxRate.Substring(0, TaxRate.Length - 1);
+                    return sl.Substring(0, sl.Length - 1);
                 }
-                return TaxRate.ToString();
+                return sl.ToString();
             }
         }
 
-        public int TaxIncludedFlag
+        public int hsbz
         {
             get { return _hsbz; }
             set { _hsbz = value; }
         }
 
-        public string GoodsCode
+        public string spbm
         {
             get { return _spbm; }
             set { _spbm = value; }
         }
 
-        public string SelfCode
+        public string zxbm
         {
             get { return _zxbm; }
             set { _zxbm = value; }
         }
 
-        public string PreferentialFlag
+        public string yhzcbs
         {
             get { return _yhzcbs; }
             set { _yhzcbs = value; }
         }
 
-        public string TaxRateFlag
+        public string slbs
         {
             get { return _slbs; }
             set { _slbs = value; }
         }
 
-        public string VatManagementCode
+        public string zzstsgl
         {
             get { return _zzstsgl; }
             set { _zzstsgl = value; }
@@ -147,19 +147,19 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
         /// Default DateTime format on output, and DateTime.MinValue unless the source invoice had
         /// its issue time set.
         /// </summary>
-        public DateTime IssueDateTime
+        public DateTime kprqsj
         {
             get;
             set;
         }
 
-        public bool IsSynced
+        public bool sftb
         {
             get { return _sftb; }
             set { _sftb = value; }
         }
 
-        public DateTime SyncTime
+        public DateTime tbsj
         {
             get { return _tbsj; }
             set { _tbsj = value; }
@@ -180,7 +180,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
     }
 
     /// <summary>
-    /// Vehicle catalog entry. It carries VehicleType and ProductModel where the goods catalog has
+    /// Vehicle catalog entry. It carries cllx and cpxh where the goods catalog has
     /// name and specification, and it has no tax-included flag.
     /// </summary>
     [Serializable]
@@ -222,85 +222,85 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
             set { _id = value; }
         }
 
-        public string VehicleType
+        public string cllx
         {
             get { return _cllx; }
             set { _cllx = value; }
         }
 
-        public string InvoiceTypeCode
+        public string fplxdm
         {
             get { return _fplxdm; }
             set { _fplxdm = value; }
         }
 
-        public string TaxRate
+        public string sl
         {
             get { return _sl; }
             set { _sl = value; }
         }
 
-        public string GoodsCode
+        public string spbm
         {
             get { return _spbm; }
             set { _spbm = value; }
         }
 
-        public string SelfCode
+        public string zxbm
         {
             get { return _zxbm; }
             set { _zxbm = value; }
         }
 
-        public string PreferentialFlag
+        public string yhzcbs
         {
             get { return _yhzcbs; }
             set { _yhzcbs = value; }
         }
 
-        public string TaxRateFlag
+        public string slbs
         {
             get { return _slbs; }
             set { _slbs = value; }
         }
 
-        public string TaxItemName
+        public string spsm
         {
             get { return _spsm; }
             set { _spsm = value; }
         }
 
-        public string ProductModel
+        public string cpxh
         {
             get { return _cpxh; }
             set { _cpxh = value; }
         }
 
-        public string Unit
+        public string dw
         {
             get { return _dw; }
             set { _dw = value; }
         }
 
-        public string VatManagementCode
+        public string zzstsgl
         {
             get { return _zzstsgl; }
             set { _zzstsgl = value; }
         }
 
-        public DateTime IssueDateTime
+        public DateTime kprqsj
         {
             get;
             set;
         }
 
-        public bool IsSynced
+        public bool sftb
         {
             get { return _sftb; }
             set { _sftb = value; }
         }
 
-        public DateTime SyncTime
+        public DateTime tbsj
         {
             get { return _tbsj; }
             set { _tbsj = value; }

@@ -5,7 +5,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.Fp026Ts
     /// <summary>
     /// 发票推送模型
     /// </summary>
-    public class T_TsFp026:InvoiceQueryResult
+    public class T_TsFp026:T_Fp026
     {
         /// <summary>
         /// 手机号
@@ -13,8 +13,8 @@ namespace SellaVia.SkpSdkApi.SkpApi.Fp026Ts
         public string tel
         {
             // tel, email, pdfKey, tsjg, tsjgxx, returncode and returnmsg share names with members
-            // of InvoiceIssueRequest3. Everything else this push model carries comes from
-            // InvoiceQueryResult.
+            // of T_Fpkj026. Everything else this push model carries comes from
+            // T_Fp026.
             get;
             set;
         }

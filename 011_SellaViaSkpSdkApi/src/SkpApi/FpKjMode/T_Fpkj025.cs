@@ -8,7 +8,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.FpKjMode
     /// 开票并发送发票数据交互
     /// </summary>
     [Serializable]
-    public class T_Fpkj025 : IInvoiceIssue
+    public class T_Fpkj025 : Ifpkj
     {
         /// <summary>
         /// 请求业务ID

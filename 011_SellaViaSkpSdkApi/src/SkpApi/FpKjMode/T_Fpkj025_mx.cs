@@ -8,7 +8,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.FpKjMode
     /// 开票并发送发票商品数据交互
     /// </summary>
      [Serializable]
-    public class T_Fpkj025_mx : IInvoiceItem
+    public class T_Fpkj025_mx : Ifpkj_mx
     {
          /// <summary>
          /// Each goods line gets its own identity and version stamp at construction. The link to

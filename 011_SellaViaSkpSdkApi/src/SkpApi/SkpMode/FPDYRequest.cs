@@ -1,4 +1,5 @@
 using SellaVia.Common.Util.Helpers;
+using SellaVia.Common.Util.SequelMaxNet;
 using System;
 using System.Reflection;
 using System.Text;

@@ -47,6 +47,9 @@ namespace SellaVia.Common.UpdateCore.Core
 
         public string AppCode { get; set; }
         public string NetNamedPipeAddress { get; set; }
+        public string SendEmailAddress = "";
+        public string SendEmailKey = "";
+        public string ReceiveEmailAddress = "";
         /// <summary>
         /// Creates the target folder first so that the write does not fail on a new install.
         /// </summary>

@@ -21,16 +21,16 @@ namespace SellaVia.Common.UpdateCore.Helper
         /// <returns></returns>
         public static bool StopApps(List<UpdateAppConfigMode> stopApps)
         {
-            ProcessHelper.StopProcess("SellaViaBugReport");
+            ProcessHelper.StopProcess("BrileFen");
             foreach (UpdateAppConfigMode config in stopApps)
             {
                 LogManager.GetCurrentClassLogger().Debug("StopApps关闭应用：" + config.FilePath);
                 config.StopProcess();
             }
             Thread.Sleep(500);
-            if (ProcessHelper.ProcessIsRunning("SellaViaBugReport"))
+            if (ProcessHelper.ProcessIsRunning("BrileFen"))
             {
-                LogManager.GetCurrentClassLogger().Debug("StopApps关闭应用失败：SellaViaBugReport");
+                LogManager.GetCurrentClassLogger().Debug("StopApps关闭应用失败：BrileFen");
                 return false;
             }
             foreach (UpdateAppConfigMode config2 in stopApps)
@@ -303,7 +303,7 @@ namespace SellaVia.Common.UpdateCore.Helper
                 string localTempFileName = currentApp.FolderName + UpdateParamConfig.VersionExtesion + UpdateParamConfig.DownTempExtesion;
                 string serverFile = currentApp.FolderName + UpdateParamConfig.VersionExtesion;
                 LogManager.GetCurrentClassLogger().Debug("下载:" + FtpBaseFolder + "/" + serverFile + "");
-                if (client.Download(saveFolder, localTempFileName, FtpBaseFolder, serverFile, ref tipMsg) == false)
+                if (client.Download(saveFolder, localTempFileName, FtpBaseFolder, serverFile, out tipMsg) == false)
                 {
                     LogManager.GetCurrentClassLogger().Debug("下载失败"+tipMsg);
                     break;

@@ -53,13 +53,14 @@ namespace SellaVia.Common.UpdateCore.Helper
                     {
                         if (!File.Exists(filePath))
                         {
-                            fixStr += "\r\n" + error + ", 文件不存在：" + filePath;
+                            lock (dirList) fixStr += "\r\n" + error + ", 文件不存在：" + filePath;
                             FileHelper.DeleteJsonFile(vsFile);
+                            return;
                         }
                         string md5 = CheckHelper.GetMd5HashFromFileWithTryCatch(filePath);
                         if (tempItem.FileMd5 != md5)
                         {
-                            fixStr += "\r\n" + error + ",文件异常：" + filePath;
+                            lock (dirList) fixStr += "\r\n" + error + ",文件异常：" + filePath;
                             FileHelper.DeleteJsonFile(vsFile);
                             return;
                         }

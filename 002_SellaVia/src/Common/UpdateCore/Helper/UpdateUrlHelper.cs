@@ -55,7 +55,7 @@ namespace SellaVia.Common.UpdateCore.Helper
                 byte[] passBuffer = new byte[pass.Length];
                 for (int i = 0; i < pass.Length; i++)
                 {
-                    if (Convert.ToInt32(pass[i]) > 0)
+                    if (Convert.ToInt32(pass[i]) >= 0)
                     {
                         passBuffer[i] = Convert.ToByte(pass[i]);
                     }

@@ -42,7 +42,7 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             fpkj025.gfmc = t.ghdwmc;
             fpkj025.ghdwsbh = t.ghdwsbh;
             List<Splb> listsp = new List<Splb>();
-            foreach (IInvoiceItem mx in singleFpkjWarper.FpFyxms)
+            foreach (Ifpkj_mx mx in singleFpkjWarper.FpFyxms)
             {
                 T_Fpkj025_mx fpkj025_S = (T_Fpkj025_mx)mx;
                 Splb sp = new Splb();

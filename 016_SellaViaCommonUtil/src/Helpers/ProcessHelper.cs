@@ -1,0 +1,93 @@
+using System.Diagnostics;
+using System.IO;
+
+namespace SellaVia.Common.Util.Helpers
+{
+    public static class ProcessHelper
+    {
+        public static void StopProcess(string processName)
+        {
+            foreach (Process p in Process.GetProcessesByName(processName))
+            {
+                try
+                {
+                    p.Kill();
+                    p.WaitForExit(5000);
+                }
+                catch (System.Exception) { }
+            }
+        }
+
+        public static bool ProcessIsRunning(string processName)
+        {
+            return Process.GetProcessesByName(processName).Length > 0;
+        }
+
+        /// <summary>
+        /// Starts the program; with reset a running instance named processName is stopped first.
+        /// </summary>
+        public static Process StartExtApp(string processName, string filePath, ProcessWindowStyle windowStyle, string arguments, string verb, bool reset)
+        {
+            if (reset && ProcessIsRunning(processName)) StopProcess(processName);
+            ProcessStartInfo info = GetStartInfo(filePath, arguments);
+            info.WindowStyle = windowStyle;
+            if (!string.IsNullOrEmpty(verb))
+            {
+                info.Verb = verb;
+                info.UseShellExecute = true;
+            }
+            return Process.Start(info);
+        }
+
+        public static Process StartExtApp(string filePath)
+        {
+            return StartExtApp(filePath, "");
+        }
+
+        public static Process StartExtApp(string filePath, string arguments)
+        {
+            return Process.Start(GetStartInfo(filePath, arguments));
+        }
+
+        public static Process StartExtAppByMinimized(string filePath)
+        {
+            ProcessStartInfo info = GetStartInfo(filePath, "");
+            info.WindowStyle = ProcessWindowStyle.Minimized;
+            return Process.Start(info);
+        }
+
+        /// <summary>
+        /// Starts an exe in its own folder without the shell.
+        /// </summary>
+        public static Process StartAppByExeMode(string filePath, string arguments)
+        {
+            ProcessStartInfo info = GetStartInfo(filePath, arguments);
+            info.UseShellExecute = false;
+            return Process.Start(info);
+        }
+
+        public static void StartOpenUrl(string url)
+        {
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+        }
+
+        /// <summary>
+        /// Opens the folder in the explorer; for a file, opens its folder with the file selected.
+        /// </summary>
+        public static void OpenFolderAndSelectFile(string path, bool isFolder)
+        {
+            if (isFolder)
+                Process.Start("explorer.exe", "\"" + path + "\"");
+            else
+                Process.Start("explorer.exe", "/select,\"" + path + "\"");
+        }
+
+        private static ProcessStartInfo GetStartInfo(string filePath, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(filePath, arguments ?? "");
+            string dir = Path.GetDirectoryName(filePath);
+            if (!string.IsNullOrEmpty(dir)) info.WorkingDirectory = dir;
+            return info;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaVia.CommonPluginCore.Core
+{
+    public interface IPlugin
+    {
+        PluginInfoAttribute PluginInfo { get; }
+    }
+}
