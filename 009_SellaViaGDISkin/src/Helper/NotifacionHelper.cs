@@ -54,7 +54,11 @@ namespace SellaVia.GDISkin.Helper
             using (var form = new SellaViaMessageForm(text, caption, buttons, icon))
             {
                 var ownerForm = ownerCtl == null ? null : ownerCtl.FindForm();
-                if (ownerForm != null && ownerForm.Visible) return form.ShowDialog(ownerForm);
+                if (ownerForm != null && ownerForm.Visible)
+                {
+                    form.StartPosition = FormStartPosition.CenterParent;
+                    return form.ShowDialog(ownerForm);
+                }
                 form.StartPosition = FormStartPosition.CenterScreen;
                 return form.ShowDialog();
             }
@@ -65,18 +69,14 @@ namespace SellaVia.GDISkin.Helper
         /// </summary>
         public static void ShowBGNoticationPop(string title, string body)
         {
-            Action show = () => new NotificationHost(7000, false, title, body, null, Color.FromArgb(50, 156, 255), Color.White, Color.White, Color.FromArgb(102, 102, 102)).Show();
+            Func<NotificationHost> create = () => new NotificationHost(7000, false, title, body, SellaVia.GDISkin.Properties.Resources.cszslog, Color.FromArgb(50, 156, 255), Color.White, Color.White, Color.FromArgb(102, 102, 102));
             Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
             if (main != null && main.IsHandleCreated && !main.IsDisposed)
             {
-                main.BeginInvoke(show);
+                main.BeginInvoke(new Action(() => create().Show()));
                 return;
             }
-            var t = new Thread(() =>
-            {
-                var host = new NotificationHost(7000, false, title, body, null, Color.FromArgb(50, 156, 255), Color.White, Color.White, Color.FromArgb(102, 102, 102));
-                Application.Run(host);
-            });
+            var t = new Thread(() => Application.Run(create()));
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();

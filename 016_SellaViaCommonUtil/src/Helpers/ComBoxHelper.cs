@@ -26,7 +26,7 @@ namespace SellaVia.Common.Util.Helpers
         /// <summary>
         /// The selected item, or null.
         /// </summary>
-        public static ComBoxMode GetSelectComBoxMode(ComboBox comboBox)
+        public static ComBoxMode GetSelectComBoxMode(this ComboBox comboBox)
         {
             return comboBox.SelectedItem as ComBoxMode;
         }

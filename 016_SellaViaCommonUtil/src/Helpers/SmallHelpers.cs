@@ -47,29 +47,6 @@ namespace SellaVia.Common.Util.Helpers
         }
     }
 
-    public static class ImageHelper
-    {
-        public static Image GetImageFormBase64Str(string base64)
-        {
-            using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(base64)))
-            {
-                return new Bitmap(Image.FromStream(ms));
-            }
-        }
-
-        /// <summary>
-        /// The image of an icon (.ico) or picture file; the file is not kept open.
-        /// </summary>
-        public static Image FromIconFile(string path)
-        {
-            if (path.EndsWith(".ico", StringComparison.OrdinalIgnoreCase))
-            {
-                using (Icon icon = new Icon(path)) return icon.ToBitmap();
-            }
-            using (Image image = Image.FromFile(path)) return new Bitmap(image);
-        }
-    }
-
     public static class AppHelper
     {
         /// <summary>

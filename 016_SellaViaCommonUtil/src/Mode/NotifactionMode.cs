@@ -38,6 +38,8 @@ namespace SellaVia.Common.Util.Mode
         public bool IsPubClick { get; set; }
         public DateTime PublishTime { get; set; }
         public DateTime ModifyTime { get; set; }
+        public string MsgPubType { get; set; }
+        public string MessageTypeName { get; set; }
 
         /// <summary>
         /// Title for display: the subject, else the sender.

@@ -62,7 +62,7 @@ namespace SellaVia.NetSocket.Util.DotNetFtpLib
                 if (aborted)
                     throw new WebException("下载已取消", WebExceptionStatus.RequestCanceled);
                 Directory.CreateDirectory(localDir);
-                string dir = (remoteDir ?? "").Replace('\\', '/').Trim('/');
+                string dir = string.Join("/", (remoteDir ?? "").Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries));
                 string url = "ftp://" + Host + ":" + Port + "/" + (dir.Length > 0 ? dir + "/" : "") + remoteName;
                 long total = RemoteSize(url);
                 long offset = resume && File.Exists(filePath) ? new FileInfo(filePath).Length : 0;

@@ -143,20 +143,33 @@ namespace SellaVia.GDISkin.Forms.GdiForm
         public Control FildBox(string name)
         {
             var box = rightToolPanle.Controls[name];
-            return box != null && box.Visible ? box : null;
+            return box != null && IsBoxShown(name) ? box : null;
+        }
+
+        private static readonly string[] BoxNames = { "sys_closeBtn", "sys_maxBtn", "sys_minBtn", "sys_setBtn" };
+
+        private bool IsBoxShown(string name)
+        {
+            switch (System.Array.IndexOf(BoxNames, name))
+            {
+                case 0: return _closeBox;
+                case 1: return MaximizeBox;
+                case 2: return MinimizeBox;
+                case 3: return _setingBox;
+                default: return false;
+            }
         }
 
         private void UpdateBoxes()
         {
             if (rightToolPanle == null) return;
-            var order = new[] { "sys_closeBtn", "sys_maxBtn", "sys_minBtn", "sys_setBtn" };
-            var show = new[] { _closeBox, MaximizeBox, MinimizeBox, _setingBox };
             int x = rightToolPanle.Width - 6;
-            for (int i = 0; i < order.Length; i++)
+            foreach (var name in BoxNames)
             {
-                var box = rightToolPanle.Controls[order[i]];
-                box.Visible = show[i];
-                if (!show[i]) continue;
+                var box = rightToolPanle.Controls[name];
+                bool show = IsBoxShown(name);
+                box.Visible = show;
+                if (!show) continue;
                 x -= box.Width;
                 box.Location = new Point(x, 6);
             }
@@ -202,13 +215,20 @@ namespace SellaVia.GDISkin.Forms.GdiForm
 
         protected override void SetVisibleCore(bool value)
         {
-            if (_startHide && value)
-            {
-                _startHide = false;
-                value = false;
-                if (!IsHandleCreated) CreateHandle();
-            }
+            if (_startHide && value) Opacity = 0;
             base.SetVisibleCore(value);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (!_startHide) return;
+            _startHide = false;
+            BeginInvoke(new Action(() =>
+            {
+                Hide();
+                Opacity = 1;
+            }));
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using SellaVia.Common.Util.SequelMaxNet;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
-using SellaVia.SkpSdkApi.SkpApi.FPGrantMode;
+using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 
 namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
 {

@@ -4,7 +4,6 @@ using SellaVia.Common.Util.Helpers;
 using System.Windows.Forms;
 using SellaVia.Common.UpdateCore.Helper;
 using SellaVia.Common.Util.Event;
-using SellaVia.Common.Util.HttpDownFileHelper;
 using SellaVia.Common.Util.Wcf;
 using NLog;
 using System.Security.Cryptography;

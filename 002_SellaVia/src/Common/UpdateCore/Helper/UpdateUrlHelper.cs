@@ -1,6 +1,5 @@
 using SellaVia.Common.UpdateCore.Core;
 using SellaVia.Common.UpdateCore.CoreUpdateMode;
-using SellaVia.Common.Util.DESEncrypt;
 using SellaVia.Common.Util.Helpers;
 using System;
 using System.Collections.Generic;

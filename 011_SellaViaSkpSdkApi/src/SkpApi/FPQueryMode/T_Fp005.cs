@@ -1,9 +1,8 @@
 using System;
 using System.Globalization;
 using Newtonsoft.Json;
-using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 
-namespace SellaVia.SkpSdkApi.SkpApi.FPGrantMode
+namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 {
     /// <summary>
     /// 机动车销售统一发票: header only, no goods lines.

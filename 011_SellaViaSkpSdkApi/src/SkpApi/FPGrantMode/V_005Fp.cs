@@ -1,6 +1,7 @@
 using System;
+using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 
-namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
+namespace SellaVia.SkpSdkApi.SkpApi.FPGrantMode
 {
     /// <summary>
     /// One motor-vehicle sales invoice. It holds the header, vehicle, seller and tax fields in a
