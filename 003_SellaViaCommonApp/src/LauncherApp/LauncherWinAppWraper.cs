@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using SellaVia.GDISkin.Theme.Helper;
 using SellaVia.Common.UpdateCore.Core;
 using SellaVia.GDISkin.Helper;
 using SellaVia.BugReport;

@@ -1,4 +1,3 @@
-using SellaVia.GDISkin.Controls.TitleControl;
 using SellaVia.GDISkin.Forms.GdiForm;
 using SellaVia.GDISkin.Helper;
 using NLog;
@@ -13,11 +12,8 @@ using SellaVia.GDISkin.Controls.NotificationControl;
 using SellaVia.Common.Util.Mode;
 using SellaVia.Common;
 using SellaVia.Common.Util;
-using SellaVia.GDISkin.Controls.GridControl;
-using SellaVia.GDISkin.Forms.BaseForm;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.UpdateCore.Core;
-using SellaVia.GDISkin.Controls.WizardControl;
 using SellaVia.GDISkin.Controls.LoadingControl;
 
 

@@ -3,7 +3,6 @@ using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.CommonPluginCore.PubSubEvent;
 using System.Threading;
-using SellaVia.Common.Util.Net;
 
 namespace SellaVia.Cszs.PluginServer.PubServerPlugin
 {
@@ -84,7 +83,7 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
         
 
                 //35分钟
-                if (Curren35MinuteTime == System.DateTime.MinValue || Convert.ToInt32(System.DateTime.Now.Subtract( Curren35MinuteTime).TotalMinutes)== Convert.ToInt32(AlarmClockMinuteTime.Minute35))
+                if (Curren35MinuteTime == System.DateTime.MinValue || Convert.ToInt32(System.DateTime.Now.Subtract( Curren35MinuteTime).TotalMinutes)>= Convert.ToInt32(AlarmClockMinuteTime.Minute35))
                 {
                     Curren35MinuteTime = System.DateTime.Now;
                     if (RequestMinuteTimeTickEvent != null)

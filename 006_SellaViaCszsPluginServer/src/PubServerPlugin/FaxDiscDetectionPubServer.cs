@@ -7,7 +7,6 @@ using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Cszs.SdkCore.PubSubEvent;
 using SellaVia.Cszs.SdkCore.PubSubEventEx;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.Common.ExtendUtil.ExtendMethod;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.CommonPluginCore.PubSubEvent;
@@ -17,7 +16,6 @@ using Newtonsoft.Json;
 using NLog;
 using System;
 using System.Threading;
-using SellaVia.CommonPluginCore.NodeAttribute;
 using SellaVia.GDISkin.Helper;
 using SellaVia.Cszs.Mode.UserConfig;
 
@@ -314,7 +312,7 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
            
 
 
-            if (syncSkpFpBussiness.SysncSkpxxData(ref eror,userLogin.RegSkpxx) == false)
+            if (syncSkpFpBussiness.SysncSkpxxData(out eror,userLogin.RegSkpxx) == false)
             {
                 this._logger.Debug(eror);
                 return false;
@@ -469,7 +467,6 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
         public static RushPayDataRequestMode GetRushPayData(string nsrsbh)
         {
             //一天只检测一次
-            CheckRushDay = 0;
             // The lock makes check-and-set of the day atomic so two threads cannot both fetch on
             // the same day.
             lock (lockHelper)
@@ -541,6 +538,7 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
 
 
                 var rushPayData = GetRushPayData(skpxx.nsrsbh);
+                if (rushPayData != null) rushPayData.UserLogin = userLogin;
                 PublishRushPayData(rushPayData, skpxx.skpbh);
 
             });

@@ -1,7 +1,6 @@
 using SellaVia.Cszs.Business.InvoiceManagement;
 using SellaVia.Cszs.Business.SqliteDB;
 using SellaVia.Cszs.Business.UserLogin;
-using SellaVia.Cszs.Mode.EnumModel;
 using SellaVia.Cszs.Mode.HttpSysData;
 using SellaVia.Cszs.Mode.InvoiceManagement;
 using SellaVia.Cszs.Mode.SysData;

@@ -8,8 +8,6 @@ using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Common.Util.Mode;
 using SellaVia.Cszs.Mode.Notice;
 using SellaVia.Cszs.SdkCore.PubSubEvent;
-using SellaVia.SkpSdkApi.Models;
-using SellaVia.Cszs.Mode.SkpNft;
 using SellaVia.NetSocket.Util.DownMode;
 using SellaVia.NetSocket.Util.DotNetFtpLib;
 using SellaVia.NetSocket.Util.DotNetHttpLib;

@@ -1,7 +1,6 @@
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.Common.UpdateCore.HttpUpdate;
 using SellaVia.CommonPluginCore.PubSubEvent;
 using SellaVia.Cszs.Business.HttpSysData;
 using SellaVia.Cszs.Business.LauncherForm;

@@ -8,7 +8,6 @@ using SellaVia.Cszs.SdkCore.PubSubEvent;
 using SellaVia.Cszs.SdkCore.PubSubEventEx;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
-using SellaVia.SkpSdkApi.SkpApi.SkpService;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
-using SellaVia.CommonPluginCore.Event.EventArg;
 using SellaVia.Cszs.Business;
 using SellaVia.Cszs.Business.InvoiceManagement;
 using SellaVia.Cszs.Mode.InvoiceManagement;

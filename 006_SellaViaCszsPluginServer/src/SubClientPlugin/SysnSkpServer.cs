@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
-using SellaVia.CommonPluginCore.Event.EventArg;
 using SellaVia.Cszs.Business;
 using SellaVia.Cszs.Business.InvoiceManagement;
 using SellaVia.Cszs.Mode.InvoiceManagement;
@@ -19,7 +18,6 @@ using SellaVia.Cszs.Mode.UserConfig;
 using System.Collections.Concurrent;
 using SellaVia.Cszs.Business.LauncherForm;
 using SellaVia.Cszs.Mode.UserLogin;
-using SellaVia.Cszs.Business.CacheBussiness;
 using SellaVia.Cszs.Mode.Notice;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
@@ -97,7 +95,7 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
                         // The database file is chosen by the year of the month's start time, so
                         // each month is stored in the database for its own year.
                         this.syncDiscData.conStr = UserLoginBusiness.GetSqliteConnstr(sysnData.Year, sysnSkpFpDataRquest.UserLogin.GetPersionDir(), sysnSkpFpDataRquest.UserLogin.Skpbh);
-                        sysnRquestItem.IsSuccess = this.syncDiscData.SysncFpData(sysnData.UserLogin, sysnSkpFpDataRquest.UserLogin.Fplxdms, sysnData, ref msg, ref successmsg);
+                        sysnRquestItem.IsSuccess = this.syncDiscData.SysncFpData(sysnData.UserLogin, sysnSkpFpDataRquest.UserLogin.Fplxdms, sysnData, out msg, ref successmsg);
                         if (!sysnRquestItem.IsSuccess)
                         {
                             sysnRquestItem.SysDataResult = successmsg;

@@ -73,7 +73,7 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
             {
 
                 JKSJCXReply jkReply = null;
-                jkReply = ApiHelper.AccessSkpHelper.GetJKSJCXReply(userLogin.RegSkpxx.nsrsbh,
+                jkReply = AccessSkpHelper.GetJKSJCXReply(userLogin.RegSkpxx.nsrsbh,
                                           userLogin.RegSkpxx.skpbh, fplx, userLogin.yhcs.Skpkl, userLogin.yhcs.keypwd);
                 // "00000000" is the only success code checked. On the first failing invoice type
                 // the loop breaks, and the reply still goes out with the entries gathered so far.
@@ -84,7 +84,7 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
                     PublishMessage("系统提示", "获取设备开票截止日期失败：" + jkReply.returnmsg + ",如果变更过Usb口与税控盘的连接，请重启程序后再试!"); break;
                 }
 
-                FpGpxx jsSJCXReply = ApiHelper.AccessSkpHelper.GetGpxxcxReply(userLogin.RegSkpxx.nsrsbh,
+                FpGpxx jsSJCXReply = AccessSkpHelper.GetGpxxcxReply(userLogin.RegSkpxx.nsrsbh,
                        userLogin.RegSkpxx.skpbh, fplx, userLogin.yhcs.Skpkl, userLogin.yhcs.keypwd);
                 if (jsSJCXReply.returncode != "00000000")
                 {

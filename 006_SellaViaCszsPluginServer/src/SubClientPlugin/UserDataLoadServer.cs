@@ -13,20 +13,16 @@ using SellaVia.Cszs.Business.UserLogin;
 using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.MyShortcut;
 using SellaVia.Cszs.Mode.UserLogin;
-using SellaVia.Cszs.SdkCore.Constants;
 using SellaVia.Cszs.SdkCore.EventMatcher;
 using SellaVia.Cszs.SdkCore.PubSubEvent;
-using SellaVia.Common.ExtendUtil.Extend;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.UpdateCore.Core;
-using SellaVia.Common.UpdateCore.Util.Helper;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.NetSocket.Util.DownMode;
 using SellaVia.NetSocket.Util.Helper;
 using SellaVia.SkpSdkApi.Config;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
-using SellaVia.Common.Util.OperatePropertiesBag;
 
 namespace SellaVia.Cszs.PluginServer.SubClientPlugin
 {

@@ -78,7 +78,7 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
 
                     // Only the first invoice type is used as the probe. Fplxdms must be non-empty,
                     // or this throws.
-                    JKSJCXReply mssjReply = ApiHelper.AccessSkpHelper.GetJKSJCXReply(user.RegSkpxx.nsrsbh, user.RegSkpxx.skpbh, user.Fplxdms[0], user.yhcs.Skpkl, user.yhcs.keypwd);
+                    JKSJCXReply mssjReply = AccessSkpHelper.GetJKSJCXReply(user.RegSkpxx.nsrsbh, user.RegSkpxx.skpbh, user.Fplxdms[0], user.yhcs.Skpkl, user.yhcs.keypwd);
                     if (mssjReply.returncode != "00000000")
                     {
                         if (SystemMessageEvent != null)

@@ -1,7 +1,6 @@
 using SellaVia.Cszs.Business.Config;
 using SellaVia.Cszs.Business.HttpSysData;
 using SellaVia.Cszs.Business.LauncherForm;
-using SellaVia.Cszs.Business.TaxHandlerWarper;
 using SellaVia.Cszs.Business.UseLoadMsg;
 using SellaVia.Cszs.Mode.HttpSysData;
 using SellaVia.Cszs.Mode.MyShortcut;

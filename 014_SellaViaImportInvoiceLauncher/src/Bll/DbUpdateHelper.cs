@@ -5,7 +5,7 @@ using System.Text;
 using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.Common.Util.Helpers;
 using System.IO;
-using SellaVia.Cszs.Mode;
+using SellaVia.Cszs.Mode.InvoiceManagement;
 using System.Data.SQLite;
 using NLog;
 using Dapper;

@@ -424,7 +424,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
 
             }
 
-            CreateHelper.FolderOpHelper folderOpHelper = new CreateHelper.FolderOpHelper();
+            Common.Util.CreateHelper.FolderOpHelper folderOpHelper = new Common.Util.CreateHelper.FolderOpHelper();
             foreach (var lnkStr in lnks)
             {
                 string fileName = Path.GetFileNameWithoutExtension(lnkStr);
@@ -613,7 +613,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
             if (userLoginMode.LoginType == LoginTypeEnum.Rygj)
             {
                 //人员工具
-                if (userLoginMode.RegSkpxx.fplxdm.IndexOf(Fplxdm.Dzfp026) >= 0)
+                if (userLoginMode.RegSkpxx.fplxdm.IndexOf(Fplxdm.Dzfp26) >= 0)
                 {
                     string skpkl = "";
                     Fp026WebAccessHelper.RegexCheckHelper(userLoginMode.RegSkpxx.nsrsbh, ref skpkl);

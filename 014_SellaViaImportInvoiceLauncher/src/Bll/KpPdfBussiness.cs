@@ -92,7 +92,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
                 WeInvoiceApiKeyUrlConfig.AccessBuytoken = null;
                 string result = string.Empty;
 
-                if (!Fp026WebAccessHelper.RegexCheckHelper(nsrsbh, out result))
+                if (!Fp026WebAccessHelper.RegexCheckHelper(nsrsbh, ref result))
                 {
                     // A non-empty return means failure. "" means a token already existed or the
                     // check passed.

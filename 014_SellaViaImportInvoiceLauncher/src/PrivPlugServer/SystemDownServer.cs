@@ -158,12 +158,12 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
                 if (File.Exists(tempFile))
                 {
                     result = ftpClient.DownloadResume(SavePath, tempName, appMode.DownFileUrlDir,
-                        sourceFile, ref state);
+                        sourceFile, out state);
                 }
                 else
                 {
                     result = ftpClient.Download(SavePath, tempName, appMode.DownFileUrlDir,
-                           sourceFile, ref state);
+                           sourceFile, out state);
                 }
                    
                 if (result)

@@ -648,7 +648,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                 PushQueryFpMode push = eventArgs.Data.Message;
                 DzfpKpSetingMode dzfpkpConfig = ImportInvoicePluginHost.GetSingleton().GetSystemIniDzfpDir();
                 MutilFpkjWarper queryFp = null;
-                AccessSkpExHelper.QueryFpByDir(dzfpkpConfig.filedir_bak, dzfpkpConfig.filedir_rul, push.Fpdm, push.Fphm, ref queryFp);
+                AccessSkpExHelper.QueryFpByDir(dzfpkpConfig.filedir_bak, dzfpkpConfig.filedir_rul, push.Fpdm, push.Fphm, out queryFp);
                 push.MutilFpkj = queryFp;
             }
             catch (Exception)

@@ -157,7 +157,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             {
                 // An empty check result means the request XML passed; otherwise the check text is
                 // decoded as the reply and no file is written.
-                string requestKPResult = ApiHelper.BaseSkpHelper.CheckKpRequestXml(headRequest, skpKp.RequestSkpKp.RequestXml, false);
+                string requestKPResult = BaseSkpHelper.CheckKpRequestXml(headRequest, skpKp.RequestSkpKp.RequestXml, false);
                 if (string.IsNullOrEmpty(requestKPResult))
                 {
                     DoKp(skpKp);
@@ -179,7 +179,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
         /// </summary>
         public void DoKp(SkpKpWarper skpKp)
         {
-            SingleFpkjWarper skpReader = ApiHelper.Fp004SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
+            SingleFpkjWarper skpReader = Fp004SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
 
             KpCheckHelper.JsKpConvert(skpReader.FpFyxms);
             var fpkjitem = (T_Fpkj004)skpReader.FpItem;

@@ -147,7 +147,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             {
                 // An empty return means the XML passed validation. Anything else is an error reply
                 // in FPKJReply format and is decoded as the result.
-                string strReplay = ApiHelper.BaseSkpHelper.CheckKpRequestXml(skpHead,
+                string strReplay = BaseSkpHelper.CheckKpRequestXml(skpHead,
                     skpKp.RequestSkpKp.RequestXml, false);
                 if (string.IsNullOrEmpty(strReplay))
                 {
@@ -172,7 +172,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
         /// <param name="skpKp"></param>
         public void DoKp(SkpKpWarper skpKp)
         {
-            SingleFpkjWarper fp = ApiHelper.Fp007SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
+            SingleFpkjWarper fp = Fp007SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
             KpCheckHelper.JsKpConvert(fp.FpFyxms);
             T_Fpkj007 fpkj007 = fp.FpItem as T_Fpkj007;
 

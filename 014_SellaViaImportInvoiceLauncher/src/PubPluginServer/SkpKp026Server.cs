@@ -139,7 +139,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             {
                 string strReplay = "";
                 
-                    strReplay = ApiHelper.BaseSkpHelper.CheckKpRequestXml(skpHead,
+                    strReplay = BaseSkpHelper.CheckKpRequestXml(skpHead,
                         skpKp.RequestSkpKp.RequestXml, false);
                     if (string.IsNullOrEmpty(strReplay))
                     {
@@ -153,13 +153,13 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                         string errorMsg = "";
                         //ewm
                         strReplay = SellaVia.Common.Util.Helpers.XmlHelper.RemoveAllTag(strReplay, "<ewm>", "/ewm>",
-                            ref errorMsg);
+                            out errorMsg);
                         // If removing the <ewm> elements fails, the validation reply is swapped
                         // for an HYEx97 error that carries the removal message, so a reply is
                         // decoded either way.
                         if (!string.IsNullOrEmpty(errorMsg))
                         {
-                            strReplay = ApiHelper.BaseSkpHelper.EnErrorCode("HYEx97", errorMsg, "发票开具", "FPKJ");
+                            strReplay = BaseSkpHelper.EnErrorCode("HYEx97", errorMsg, "发票开具", "FPKJ");
                         }
 
                         FPKJReply kpResult = new FPKJReply();
@@ -183,7 +183,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             // The 026 request XML is built from the registered device info held by the host login.
             // This is a difference from 007.
             T_RegSkpxx skpxx = ImportInvoicePluginHost.GetSingleton().SkpLogin.RegSkpxx;
-            SingleFpkjWarper fp = ApiHelper.Fp026SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
+            SingleFpkjWarper fp = Fp026SkpHelper.DecodeKp(skpKp.RequestSkpKp.RequestXml);
             KpCheckHelper.JsKpConvert(fp.FpFyxms);
             T_Fpkj026 fpkj026 = fp.FpItem as T_Fpkj026;
 

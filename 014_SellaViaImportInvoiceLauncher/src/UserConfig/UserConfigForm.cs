@@ -97,7 +97,7 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
                        
             // With false, nothing scrolls; it only sets the selection state. The target must
             // implement ISetGroup.
-            this.SetScrollControlIntoView(_userSetGroups[0].SetGroups[_userSetGroups[0].SetGroups.Count - 1],false);
+            this.SetScrollControlIntoView((Control)_userSetGroups[0].SetGroups[_userSetGroups[0].SetGroups.Count - 1],false);
 
             //选择某项
             group.SelectItemHandler += new EventHandler(ToolBoxControl1_SelectItemHandler);

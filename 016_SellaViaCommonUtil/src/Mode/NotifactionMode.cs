@@ -68,10 +68,5 @@ namespace SellaVia.Common.Util.Mode
             string json = FileHelper.ReadAllText(path, Encoding.UTF8);
             return string.IsNullOrEmpty(json) ? null : GetNotifactionMode(json);
         }
-
-        protected void OnPropertyChanged(string name)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
     }
 }

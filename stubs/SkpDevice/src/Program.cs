@@ -56,8 +56,8 @@ namespace SkpDevice
             try
             {
                 XElement business = XElement.Parse(req);
-                id = (string)business.Attribute("id");
-                comment = (string)business.Attribute("comment");
+                id = (string)business.Attribute("id") ?? "";
+                comment = (string)business.Attribute("comment") ?? "";
                 Input = business.Element("body")?.Element("input") ?? new XElement("input");
                 output = Inserted() ? Run(id) : Err("10007", "未检测到税控盘");
             }

@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using SellaVia.Common.Util.Mode;
 using SellaVia.Common;
 using SellaVia.Common.Util;
-using SellaVia.GDISkin.Controls.GridControl;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.GDISkin.Controls.WizardControl;
-using SellaVia.GDISkin.Forms.BaseForm;
 using SellaVia.GDISkin.Helper;
 
 namespace SellaVia.CommonApp.CommonControl.MsgForm

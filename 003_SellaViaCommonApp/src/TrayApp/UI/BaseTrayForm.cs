@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using SellaVia.GDISkin.Helper;
 using SellaVia.Common.UpdateCore.Core;
-using SellaVia.Common.Util.Helper;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.Util.Mode;
 using SellaVia.CommonApp.CommonControl.MsgForm;

@@ -81,7 +81,10 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
         {
             using (ImportExcleDiagleForm cForm = new ImportExcleDiagleForm(fplxdm))
             {
-                if (cForm.ShowDialog() != DialogResult.OK)
+                ImportInvoicePluginHost.GetSingleton().RegisterPluginEventBroker(cForm);
+                DialogResult dialogResult = cForm.ShowDialog();
+                ImportInvoicePluginHost.GetSingleton().UnRegisterPluginEventBroker(cForm);
+                if (dialogResult != DialogResult.OK)
                 {
                     // Cancelling the dialog clears both grids but keeps inpurtDateTable and the
                     // wrappers.

@@ -12,7 +12,7 @@ using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.ImportInvoiceLauncher.Properties;
 using SellaVia.GDISkin.Helper;
 using SellaVia.ImportInvoiceLauncher.Config;
-using SellaVia.SkpSdkApi;
+using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 
 namespace SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement
@@ -26,7 +26,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement
             InitializeComponent();
             this.Dock = DockStyle.Fill;
             InitializeData(dataGridView, ContentPanle, exportBtn);
-            var dataSource = SkpApi.BaseMode.FpKjConst.QueryFplxdms;
+            var dataSource = FpKjConst.QueryFplxdms;
             InvoiceTypeComb.DataSource = dataSource;
             InvoiceTypeComb.DisplayMember = "Name";
             InvoiceTypeComb.ValueMember = "Value";
@@ -101,7 +101,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement
             bool isSelectFeiPiao = bhfpCk.Checked;
             QueryAction = new Action(() =>
             {
-                var dataSources = new List<SkpApi.FPQueryMode.IBaseVFpMx>();
+                var dataSources = new List<IBaseVFpMx>();
                 var dataList = _invoiceQuearyBussiness.QueryV_Fpmx(startTime, endTime, fplxdm, fphm, isSelectFeiPiao, SQLiteHelper.GetSqliteConnectStr(IskpParamConfig.PresonSqliteFilePath));
                 dataSources.AddRange(dataList);
                 var table = ListHelper.ToDataTable(dataSources);

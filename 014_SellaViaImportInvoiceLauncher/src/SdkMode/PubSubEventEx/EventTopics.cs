@@ -87,11 +87,11 @@ namespace SellaVia.ImportInvoiceLauncher.SdkMode.PubSubEventEx
         event EventHandler<EventBrokerArgs<SkpKpWarper>> ReplySkpKpEvent;
     }
     /// <summary>
-    /// No EventPublication attribute is present, so registering an implementer does not publish
-    /// this event to the PushQueryFp subscribers.
+    /// 推送发票
     /// </summary>
     public interface IPublisherPushQueryFp : IRegisterEvent
     {
+        [EventPublication("topic://EventTopics.PushQueryFp")]
         event EventHandler<EventBrokerArgs<PushQueryFpMode>> PushQueryFpEvent;
     }
 

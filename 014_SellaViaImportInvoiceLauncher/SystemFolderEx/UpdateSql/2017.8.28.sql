@@ -1,0 +1,9 @@
+alter table T_Fpkj004 add column kplx text;
+alter table T_Fpkj004 add column zsfs text;
+alter table T_Fpkj004 add column kpzdbs text;
+alter table T_Fpkj007 add column kplx text;
+alter table T_Fpkj007 add column zsfs text;
+alter table T_Fpkj007 add column kpzdbs text;
+alter table T_Fpkj026 add column kplx text;
+alter table T_Fpkj026 add column zsfs text;
+alter table T_Fpkj026 add column kpzdbs text;

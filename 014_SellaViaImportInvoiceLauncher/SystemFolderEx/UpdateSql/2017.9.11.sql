@@ -1,0 +1,9 @@
+alter table T_Fpkj004 add column kce text;
+alter table T_Fpkj004 add column kzzz1 text;
+alter table T_Fpkj004 add column kzzz2 text;
+alter table T_Fpkj007 add column kce text;
+alter table T_Fpkj007 add column kzzz1 text;
+alter table T_Fpkj007 add column kzzz2 text;
+alter table T_Fpkj026 add column kce text;
+alter table T_Fpkj026 add column kzzz1 text;
+alter table T_Fpkj026 add column kzzz2 text;
