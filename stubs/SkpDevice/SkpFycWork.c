@@ -21,7 +21,7 @@ static char *ask(const char *req)
     int s = socket(AF_INET, SOCK_STREAM, 0);
     if (s < 0 || connect(s, (struct sockaddr *)&a, sizeof a) < 0) { if (s >= 0) close(s); return NULL; }
     for (size_t n = strlen(req), w; n > 0; req += w, n -= w)
-        if ((ssize_t)(w = write(s, req, n)) <= 0) { close(s); return NULL; }
+        if ((ssize_t)(w = send(s, req, n, MSG_NOSIGNAL)) <= 0) { close(s); return NULL; }
     shutdown(s, SHUT_WR);
     size_t len = 0, cap = 4096;
     char *r = malloc(cap);

@@ -29,6 +29,7 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
         ISubClientPlugin,
         ISubscriberSysLoadFinish,
         ISubscriberRequestUploadInstatllState,
+        ISubscriberUserLoadData,
         IPublisherReplyUploadInstatllState
     {
         
@@ -116,6 +117,11 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
         /// retried at login.
         /// </summary>
         public void HandleRequestUserLogin(object sender, EventBrokerArgs<string> eventArgs)
+        {
+            this.UploadInstatllState();
+        }
+
+        public void HandleUserLoadData(object sender, EventBrokerArgs<UserLoginMode> eventArgs)
         {
             this.UploadInstatllState();
         }

@@ -12,7 +12,6 @@ using Dapper;
 using System.Data;
 using System.Threading;
 using SellaVia.Common.Util.Mode;
-using SellaVia.Cszs.SdkCore.Mode;
 
 
 namespace SellaVia.ImportInvoiceLauncher.Bll

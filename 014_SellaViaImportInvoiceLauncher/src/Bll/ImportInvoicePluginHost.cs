@@ -21,7 +21,6 @@ using SellaVia.GDISkin.Controls.NotificationControl;
 using SellaVia.GDISkin.Helper;
 using SellaVia.SkpSdkApi.Config;
 using SellaVia.SkpSdkApi.Dzfp026Api.ApiHelper;
-using SellaVia.SkpSdkApi.Dzfp026Api.Const;
 using SellaVia.SkpSdkApi.kp;
 using SellaVia.SkpSdkApi.SkpApi;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;

@@ -2,7 +2,6 @@ using SellaVia.Common.ExtendUtil.Helper;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.Util.Mode;
 using SellaVia.Common.Util.Win32;
-using SellaVia.ImportInvoiceLauncher.Helper;
 using SellaVia.ImportInvoiceLauncher.Mode;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;

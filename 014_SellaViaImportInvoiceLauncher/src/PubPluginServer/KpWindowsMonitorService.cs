@@ -8,7 +8,6 @@ using SellaVia.ImportInvoiceLauncher.Bll;
 
 using SellaVia.CommonPluginCore.Event;
 using System.Diagnostics;
-using SellaVia.Common.Util.GlobalUtils;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Cszs.SdkCore.PubSubEventEx.KpPlugin;
 using SellaVia.Common.Util.Win32;

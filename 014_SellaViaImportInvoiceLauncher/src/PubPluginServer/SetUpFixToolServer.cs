@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SellaVia.CommonPluginCore.Core;
-using SellaVia.CommonPluginCore.CsTypeUtil;
 using SellaVia.CommonPluginCore.Event;
-using SellaVia.Common.Util.Sdk;
-using SellaVia.ImportInvoiceLauncher.FPKJXT;
-using SellaVia.Cszs.Mode.CszsLogin;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Cszs.Mode;
 using System.IO;

@@ -8,21 +8,14 @@ using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.SkpSdkApi.SkpApi.FpKjMode;
 using SellaVia.SkpSdkApi.Check;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.Common.Util.Helpers.IniHelper;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 using SellaVia.SkpSdkApi.SkpApi;
 using System.IO;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;
-using SellaVia.ImportInvoiceLauncher.BussReader006;
-using SellaVia.Common.Util.Threading;
-using SellaVia.Common.Util.WindowsAPI;
 using SellaVia.ImportInvoiceLauncher.Config;
 using System.Threading;
 using SellaVia.Cszs.SdkCore.PubSubEventEx.KpPlugin;
-using SellaVia.Common.Util.GlobalUtils;
-using SellaVia.SkpSdkApi.DzfpCore;
 using SellaVia.Common.Util.Mode;
-using SellaVia.ImportInvoiceLauncher.Plugins.PlanExecutors;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
 {

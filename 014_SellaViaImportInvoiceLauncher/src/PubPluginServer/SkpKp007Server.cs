@@ -4,7 +4,6 @@ using System.Text;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
-using SellaVia.CommonPluginCore.Event.EventArgs;
 using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.ImportInvoiceLauncher.Mode;
@@ -15,7 +14,6 @@ using SellaVia.SkpSdkApi.SkpApi.ApiHelper;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using SellaVia.SkpSdkApi.SkpApi.FpKjMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
-using SellaVia.SkpSdkApi.SkpFpkjWsdl;
 
 namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
 {

@@ -324,7 +324,7 @@ namespace SellaVia.CommonApp.TrayApp.UI
                     if (string.IsNullOrEmpty(result))
                     {
                         string needDownMsg = "";
-                        var needCheckSys = AutoUpdateHelper.LoadDownSysVersion(StateContext.NeedDownApps, UpdateParamConfig.CheckVersionFolder, out needDownMsg);
+                        var needCheckSys = AutoUpdateHelper.LoadDownSysVersion(StateContext.NeedDownApps, UpdateParamConfig.CheckVersionFolder, ref needDownMsg);
                         if (AutoUpdateHelper.CheckIsDownFinish(needCheckSys, StateContext.NeedDownApps))
                         {
                             SystemLoadVersionWarper versionSys = AutoUpdateHelper.LoadDoUpdateVersions(needCheckSys, StateContext.NeedUpdateApps);

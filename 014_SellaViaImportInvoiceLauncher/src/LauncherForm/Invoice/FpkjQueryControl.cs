@@ -1,17 +1,14 @@
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
-using SellaVia.Common.ExtendUtil.ExcelUtil;
 using SellaVia.Common.UpdateCore.Core;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.Util.Mode;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.GDISkin.Controls.DataGrid;
 using SellaVia.GDISkin.Helper;
-using SellaVia.GDISkin.WinForm;
 using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement;
-using SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement.FileViewForm;
 using SellaVia.ImportInvoiceLauncher.Properties;
 using SellaVia.NetSocket.Util.DownMode;
 using SellaVia.SkpSdkApi.DzfpPush;

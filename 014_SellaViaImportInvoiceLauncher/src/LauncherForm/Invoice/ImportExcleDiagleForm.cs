@@ -1,28 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WindowsApplication6.Controls;
 using SellaVia.GDISkin;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
-using SellaVia.ImportInvoiceLauncher.LauncherForm.Base;
 using SellaVia.GDISkin.Controls;
 using SellaVia.ImportInvoiceLauncher.Properties;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice.Window;
 using SellaVia.SkpSdkApi;
 using SellaVia.GDISkin.Helper;
-using SellaVia.SkpSdkApi.Invoice;
 using SellaVia.Common.Util.Mode;
 using SellaVia.SkpSdkApi.SkpApi;
 using SellaVia.Common.Util;
-using SellaVia.NetSocket.Util.XmlHelper;
 using SellaVia.ImportInvoiceLauncher.SdkMode.PubSubEventEx;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.SkpSdkApi.DzfpPush;
 using SellaVia.SkpSdkApi.Check;
 using SellaVia.Common.ExtendUtil;
 using System.Data;
-using SellaVia.ImportInvoiceLauncher.Services;
 
 namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
 {

@@ -7,7 +7,6 @@ using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.GDISkin.Controls.DataGrid.DataGridViewColumn;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 using SellaVia.Cszs.Mode;
-using SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg.PastinvoiceAdd;
 namespace SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg
 {
     public partial class SkpManagerForm : BaseForm

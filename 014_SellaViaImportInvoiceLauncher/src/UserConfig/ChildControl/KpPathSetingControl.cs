@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using SellaVia.SkpSdkApi.kp;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.CommonPluginCore.Config.CommonConfig;
 using System.IO;
 
 namespace SellaVia.ImportInvoiceLauncher.UserConfig.ChildControl
