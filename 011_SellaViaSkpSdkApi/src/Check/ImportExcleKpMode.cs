@@ -33,7 +33,7 @@ namespace SellaVia.SkpSdkApi.Check
                 {
                     excleKp.fplxdm = excelDataRow["发票类型代码"].ToString().Trim();
                 }
-                if (excelDataRow["开票人"] != null)
+                if (excelDataRow.Table.Columns.Contains("开票人"))
                 {
                     excleKp.kpr = excelDataRow["开票人"].ToString().Trim();
                 }
@@ -54,7 +54,7 @@ namespace SellaVia.SkpSdkApi.Check
                 {
                     excleKp.gfyhzh = excelDataRow["购方银行帐号"].ToString().Trim();
                 }
-                if (excelDataRow["备注"] != null)
+                if (excelDataRow.Table.Columns.Contains("备注"))
                 {
                     excleKp.bz = excelDataRow["备注"].ToString().Trim();
                 }

@@ -193,6 +193,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
             if (!File.Exists(IskpParamConfig.PresonSqliteFilePath))
             {
                 File.Copy(IskpParamConfig.SysSqliteDb, IskpParamConfig.PresonSqliteFilePath);
+                if (_allSqlFile.Count > 0) _dbFiles.Add(IskpParamConfig.PresonSqliteFilePath);
             }
 
             // Old business data is pruned before any schema check, every time this runs.

@@ -5,7 +5,6 @@ using System.Threading;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.CommonPluginCore.PubSubEvent;
-using SellaVia.Common.UpdateCore.Core;
 using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.ImportInvoiceLauncher.Mode;
 using SellaVia.ImportInvoiceLauncher.SdkMode.PubSubEvent;

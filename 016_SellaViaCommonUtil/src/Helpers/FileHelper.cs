@@ -7,7 +7,7 @@ namespace SellaVia.Common.Util.Helpers
 {
     public static class FileHelper
     {
-        public const string BuckTempExtension = ".hyBucktemp";
+        internal const string BuckTempExtension = ".hyBucktemp";
 
         /// <summary>
         /// Reads the file; when it is missing, unreadable or empty, reads the safe copy left by WriteAllText.

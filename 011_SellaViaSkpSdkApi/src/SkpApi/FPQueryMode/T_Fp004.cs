@@ -17,7 +17,4 @@ namespace SellaVia.SkpSdkApi.SkpApi.FPQueryMode
 
     [Serializable]
     public class T_Fp025 : T_Fp026 { }
-
-    // 发票明细视图行
-    public interface IBaseVFpMx { }
 }

@@ -34,6 +34,26 @@ namespace SellaVia.SkpSdkApi.SkpApi.SkpMode
             return result.GetRange(Math.Min(start, result.Count), result.Count - Math.Min(start, result.Count));
         }
 
+        /// <summary>
+        /// Takes over what the disk just reported (skp); passwords, registration and server stay as stored.
+        /// </summary>
+        public void UpdateSkpData(T_RegSkpxx skp)
+        {
+            nsrmc = skp.nsrmc;
+            swjgdm = skp.swjgdm;
+            swjgmc = skp.swjgmc;
+            fplxdm = skp.fplxdm;
+            dqsz = skp.dqsz;
+            qysj = skp.qysj;
+            bbh = skp.bbh;
+            kpjh = skp.kpjh;
+            qylx = skp.qylx;
+            blxx = skp.blxx;
+            qtkzxx = skp.qtkzxx;
+            returncode = skp.returncode;
+            returnmsg = skp.returnmsg;
+        }
+
         public List<string> GetAllFplxdms()
         {
             List<string> result = new List<string>();

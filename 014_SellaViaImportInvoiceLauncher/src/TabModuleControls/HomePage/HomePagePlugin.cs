@@ -1,5 +1,4 @@
 using SellaVia.CommonPluginCore.Core;
-using SellaVia.Cszs.SdkCore;
 using SellaVia.ImportInvoiceLauncher.Bll;
 
 namespace SellaVia.ImportInvoiceLauncher.TabModuleControls.HomePage
