@@ -1,0 +1,47 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace SellaVia.Tests
+{
+    /// <summary>The vendor servers' stand-in (stubs/VendorServer), started on a free local port for a test.</summary>
+    sealed class VendorStandIn : IDisposable
+    {
+        readonly Process _process;
+        public readonly int Port;
+        public readonly string DataDir = TestPaths.NewTempDir();
+
+        public VendorStandIn(string extraArgs = "")
+        {
+            Port = FreePort();
+            _process = TestPaths.StartMono(Path.Combine(TestPaths.Root, "stubs", "VendorServer", "bin", "Debug", "VendorServer.exe"),
+                "--port " + Port + " --data \"" + DataDir + "\" " + extraArgs);
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (var c = new TcpClient("127.0.0.1", Port)) return; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new InvalidOperationException("vendor stand-in did not start");
+        }
+
+        /// <summary>Every host name the code posts to reaches the stand-in through this proxy.</summary>
+        public IWebProxy Proxy => new WebProxy("http://127.0.0.1:" + Port);
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+}
