@@ -32,7 +32,7 @@ static char *ask(const char *req)
     return r;
 }
 
-/* out is Mono's malloc'd copy of the StringBuilder (its capacity): the reply is cut to fit it. */
+/* Mono marshals LPStr as UTF-8, so both texts pass as UTF-8; out is Mono's malloc'd buffer of the StringBuilder's capacity and the reply is cut to fit it. */
 void OperateDisk(const char *in, char *out)
 {
     char *r = ask(in);

@@ -96,7 +96,7 @@ namespace SellaVia.Cszs.Business.InvoiceManagement
         /// 获得当前授权可用的发票类型
         /// </summary>
         /// <returns></returns>
-        public abstract List<Common.Util.Mode.ComBoxMode> GetInvoiceTypes();
+        public abstract List<SellaVia.Common.Util.Mode.ComBoxMode> GetInvoiceTypes();
 
         /// <summary>
         /// 获得查询未上报发票的SQL语句

@@ -86,7 +86,7 @@ namespace SellaVia.Cszs.Business.KpPlugin
             string tipMsg = "";
             WscbHttpMode netIp = KpSystemBusiness.LoadKpNetSetConfig(CszsParamConfig.KpSysteminiFilePath);
             string siteCode = userLogin.GetSiteCode();
-            var model = KpSystemBusiness.LoadKpCbdz(listCbdz, netIp, siteCode, ref tipMsg, ref result);
+            var model = KpSystemBusiness.LoadKpCbdz(listCbdz, netIp, siteCode, out tipMsg, ref result);
             // Anything other than a Green result only shows a warning; it does not stop the
             // caller.
             if (model == null || result != Color.Green)

@@ -93,9 +93,7 @@ namespace SellaVia.Cszs.Business.KpPlugin
             // The requirement is the data size plus a 200 MB margin: 209715200 = 200 × 1024 ×
             // 1024. For example, 50 MB of data needs 250 MB free.
             needAvailableFreeSpace = 209715200L + availableFreeSpace; //200M 
-            // The ref argument is passed back in; going by the message below, after a failed check
-            // it is read as the space still missing.
-            bool flag = CheckHelper.CheckAvailableFreeSpace(diskLogo, needAvailableFreeSpace, ref needAvailableFreeSpace);
+            bool flag = CheckHelper.CheckAvailableFreeSpace(diskLogo, needAvailableFreeSpace, out long freeSpace);
             if (flag)
             {
                 // An empty result also covers "already backed up today", which falls through and
@@ -405,8 +403,9 @@ namespace SellaVia.Cszs.Business.KpPlugin
         public event EventHandler<OpFileEventArgs> FileCopyProgressChanged;//进度条的处理
         #endregion
         private CompressorExtractHelper compressorExtract = new CompressorExtractHelper();
-        public string StartRestore(string kpDir, string buckUpDir, ref string result)
+        public string StartRestore(string kpDir, string buckUpDir, out string result)
         {
+            result = "";
             NLog.LogManager.GetCurrentClassLogger().Info("开始还源备份目录：" + kpDir);
              
             //获取需要还原的备份文件

@@ -11,7 +11,7 @@ namespace SellaVia.Cszs.Business.RemoteService
         /// <param name="QQVersion">版本号</param>
         /// <param name="QQPath">安装路径</param>
         /// <returns>返回检测结果</returns>
-        public static bool IsInstallQQ(out string QQVersion, out string QQPath)
+        public static bool IsInstallQQ(ref string QQVersion, ref string QQPath)
         {
             bool ret = false;
             QQVersion = string.Empty;

@@ -57,7 +57,7 @@ namespace SellaVia.Cszs.Business.RunCheckUpdate
             return _dbUpdateHelper;
         }
 
-        private bool CheckIsHaveDbUpdate(string dbFile, ref List<string> needUpdateSqlFile,
+        internal bool CheckIsHaveDbUpdate(string dbFile, ref List<string> needUpdateSqlFile,
             ref List<T_DBVersion> dbversions,ref string tipMsg)
         {
             var dirName = Path.GetFileNameWithoutExtension(dbFile);
@@ -285,7 +285,7 @@ namespace SellaVia.Cszs.Business.RunCheckUpdate
                 // 有需要升级的
                 return tipMsg;
             }
-            return tipMsg;
+            return "";
         }
 
         public void StartUpdateDb()

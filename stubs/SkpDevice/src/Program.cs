@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
@@ -26,7 +27,8 @@ namespace SkpDevice
             Dir = Arg(a, "--dir", Environment.GetEnvironmentVariable("SKPDEVICE_DIR") ?? "data");
             int port = int.Parse(Arg(a, "--port", Environment.GetEnvironmentVariable("SKPDEVICE_PORT") ?? "17931"));
             var listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            int on = 1;
+            setsockopt(listener.Server.Handle, 1, 2, ref on, 4); // SOL_SOCKET, SO_REUSEADDR: restart while old replies sit in TIME_WAIT (Mono's ReuseAddress also sets SO_REUSEPORT)
             listener.Start();
             Console.WriteLine("tax device stand-in on 127.0.0.1:" + port + ", data " + Path.GetFullPath(Dir));
             while (true)
@@ -39,6 +41,9 @@ namespace SkpDevice
                     s.Write(b, 0, b.Length);
                 }
         }
+
+        [DllImport("libc")]
+        static extern int setsockopt(IntPtr socket, int level, int name, ref int value, int length);
 
         static string Arg(string[] a, string name, string def)
         {
