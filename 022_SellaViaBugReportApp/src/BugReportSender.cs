@@ -46,7 +46,7 @@ namespace SellaViaBugReport
                 mail.From = new MailAddress(mode.SendEmailAddress);
                 foreach (string to in mode.ReceiveEmailAddress) mail.To.Add(to);
                 mail.Subject = (mode.IsQuestionReport ? "问题反馈：" : "异常报告：") + mode.ReportAppName + " " + mode.AppPubVersion;
-                mail.SubjectEncoding = mail.BodyEncoding = Encoding.UTF8;
+                mail.SubjectEncoding = mail.BodyEncoding = new UTF8Encoding(false);
                 mail.Body = body.ToString();
                 mail.Attachments.Add(new Attachment(zipPath));
                 int port;

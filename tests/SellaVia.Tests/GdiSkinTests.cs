@@ -31,12 +31,10 @@ namespace SellaVia.Tests
         [Fact]
         public void CszsNotificationShowsATitledPopUp()
         {
-            int before = Application.OpenForms.Count;
             Notification.ShowCszsNotification("新消息", "服务费即将到期");
             Application.DoEvents();
-            var shown = Application.OpenForms.Cast<Form>().OfType<NotificationHost>().LastOrDefault();
-            Assert.NotNull(shown);
-            Assert.Equal(before + 1, Application.OpenForms.Count);
+            var shown = Application.OpenForms.Cast<Form>().OfType<NotificationHost>().Single();
+            Assert.True(shown.Visible);
             shown.Close();
         }
 

@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
+// Windows Forms under Mono is driven from one thread at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SellaVia.Tests
 {
     /// <summary>Where the install tree lies, and how a test runs one of its programs under Mono.</summary>

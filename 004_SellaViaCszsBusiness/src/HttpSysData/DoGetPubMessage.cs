@@ -7,7 +7,6 @@ using SellaVia.Common.Util.Mode;
 using SellaVia.Cszs.Mode.Notice;
 using SellaVia.Cszs.Mode.Config;
 using SellaVia.Common.Util.Helpers;
-using SellaVia.Cszs.Mode.SysConfig;
 
 namespace SellaVia.Cszs.Business.HttpSysData
 {

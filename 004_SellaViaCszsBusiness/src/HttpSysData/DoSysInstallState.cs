@@ -8,7 +8,6 @@ using SellaVia.Cszs.Mode.KpPlugin;
 using SellaVia.Cszs.Business.KpPlugin;
 using SellaVia.Cszs.Business.Config;
 using Newtonsoft.Json.Converters;
-using SellaVia.Common.Util.Log;
 using NLog;
 
 #endregion using

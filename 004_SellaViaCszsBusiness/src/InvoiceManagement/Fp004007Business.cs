@@ -5,7 +5,6 @@ using SellaVia.Common.Util.Mode;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 using SellaVia.Cszs.SdkCore;
-using SellaVia.Cszs.Mode.Sys;
 using SellaVia.Common.Util;
 using System.Data;
 using System.Data.SQLite;

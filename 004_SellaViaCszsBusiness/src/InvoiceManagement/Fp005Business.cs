@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SellaVia.Common.Util.Mode;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 using SellaVia.SkpSdkApi.SkpApi.FPGrantMode;
-using SellaVia.Cszs.Mode.Sys;
 using SellaVia.Common.Util;
 using SellaVia.Cszs.SdkCore;
 using System.Windows.Forms;

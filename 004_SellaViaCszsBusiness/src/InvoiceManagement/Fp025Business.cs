@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SellaVia.Common.Util.Mode;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
-using SellaVia.Cszs.Mode.Sys;
 using SellaVia.Cszs.SdkCore;
 using SellaVia.Common.Util;
 using System.Data;

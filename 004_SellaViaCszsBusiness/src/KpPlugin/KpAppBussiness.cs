@@ -20,7 +20,6 @@ using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.Common.Util;
 using SellaVia.SkpSdkApi.Config;
 using SellaVia.SkpSdkApi.kp;
-using SellaVia.SkpSdkApi.kp.PluginMode;
 using Microsoft.Win32;
 using NLog;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SellaVia.Cszs.Mode.KpPlugin;
 using SellaVia.Cszs.Business.SqliteDB;
+using SellaVia.SkpSdkApi.DzfpPush;
 using SellaVia.SkpSdkApi.SkpApi.Fp026Ts;
 using Dapper;
 using System.Data;

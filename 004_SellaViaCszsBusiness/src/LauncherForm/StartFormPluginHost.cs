@@ -43,7 +43,8 @@ namespace SellaVia.Cszs.Business.LauncherForm
         }
         public string CurrentInpurtSkpkl
         {
-            get; set;
+            get { return SellaVia.ImportInvoiceLauncher.Bll.ImportInvoicePluginHost.GetSingleton().CurrentInpurtSkpkl; }
+            set { SellaVia.ImportInvoiceLauncher.Bll.ImportInvoicePluginHost.GetSingleton().CurrentInpurtSkpkl = value; }
         }
         //系统配置服务
         public SystemConfigMode SystemConfig

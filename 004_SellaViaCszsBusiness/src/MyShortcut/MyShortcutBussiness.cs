@@ -1,8 +1,6 @@
-using SellaVia.Common.CommonPlugin.CommonPluginUtil;
 using SellaVia.Common.ExtendUtil;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.GDISkin.Helper;
-using SellaVia.Cszs.Mode.AppPlugin;
 using SellaVia.Cszs.Mode.MyShortcut;
 using SellaVia.Cszs.Resource;
 using System;

@@ -1,14 +1,11 @@
 using SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl;
-using SellaVia.Cszs.Mode.InfoManagementMode;
-using SellaVia.Cszs.SdkCore.Fpgl;
-using SellaVia.Cszs.SdkCore.Fpgl.Invoice;
 using SellaVia.XxbglgjLauncher.From.Control;
 using System;
 using System.Windows.Forms;
 
 namespace SellaVia.Cszs.Launcher.InforTableManager
 {
-    public partial class InforTableManagerControl : SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl.BaseQueryExportControl, SellaVia.CommonPluginCore.Core.IPluginTable
+    public partial class InforTableManagerControl : SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement.BaseQueryExportControl, SellaVia.CommonPluginCore.Core.IPluginTable
     {
         public InforTableManagerControl()
         {

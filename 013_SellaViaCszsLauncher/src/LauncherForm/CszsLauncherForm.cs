@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Drawing;
 using SellaVia.CommonApp.LauncherApp;
-using SellaVia.Common.UpdateCore.Update;
 using SellaVia.Common.UpdateCore.Core;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.Common.Util.Helpers;
@@ -120,6 +119,8 @@ namespace SellaVia.Cszs.Launcher.LauncherForm
             // The logger is null until Load runs, so InitPlugin, InitPluginServer and
             // MainForm_Shown must only be called after this point.
             logger = LogManager.GetCurrentClassLogger();
+            // HandleShowPopNotifacion only queues; this worker shows the queued pop-ups.
+            CszsNotifacionHelper.SetUpMessQueueTask();
 
             //加载发票小助手
             ImportInvoicePluginHost.GetSingleton().Load(CszsParamConfig.KpAppDir, this, "发票管理", 6, StartFormPluginHost.GetSingleton().Navigation);

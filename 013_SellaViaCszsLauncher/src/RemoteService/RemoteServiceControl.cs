@@ -10,16 +10,13 @@ using SellaVia.Cszs.Business.RemoteService;
 using SellaVia.Cszs.Launcher.CommControl;
 using SellaVia.Cszs.Launcher.Properties;
 using SellaVia.Cszs.Launcher.RemoteService.ChildControl;
-using SellaVia.Cszs.Launcher.Track;
 using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.HttpSysData;
-using SellaVia.Cszs.Mode.QueryInterFaceXsd;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.CommonApp;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.GDISkin.Enum;
 using SellaVia.GDISkin.Forms.GdiForm;
-using SellaVia.GDISkin.Forms.GdiForm.ChildrenForm;
 using SellaVia.GDISkin.Helper;
 
 namespace SellaVia.Cszs.Launcher.RemoteService

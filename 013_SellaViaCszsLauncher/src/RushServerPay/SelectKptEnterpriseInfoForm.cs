@@ -1,9 +1,7 @@
 using SellaVia.Cszs.Business;
 using SellaVia.Cszs.Business.LauncherForm;
 using SellaVia.Cszs.Mode.UserConfig;
-using SellaVia.CommonApp.Status;
 using SellaVia.Cszs.Mode.UserLogin;
-using SellaVia.GDISkin.Common;
 using SellaVia.GDISkin.Helper;
 using SellaVia.ImportInvoiceLauncher.LauncherForm;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
@@ -44,21 +42,21 @@ namespace SellaVia.Cszs.Launcher.RushServerPay
             dataGridView.DataSource = null;
             // Move the signed-in taxpayer to index 0 of the shared list, so row 0 is always that
             // taxpayer and the edit and delete guards can test the row index.
-            var tmp = LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Find(p => p.Nsrsbh == _skpLogin.Nsrsbh);
+            var tmp = StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Find(p => p.Nsrsbh == _skpLogin.Nsrsbh);
             if (tmp == null)
             {
                 // If the signed-in taxpayer is not in the list yet, add it from the registration
                 // data. This list change is not saved here.
                 tmp = new EnterpriseMode(_skpLogin.RegSkpxx.nsrsbh, _skpLogin.RegSkpxx.nsrmc);
                 tmp.IsFormSkp = true;
-                LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Insert(0, tmp);
+                StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Insert(0, tmp);
             }
             else
             {
-                LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Remove(tmp);
-                LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Insert(0, tmp);
+                StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Remove(tmp);
+                StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Insert(0, tmp);
             }
-            dataGridView.DataSource = LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises;
+            dataGridView.DataSource = StartFormPluginHost.GetSingleton().SystemConfig.Enterprises;
             // Row 0 always exists, because the signed-in taxpayer was just put into the list.
             dataGridView.Rows[0].Selected = true;
         }
@@ -124,12 +122,12 @@ namespace SellaVia.Cszs.Launcher.RushServerPay
         /// <param name="e"></param>
         private void registerBtn_Click(object sender, EventArgs e)
         {
-            EditEnterpriseInfoForm form = new EditEnterpriseInfoForm(LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises);
+            EditEnterpriseInfoForm form = new EditEnterpriseInfoForm(StartFormPluginHost.GetSingleton().SystemConfig.Enterprises);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 EnterpriseMode model = new EnterpriseMode(form.Nsrsbh, form.Nsrmc);
-                LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Add(model);
-                LauncherForm.StartFormPluginHost.GetSingleton().SystemConfig.SaveFile();
+                StartFormPluginHost.GetSingleton().SystemConfig.Enterprises.Add(model);
+                StartFormPluginHost.GetSingleton().SystemConfig.SaveFile();
             }
             form.Dispose();
             // Rebind even when the dialog is cancelled.

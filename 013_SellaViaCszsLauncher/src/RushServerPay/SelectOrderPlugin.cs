@@ -1,6 +1,5 @@
 using SellaVia.CommonPluginCore;
 using SellaVia.CommonPluginCore.Core;
-using SellaVia.CommonApp.Status;
 using System.Windows.Forms;
 
 namespace SellaVia.Cszs.Launcher.RushServerPay

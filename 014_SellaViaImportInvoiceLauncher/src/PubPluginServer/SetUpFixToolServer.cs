@@ -126,6 +126,8 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             {
                 RequestDownFileEvent(this, new EventBrokerArgs<SingleFileDownMode>(new MessageData<SingleFileDownMode>(sfdwmode)));
             }
+            // The download service moves the finished temp file to SaveFilePath.
+            savePath = sfdwmode.SaveFilePath;
             CompressorExtractHelper ceh = new CompressorExtractHelper();
             if (File.Exists(savePath))
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SellaVia.CommonPluginCore.Util;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.Common.Util.Mode;
@@ -64,7 +63,7 @@ namespace SellaVia.Cszs.Launcher.HomePage.ChildControl
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LauncherForm.StartFormPluginHost.GetSingleton().NavigationToModule("公告", null);
+            SellaVia.Cszs.Business.LauncherForm.StartFormPluginHost.GetSingleton().NavigationToModule("公告", null);
         }
 
         /// <summary>
@@ -126,7 +125,7 @@ namespace SellaVia.Cszs.Launcher.HomePage.ChildControl
         {
             if (messageListBox.SelectedItem == null)
                 return;
-            Cszs.Mode.UserLogin.UserLoginMode user = LauncherForm.StartFormPluginHost.GetSingleton().SkpLogin;
+            Cszs.Mode.UserLogin.UserLoginMode user = SellaVia.Cszs.Business.LauncherForm.StartFormPluginHost.GetSingleton().SkpLogin;
 
             // Every row is added by LoadData, so each item is a ParseMessageEventArgs whose Tag is
             // a GeneralMsgMode.

@@ -12,7 +12,6 @@ using SellaVia.Cszs.Mode;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Cszs.Business;
 using SellaVia.Cszs.SdkCore.PubSubEvent;
-using SellaVia.CommonPluginCore.Util;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.Cszs.Launcher.MyShortcut;
 
@@ -65,7 +64,7 @@ namespace SellaVia.Cszs.Launcher.HomePage.ChildControl
             else
             {
 
-                LauncherForm.StartFormPluginHost.GetSingleton().NavigationToModule("发票管理", null);
+                SellaVia.Cszs.Business.LauncherForm.StartFormPluginHost.GetSingleton().NavigationToModule("发票管理", null);
             }
         }
 

@@ -5,6 +5,7 @@ using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.GDISkin.Enum;
 using SellaVia.GDISkin.Helper;
+using SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
 using System;
 using System.Collections.Generic;

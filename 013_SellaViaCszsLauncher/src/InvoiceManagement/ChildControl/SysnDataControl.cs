@@ -10,13 +10,11 @@ using SellaVia.Cszs.Mode.InvoiceManagement;
 using SellaVia.Cszs.Mode.SysData;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Cszs.SdkCore.PubSubEventEx;
-using SellaVia.GDISkin.Controls.BorderForm;
 using SellaVia.GDISkin.Controls.OpaqueLayer;
 using SellaVia.GDISkin.Controls.ProgressControl;
 using SellaVia.GDISkin.Enum;
 using SellaVia.GDISkin.Helper;
 using SellaVia.Common.Util.Helpers;
-using MivaVik.Properties;
 
 namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
 {

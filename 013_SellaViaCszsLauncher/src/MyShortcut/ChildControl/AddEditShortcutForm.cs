@@ -87,7 +87,6 @@ namespace SellaVia.Cszs.Launcher.MyShortcut.ChildControl
             ShortcutMode.AppName = name;
             ShortcutMode.AppRunConfig.OpenRunType = webRb.Checked ? RunType.web : RunType.app;
             ShortcutMode.AppRunConfig.ShortcutUrl = url;
-            ShortcutMode.AppRunConfig.WorkingDirectory = webRb.Checked ? "" : Path.GetDirectoryName(url);
             ShortcutMode.HostName = webRb.Checked ? new Uri(url).Host : "";
             DialogResult = DialogResult.OK;
         }

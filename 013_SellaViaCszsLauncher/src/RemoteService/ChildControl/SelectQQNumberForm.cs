@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SellaVia.Cszs.Launcher.Properties;
 using SellaVia.GDISkin.Enum;
 using SellaVia.GDISkin.Forms.GdiForm;
-using SellaVia.GDISkin.Forms.GdiForm.ChildrenForm;
 using SellaVia.GDISkin.Helper;
 
 namespace SellaVia.Cszs.Launcher.RemoteService.ChildControl

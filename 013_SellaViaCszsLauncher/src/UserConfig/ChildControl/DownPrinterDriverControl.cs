@@ -1,4 +1,5 @@
 using System;
+using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,7 +18,6 @@ using SellaVia.Cszs.Business.LauncherForm;
 using SellaVia.Cszs.Business.UserConfig;
 using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.UserConfig;
-using SellaVia.Cszs.SdkCore.BllCacheHelper;
 using SellaVia.NetSocket.Util.DownMode;
 using SellaVia.Common.Util.Helpers;
 using SellaVia.GDISkin.Controls.PanelControl;
@@ -51,7 +51,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl
             // It is read once per control instance.
             this.printerDrivers = UserConfigBusiness.LoadPrinterDrivers();
 
-            this.FpLxComb.DataSource = SkpApi.BaseMode.Fplxdm.GetJsPtTypesComboxs();
+            this.FpLxComb.DataSource = Fplxdm.GetJsPtTypesComboxs();
             this.FpLxComb.DisplayMember = "Name";
             this.FpLxComb.ValueMember = "Value";
         }
@@ -59,10 +59,10 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl
         private void AddDownBtn_Click(object sender, EventArgs e)
         {
             var appUpdateUrl =
-                UpdateUrlHelper.GetAppUpdateUrl(LauncherForm.StartFormPluginHost.GetSingleton().PublishAppConfig,
+                UpdateUrlHelper.GetAppUpdateUrl(StartFormPluginHost.GetSingleton().PublishAppConfig,
                     UpdateParamConfig.AppCode);
 
-            var loginMode = LauncherForm.StartFormPluginHost.GetSingleton().SkpLogin;
+            var loginMode = StartFormPluginHost.GetSingleton().SkpLogin;
 
             // All three selections must match one entry. If none does, nothing is queued and no
             // notice is shown.
@@ -76,8 +76,8 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl
             // same driver overwrites them.
             result.UserId = loginMode.RegSkpxx.skpbh;
 
-            var ftpFolder = LauncherForm.StartFormPluginHost.GetSingleton().PublishAppConfig.FtpBaseFolder +
-                            LauncherForm.StartFormPluginHost.GetSingleton().PublishAppConfig.FtpSiteFolder; //Ftp文件根路径
+            var ftpFolder = StartFormPluginHost.GetSingleton().PublishAppConfig.FtpBaseFolder +
+                            StartFormPluginHost.GetSingleton().PublishAppConfig.FtpSiteFolder; //Ftp文件根路径
 
             // Trims every trailing slash, so "/base/" + "site/" becomes "/base/site" and the
             // joined URL never holds "//".

@@ -132,7 +132,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting
                 System.Drawing.Color tiShiColor=Color.Red;
                 // tiShi and tiShiColor start as empty text and red; the values left after this
                 // call feed the hint label.
-                KpNetSetMode netSetMode = KpSystemBusiness.LoadKpCbdz(kpCbdzs, wscbHttpMode, StartFormPluginHost.GetSingleton().SkpLogin.GetSiteCode(), ref tiShi, ref tiShiColor);
+                KpNetSetMode netSetMode = KpSystemBusiness.LoadKpCbdz(kpCbdzs, wscbHttpMode, StartFormPluginHost.GetSingleton().SkpLogin.GetSiteCode(), out tiShi, ref tiShiColor);
 
                 List<ComBoxMode> urlTypes = new List<ComBoxMode>();
                 if (netSetMode != null)

@@ -1,4 +1,5 @@
 using System;
+using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SellaVia.Common.Util.Helpers;
@@ -8,7 +9,6 @@ using SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting;
 using SellaVia.SkpSdkApi;
 using SellaVia.SkpSdkApi.kp;
 using System.IO;
-using SellaVia.SkpSdkApi.model;
 using SellaVia.Cszs.Business.UserConfig;
 using SellaVia.Cszs.Mode.UserConfig;
 using SellaVia.GDISkin.Helper;
@@ -75,7 +75,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting
 
 
 
-            zzggComb.DataSource = SkpApi.BaseMode.Fplxdm.GetJsfpGg();
+            zzggComb.DataSource = Fplxdm.GetJsfpGg();
             zzggComb.DisplayMember = "Name";
             zzggComb.ValueMember = "Value";
             zzggComb.SelectedIndex = 0;

@@ -1,0 +1,1 @@
+alter table T_Yhcs add column fwfdqsj datetime;

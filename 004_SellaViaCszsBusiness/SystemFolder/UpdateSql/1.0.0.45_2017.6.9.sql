@@ -1,0 +1,2 @@
+create table T_TsXx(Id text,UserId text,PublishTime datetime,ModifyTime datetime,MsgPubType text,MsgType text,MsgTypeName text,FormAddress text,IsUrl bit,Url text,IsFormHttp bit,Subject text,Body text,ToAddress text,Attachments text,MsgShowStyle text,IsRead bit,sftb bit,tbsj datetime,VersionCode datetime);
+create table T_Fjlb(Id text,XxId text,fileHash text,filePath text,fileName text,sftb bit,tbsj datetime,VersionCode datetime);

@@ -1,0 +1,1 @@
+alter table T_Fwfcj add column je decimal;

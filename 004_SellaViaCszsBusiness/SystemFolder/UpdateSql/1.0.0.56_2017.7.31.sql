@@ -1,0 +1,1 @@
+-- no stored address or message type to change in this database

@@ -1,0 +1,1 @@
+update T_TsXx set MsgPubType='1';

@@ -1,0 +1,1 @@
+alter table T_Fp005 add column qdbz text;
