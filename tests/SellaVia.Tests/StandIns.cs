@@ -7,6 +7,29 @@ using System.Threading;
 
 namespace SellaVia.Tests
 {
+    /// <summary>The tax disk's stand-in (stubs/SkpDevice) on a copy of its sample data; the native shim finds it through SKPDEVICE_PORT.</summary>
+    sealed class DiskStandIn : IDisposable
+    {
+        readonly Process _process;
+        public readonly string DataDir = TestPaths.NewTempDir();
+
+        public DiskStandIn()
+        {
+            foreach (var f in Directory.GetFiles(Path.Combine(TestPaths.Root, "stubs", "SkpDevice", "data")))
+                File.Copy(f, Path.Combine(DataDir, Path.GetFileName(f)));
+            int port = VendorStandIn.FreePort();
+            Environment.SetEnvironmentVariable("SKPDEVICE_PORT", port.ToString());
+            _process = TestPaths.StartMono(Path.Combine(TestPaths.Root, "stubs", "SkpDevice", "bin", "Debug", "SkpDevice.exe"),
+                "--dir \"" + DataDir + "\" --port " + port);
+            VendorStandIn.WaitForPort(port);
+        }
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
     /// <summary>The vendor servers' stand-in (stubs/VendorServer), started on a free local port for a test.</summary>
     sealed class VendorStandIn : IDisposable
     {
@@ -19,12 +42,17 @@ namespace SellaVia.Tests
             Port = FreePort();
             _process = TestPaths.StartMono(Path.Combine(TestPaths.Root, "stubs", "VendorServer", "bin", "Debug", "VendorServer.exe"),
                 "--port " + Port + " --data \"" + DataDir + "\" " + extraArgs);
+            WaitForPort(Port);
+        }
+
+        public static void WaitForPort(int port)
+        {
             for (int i = 0; i < 100; i++)
             {
-                try { using (var c = new TcpClient("127.0.0.1", Port)) return; }
+                try { using (new TcpClient("127.0.0.1", port)) return; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
-            throw new InvalidOperationException("vendor stand-in did not start");
+            throw new InvalidOperationException("stand-in did not start on port " + port);
         }
 
         /// <summary>Every host name the code posts to reaches the stand-in through this proxy.</summary>

@@ -45,7 +45,8 @@ namespace SellaVia.Cszs.Business.SqliteDB
             SQLiteConnectionStringBuilder connectStr = new SQLiteConnectionStringBuilder();
             connectStr = new SQLiteConnectionStringBuilder();
             connectStr.DataSource = sqlitFile;
-            connectStr.Password = SqlitePassword;
+            // Even an empty password is set on open through sqlite3_key, which a build without encryption lacks.
+            if (!string.IsNullOrEmpty(SqlitePassword)) connectStr.Password = SqlitePassword;
             return connectStr.ToString();
         }
 

@@ -263,9 +263,6 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
                             //取数据
                             if (SysSkpData(userLogin, ref error))
                             {
-                                //获取开票数据
-                                DoPublishRushPayData(userLogin);
-
                                 if (RequestUserLoginEvent != null)
                                     RequestUserLoginEvent(this, new EventBrokerArgs<UserLoginMode>(new MessageData<UserLoginMode>(userLogin)));//设置用户登录
 

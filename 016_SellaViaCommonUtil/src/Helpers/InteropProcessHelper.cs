@@ -66,7 +66,7 @@ namespace SellaVia.Common.Util.Helpers
                 if (token != IntPtr.Zero) CloseHandle(token);
             }
             // not in a service session: start it as a plain child process
-            Process.Start(new ProcessStartInfo(filePath, arguments) { WorkingDirectory = workDir, UseShellExecute = false });
+            Process.Start(new ProcessStartInfo(ProcessHelper.ToLocalPath(filePath), arguments) { WorkingDirectory = ProcessHelper.ToLocalPath(workDir), UseShellExecute = false });
             return true;
         }
     }

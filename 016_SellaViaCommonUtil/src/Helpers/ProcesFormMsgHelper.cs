@@ -28,9 +28,19 @@ namespace SellaVia.Common.Util.Helpers
             return JsonConvert.DeserializeObject<FormMsgProtocol>(Encoding.UTF8.GetString(bytes));
         }
 
+        /// <summary>
+        /// The window's handle; IntPtr.Zero when there is none or the system has no user32 (Mono).
+        /// </summary>
         public static IntPtr FindWindow(string className, string windowName)
         {
-            return Win32API.FindWindow(className, windowName);
+            try
+            {
+                return Win32API.FindWindow(className, windowName);
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                return IntPtr.Zero;
+            }
         }
 
         /// <summary>

@@ -84,10 +84,19 @@ namespace SellaVia.Common.Util.Helpers
 
         private static ProcessStartInfo GetStartInfo(string filePath, string arguments)
         {
+            filePath = ToLocalPath(filePath);
             ProcessStartInfo info = new ProcessStartInfo(filePath, arguments ?? "");
             string dir = Path.GetDirectoryName(filePath);
             if (!string.IsNullOrEmpty(dir)) info.WorkingDirectory = dir;
             return info;
+        }
+
+        /// <summary>
+        /// Windows separators to the system's (a program started by a "\" path under Mono gets a wrong application base).
+        /// </summary>
+        internal static string ToLocalPath(string path)
+        {
+            return path != null && Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
         }
     }
 }

@@ -50,10 +50,11 @@ namespace SellaVia.Common.Util.Helpers
     public static class AppHelper
     {
         /// <summary>
-        /// Puts the control, filling, into the panel (once).
+        /// Puts the content (a control), filling, into the panel (once).
         /// </summary>
-        public static void AddContentPanle(Control panel, Control content)
+        public static void AddContentPanle(Control panel, object contentControl)
         {
+            Control content = contentControl as Control;
             if (content == null || panel.Controls.Contains(content)) return;
             content.Dock = DockStyle.Fill;
             panel.Controls.Add(content);

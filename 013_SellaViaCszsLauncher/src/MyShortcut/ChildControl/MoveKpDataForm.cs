@@ -9,7 +9,6 @@ using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.NetSocket;
 using SellaVia.SkpSdkApi;
 using SellaVia.SkpSdkApi.kp;
-using SellaViaBugReport;
 using NLog;
 using System;
 using System.Collections.Generic;
