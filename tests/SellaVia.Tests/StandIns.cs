@@ -30,6 +30,28 @@ namespace SellaVia.Tests
         }
     }
 
+    /// <summary>Debian's aiosmtpd, keeping each mail it receives in a Maildir.</summary>
+    sealed class MailServer : IDisposable
+    {
+        readonly Process _process;
+        public readonly int Port = VendorStandIn.FreePort();
+        public readonly string MailDir = Path.Combine(TestPaths.NewTempDir(), "mail");
+
+        public MailServer()
+        {
+            _process = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "-m aiosmtpd -n -l 127.0.0.1:" + Port + " -c aiosmtpd.handlers.Mailbox \"" + MailDir + "\"") { UseShellExecute = false });
+            VendorStandIn.WaitForPort(Port);
+        }
+
+        public string[] Mails => Directory.Exists(Path.Combine(MailDir, "new")) ? Directory.GetFiles(Path.Combine(MailDir, "new")) : new string[0];
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
     /// <summary>The vendor servers' stand-in (stubs/VendorServer), started on a free local port for a test.</summary>
     sealed class VendorStandIn : IDisposable
     {

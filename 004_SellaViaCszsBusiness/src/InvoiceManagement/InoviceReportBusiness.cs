@@ -43,10 +43,9 @@ namespace SellaVia.Cszs.Business.InvoiceManagement
             SetJePrecent(inoviceMode4, fpTotalItems.FindAll(p => p.fpzt == "1"));
             invoceReport.Add(inoviceMode4);
             InoviceReportMode inoviceMode5 = new InoviceReportMode();
-            // The actual sales amount uses the same filter as the positive-amount row (fpzt "0"),
-            // so negative invoices are not subtracted from it, unlike the tax total at the end.
+            // Positive and negative invoices together: negative rows carry negative amounts.
             inoviceMode5.ProjectName = "实际销售金额";
-            SetJePrecent(inoviceMode5, fpTotalItems.FindAll(p => p.fpzt == "0"));
+            SetJePrecent(inoviceMode5, fpTotalItems.FindAll(p => p.fpzt == "0" || p.fpzt == "1"));
             invoceReport.Add(inoviceMode5);
             InoviceReportMode inoviceMode6 = new InoviceReportMode();
             inoviceMode6.ProjectName = "销项正废税额";
