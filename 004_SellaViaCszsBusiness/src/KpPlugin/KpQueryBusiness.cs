@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SellaVia.Cszs.Mode.KpPlugin;
 using SellaVia.Cszs.Business.SqliteDB;
 using SellaVia.SkpSdkApi.DzfpPush;
 using SellaVia.SkpSdkApi.SkpApi.Fp026Ts;

@@ -291,10 +291,10 @@ namespace SellaVia.Cszs.Launcher.MyShortcut {
             UserLoginMode currentUser = StartFormPluginHost.GetSingleton().SkpLogin;
 
             // Built-in tools are matched by fixed AppGuid and open an internal dialog or module
-            // instead of an external program. Every branch except the first returns, so the first
-            // one falls through to ConfigApp after navigating.
+            // instead of an external program.
             if (myShortcutMode.AppGuid == "9fb749b8-0ba7-4878-bb7a-870de44f4f21") {
                 StartFormPluginHost.GetSingleton().NavigationToModule("信息表管理", null);
+                return;
             }
             else if (myShortcutMode.AppGuid == "d1d6161d-bd74-437f-828a-e90693230d9e") {
                 // One PrintesListForm instance is reused across clicks. A new one is created only
