@@ -333,12 +333,15 @@ namespace SellaVia.Cszs.Business.KpPlugin
             string launcherKpCszsPath = CszsParamConfig.KpAppDir + "\\LauncherKpCszs.exe";
 
             // Shortcuts are collected from both the user desktop and the common desktop.
-            List<string> tempFile = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "*.lnk").ToList();
+            // A desktop folder may be missing or, for the common desktop under Mono, empty.
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            List<string> tempFile = Directory.Exists(desktop) ? Directory.GetFiles(desktop, "*.lnk").ToList() : new List<string>();
             if (tempFile.Count > 0)
             {
                 listDelFile.AddRange(tempFile);
             }
-            tempFile = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory), "*.lnk").ToList();
+            desktop = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
+            tempFile = Directory.Exists(desktop) ? Directory.GetFiles(desktop, "*.lnk").ToList() : new List<string>();
             if (tempFile.Count > 0)
             {
                 listDelFile.AddRange(tempFile);

@@ -107,7 +107,7 @@ namespace SellaVia.Cszs.Business.UserConfig
 
         public static void SaveYhcs(UserLoginMode userLogin, T_Yhcs yhcs)
         {
-            yhcs.VersionCode = DateTime.Now;
+            yhcs.gxrq = yhcs.VersionCode = DateTime.Now;
             SaveOnly(userLogin, "T_Yhcs", "insert into T_Yhcs (Id,Skpkl,keypwd,gxrq,sftb,tbsj,VersionCode,fwfdqsj)VALUES (@Id,@Skpkl,@keypwd,@gxrq,@sftb,@tbsj,@VersionCode,@fwfdqsj)", yhcs);
         }
 
