@@ -53,6 +53,7 @@ namespace SellaVia.CommonApp.CommonApp
                     if (createdNew)
                     {
                         LoadFile();
+                        mutex.ReleaseMutex();
                         return;
                     }
                     else
@@ -131,6 +132,7 @@ namespace SellaVia.CommonApp.CommonApp
                     {
                         var cint = JsonConvert.SerializeObject(AgrentCfg);
                         FileHelper.WriteAllText(UpdateParamConfig.ConfigPath, cint, Encoding.UTF8, true);
+                        mutex.ReleaseMutex();
                         return;
                     }
                     else

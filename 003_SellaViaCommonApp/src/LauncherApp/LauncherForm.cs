@@ -35,6 +35,7 @@ namespace SellaVia.CommonApp.LauncherApp
                 else this.ShowMainform();
             };
             FormClosed += (s, e) => notifyIcon.Dispose();
+            rightToolPanle.Controls["sys_setBtn"].Click += (s, e) => ShowContextMenuAction?.Invoke();
         }
 
         public void Initialize(bool isShowNotifyIcon)

@@ -39,6 +39,10 @@ namespace SellaVia.CommonApp.TrayApp
 
         public BindingList<PublishFileVs> DownPublishFiles = new BindingList<PublishFileVs>();
         public volatile bool IsCanShowMainApp = false;
+        /// <summary>
+        /// 本次检查中重新下载的次数（20→10、40→30），超过上限即停止，避免无限循环
+        /// </summary>
+        public int RetryCount = 0;
 
         /// <summary>
         /// Loads the app config straight away, so LoadSeting runs here and again on every Start.
@@ -98,6 +102,7 @@ namespace SellaVia.CommonApp.TrayApp
             lock (lockerHelper)
             {
                 IsBusy = true;
+                RetryCount = 0;
                 LoadSeting(AddressCodes);
 
                 // Connection settings are read only on the first successful lookup; later calls

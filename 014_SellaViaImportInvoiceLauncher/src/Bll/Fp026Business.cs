@@ -1,6 +1,5 @@
 using Dapper;
 using SellaVia.Common.Util.Mode;
-using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.ImportInvoiceLauncher.Mode;
 using SellaVia.SkpSdkApi.DzfpPush;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;

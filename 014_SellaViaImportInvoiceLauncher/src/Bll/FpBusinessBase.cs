@@ -1,5 +1,5 @@
 using Dapper;
-//using SellaVia.Common.Util.Helpers;
+using SellaVia.Common.Util.Helpers;
 using SellaVia.Common.Util.Mode;
 using SellaVia.ImportInvoiceLauncher.Config;
 using SellaVia.ImportInvoiceLauncher.Mode;

@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace SellaVia.Common.Util.Helpers
 {
@@ -7,20 +10,43 @@ namespace SellaVia.Common.Util.Helpers
     {
         public static void StopProcess(string processName)
         {
-            foreach (Process p in Process.GetProcessesByName(processName))
+            foreach (Process p in GetProcessesByName(processName))
             {
                 try
                 {
                     p.Kill();
                     p.WaitForExit(5000);
                 }
-                catch (System.Exception) { }
+                catch (Exception) { }
             }
         }
 
         public static bool ProcessIsRunning(string processName)
         {
-            return Process.GetProcessesByName(processName).Length > 0;
+            return GetProcessesByName(processName).Count > 0;
+        }
+
+        /// <summary>
+        /// Process.GetProcessesByName, plus (under Mono on Linux, where another managed program is named "mono")
+        /// the processes whose command line runs processName.exe.
+        /// </summary>
+        private static List<Process> GetProcessesByName(string processName)
+        {
+            List<Process> list = Process.GetProcessesByName(processName).ToList();
+            if (Path.DirectorySeparatorChar != '/') return list;
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    string[] args = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+                    string exe = args.Skip(1).FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
+                    if (exe != null && Path.GetFileName(args[0]).StartsWith("mono")
+                        && string.Equals(Path.GetFileNameWithoutExtension(exe.Replace('\\', '/')), processName, StringComparison.OrdinalIgnoreCase)
+                        && !list.Exists(x => x.Id == p.Id)) list.Add(p);
+                }
+                catch (Exception) { }
+            }
+            return list;
         }
 
         /// <summary>

@@ -28,9 +28,19 @@ namespace SellaVia.Common.Util.Helpers
             sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
         }
 
+        /// <summary>
+        /// The service, or null when there is none or the system has no service manager (Mono).
+        /// </summary>
         private static ServiceController GetService(string serviceName)
         {
-            return ServiceController.GetServices().FirstOrDefault(s => string.Equals(s.ServiceName, serviceName, StringComparison.OrdinalIgnoreCase));
+            try
+            {
+                return ServiceController.GetServices().FirstOrDefault(s => string.Equals(s.ServiceName, serviceName, StringComparison.OrdinalIgnoreCase));
+            }
+            catch (Exception ex) when (ex is NotImplementedException || ex is PlatformNotSupportedException)
+            {
+                return null;
+            }
         }
     }
 }

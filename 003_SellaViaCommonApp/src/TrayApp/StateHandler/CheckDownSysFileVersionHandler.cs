@@ -24,7 +24,8 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
             downStateContext.DownFinishSysVersion = AutoUpdateHelper.LoadDownSysVersion(downStateContext.NeedDownApps, UpdateParamConfig.DownDir, ref errorMsg);
             if (!AutoUpdateHelper.CheckIsDownFinish(downStateContext.DownFinishSysVersion, downStateContext.NeedDownApps))
             {
-                downStateContext.SetStateHandler(new DownUpdateVersionFileHandler());
+                if (++downStateContext.RetryCount > 3) downStateContext.SetStateHandler(new RunAppHandler(false, false));
+                else downStateContext.SetStateHandler(new DownUpdateVersionFileHandler());
 
             }
             else

@@ -28,7 +28,8 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
                 //还存在未完全下载的升级文件，重新加载工作
                 Thread.Sleep(5000);
                 //升级文件下载
-                downStateContext.SetStateHandler(new DownUpdateFilesHandler());
+                if (++downStateContext.RetryCount > 3) downStateContext.SetStateHandler(new RunAppHandler(false, false));
+                else downStateContext.SetStateHandler(new DownUpdateFilesHandler());
             }
             else if (AutoUpdateHelper.CheckUpdateSize(downStateContext.SystemLoadVersion.AllSysNewVesions, ref errorMsg) == false)
             {

@@ -69,10 +69,6 @@ namespace SellaVia.CommonApp.TrayApp.UI
             if (this.DesignMode) return;
             SetLocationCenter();
             this.Text = UpdateParamConfig.DownloaderTitile;
-            if (!string.IsNullOrEmpty(RunCmd))
-            {
-                this.DoCmd(formMsgProtocol);
-            }
             _isInitilize = true;
         }
 

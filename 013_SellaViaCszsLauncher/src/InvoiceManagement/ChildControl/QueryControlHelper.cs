@@ -56,7 +56,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
         /// </summary>
         public static void LoadFplxs(ComboBox fplxCb, UserLoginMode userLogin)
         {
-            if (fplxCb.Items.Count > 0 || userLogin == null || userLogin.Fplxdms == null) return;
+            if (fplxCb.Items.Count > 0 || userLogin == null || userLogin.RegSkpxx == null || string.IsNullOrEmpty(userLogin.RegSkpxx.fplxdm)) return;
             foreach (string fplxdm in userLogin.Fplxdms)
             {
                 fplxCb.Items.Add(new ComBoxMode(Fplxdm.GetFplxmcJc(fplxdm), fplxdm));
@@ -66,12 +66,12 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
         }
 
         /// <summary>
-        /// 依次查询当前用户各年份的数据库（文件不存在的年份跳过）
+        /// 依次查询当前用户各年份的数据库（没有数据目录的用户或文件不存在的年份跳过）
         /// </summary>
         public static List<T> QueryYears<T>(UserLoginMode userLogin, Func<string, IEnumerable<T>> query)
         {
             var result = new List<T>();
-            if (userLogin == null) return result;
+            if (userLogin == null || !Directory.Exists(userLogin.GetPersionDir())) return result;
             foreach (int year in userLogin.GetYearDb())
             {
                 string dbFile = UserLoginBusiness.GetSqliteFilePath(year, userLogin.GetPersionDir(), userLogin.Skpbh);
