@@ -12,8 +12,16 @@ namespace SellaVia.Cszs.Launcher.Properties
             return new Bitmap(width, height);
         }
 
-        internal static Bitmap top { get { return Blank(1, 1); } }
-        internal static Bitmap left { get { return Blank(1, 1); } }
+        // Backgrounds under white text are filled with the window's blue.
+        private static Bitmap Fill(int width, int height)
+        {
+            Bitmap bitmap = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.FromArgb(50, 156, 255));
+            return bitmap;
+        }
+
+        internal static Bitmap top { get { return Fill(1, 1); } }
+        internal static Bitmap left { get { return Fill(1, 1); } }
         internal static Bitmap people { get { return Blank(64, 64); } }
         internal static Bitmap people1 { get { return Blank(64, 64); } }
         internal static Bitmap Tip { get { return Blank(1, 1); } }

@@ -221,14 +221,14 @@ namespace SellaVia.GDISkin.Forms.GdiForm
 
         protected override void OnShown(EventArgs e)
         {
-            base.OnShown(e);
-            if (!_startHide) return;
-            _startHide = false;
-            BeginInvoke(new Action(() =>
+            // Hidden before the Shown handlers run, so a handler that shows the window keeps it shown.
+            if (_startHide)
             {
+                _startHide = false;
                 Hide();
                 Opacity = 1;
-            }));
+            }
+            base.OnShown(e);
         }
 
         /// <summary>
