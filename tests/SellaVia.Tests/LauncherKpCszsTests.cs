@@ -51,3 +51,19 @@ namespace SellaVia.Tests
         }
     }
 }
+
+namespace SellaVia.Tests
+{
+    public class TestRunnerTests
+    {
+        public static void StartupPathScenario(string[] args) =>
+            Assert.Equal(args[0], System.Windows.Forms.Application.StartupPath);
+
+        [Fact]
+        public void ScenariosRunWithTheProgramFolderAsStartupPath()
+        {
+            var folder = TestPaths.NewTempDir();
+            TestPaths.RunIn(folder, "SellaVia.Tests.TestRunnerTests.StartupPathScenario", 60000, folder);
+        }
+    }
+}

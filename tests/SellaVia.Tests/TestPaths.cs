@@ -27,6 +27,45 @@ namespace SellaVia.Tests
             return dir;
         }
 
+        /// <summary>
+        /// Runs a public static scenario of this assembly (e.g. "SellaVia.Tests.LauncherTests.L2Scenario") in a program folder,
+        /// where Application.StartupPath is that folder as it is for the programs; its exceptions fail the calling test.
+        /// </summary>
+        public static void RunIn(string folder, string scenario, int timeoutMs = 120000, params string[] args)
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var runner = Path.Combine(Root, "tests", "SellaVia.TestRunner", "bin", "Debug", "SellaVia.TestRunner.exe");
+            File.Copy(runner, Path.Combine(folder, "SellaVia.TestRunner.exe"), true);
+            foreach (var f in new[] { "SellaVia.Tests.dll", "xunit.assert.dll", "xunit.abstractions.dll", "xunit.core.dll" })
+                File.Copy(Path.Combine(bin, f), Path.Combine(folder, f), true);
+            var psi = new ProcessStartInfo("mono", "SellaVia.TestRunner.exe " + scenario + " " + string.Join(" ", args))
+            {
+                UseShellExecute = false,
+                WorkingDirectory = folder,
+                RedirectStandardError = true,
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var p = Process.Start(psi))
+            {
+                var error = p.StandardError.ReadToEndAsync();
+                bool ended = p.WaitForExit(timeoutMs);
+                if (!ended) p.Kill();
+                Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed:\n" : " timed out:\n") + error.Result);
+            }
+        }
+
+        /// <summary>Copies a folder of the install tree (or any build output) to a new temporary install root; returns the copy.</summary>
+        public static string CopyProgram(string from, string root, string name)
+        {
+            var to = Path.Combine(root, name);
+            foreach (var d in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(d.Replace(from, to));
+            Directory.CreateDirectory(to);
+            foreach (var f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+                File.Copy(f, f.Replace(from, to), true);
+            return to;
+        }
+
         /// <summary>Starts a program of the install tree with mono, as the README starts it.</summary>
         public static Process StartMono(string exe, string args = "")
         {
