@@ -83,11 +83,16 @@ namespace VendorServer
                 outb = Encoding.UTF8.GetBytes(ex.Message);
                 Console.WriteLine(ex);
             }
-            c.Response.StatusCode = code;
-            c.Response.ContentType = type;
-            c.Response.ContentLength64 = outb.Length;
-            c.Response.OutputStream.Write(outb, 0, outb.Length);
-            c.Response.Close();
+            // A client that has gone (or a HEAD request) must not take the server down.
+            try
+            {
+                c.Response.StatusCode = code;
+                c.Response.ContentType = type;
+                c.Response.ContentLength64 = outb.Length;
+                c.Response.OutputStream.Write(outb, 0, outb.Length);
+                c.Response.Close();
+            }
+            catch (Exception ex) { Console.WriteLine(ex.Message); }
         }
 
         static object Route(string p, string body, NameValueCollection q)
