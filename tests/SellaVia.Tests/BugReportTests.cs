@@ -44,5 +44,34 @@ namespace SellaVia.Tests
                     Assert.Equal("the log line", r.ReadToEnd());
             }
         }
+            /// <summary>Inside a program folder: what the crash handler does with an exception, a log folder and an extend file registered.</summary>
+        public static void CrashReportScenario(string[] args)
+        {
+            var logs = Path.Combine(System.Windows.Forms.Application.StartupPath, "logs");
+            Directory.CreateDirectory(logs);
+            File.WriteAllText(Path.Combine(logs, "crash.log"), "before the crash");
+            SellaVia.BugReport.ApplicationHelper.IsReportWithUi = false;
+            SellaVia.BugReport.ApplicationHelper.LogDir.Add(logs + "\\");
+            SellaVia.BugReport.ApplicationHelper.RegisterExtendFile("system.ini", Path.Combine(logs, "crash.log"));
+            SellaVia.BugReport.ApplicationHelper.StartBugReport(new InvalidOperationException("boom"), false);
+        }
+
+        [Fact]
+        public void L23_ACrashReportOfAProgramEndsInAMailWithItsLogs()
+        {
+            var root = TestPaths.NewTempDir();
+            var app = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsTray"), root, "SellaViaCszsTray");
+            using (var smtp = new MailServer())
+            {
+                var config = Path.Combine(app, "BrileFen.exe.config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"25\"", "value=\"" + smtp.Port + "\""));
+                TestPaths.RunIn(app, "SellaVia.Tests.BugReportTests.CrashReportScenario");
+                for (int i = 0; i < 300 && smtp.Mails.Length == 0; i++) System.Threading.Thread.Sleep(100);
+                var mail = File.ReadAllText(Assert.Single(smtp.Mails));
+                Assert.Contains("filename=BugReport_", mail);
+                using (var zip = ZipFile.OpenRead(Assert.Single(Directory.GetFiles(Path.Combine(root, "BugReportTemp"), "*.zip"))))
+                    Assert.Contains(zip.Entries, e => e.FullName.EndsWith("crash.log"));
+            }
+        }
     }
 }
