@@ -20,6 +20,7 @@ namespace SellaVia.GDISkin.Forms.GdiForm
 
         private readonly OpaqueLayerRunner _opaqueRunner = new OpaqueLayerRunner();
         private bool _startHide;
+        private bool _shown;
         private Point _dragStart;
         private bool _closeBox = true;
         private bool _setingBox;
@@ -221,6 +222,9 @@ namespace SellaVia.GDISkin.Forms.GdiForm
 
         protected override void OnShown(EventArgs e)
         {
+            // Shown is raised once per form, as on Windows; Mono raises it again on every Show after a Hide.
+            if (_shown) return;
+            _shown = true;
             // Hidden before the Shown handlers run, so a handler that shows the window keeps it shown.
             if (_startHide)
             {
