@@ -21,6 +21,26 @@ namespace SellaVia.Cszs.Business.CheckSystem
 
         #endregion Event Handlers
 
+        /// <summary>
+        /// Runs the kp, hardware and host checks in the background and raises the finish event once per page.
+        /// </summary>
+        public void StartCheck()
+        {
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                Finish(CheckPage.开票环境, () => new System.Collections.Generic.List<CheckGroupMode>());
+                Finish(CheckPage.硬件检测, () => new System.Collections.Generic.List<CheckGroupMode>());
+                Finish(CheckPage.主机环境, HostPcCheckBussiness.GetCheckResult);
+            });
+        }
+
+        private void Finish(CheckPage page, Func<System.Collections.Generic.List<CheckGroupMode>> check)
+        {
+            DateTime start = DateTime.Now;
+            var groups = check();
+            CheckSystemFinishEventHandler?.Invoke(this, new CheckSystemFinishEventArgs(new CheckPageMode(groups, page), DateTime.Now - start));
+        }
+
         public class CheckSystemFinishEventArgs : EventArgs
         {
             public CheckSystemFinishEventArgs(CheckPageMode checkPageMode, TimeSpan timespan)

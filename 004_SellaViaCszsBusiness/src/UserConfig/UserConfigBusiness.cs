@@ -24,6 +24,15 @@ namespace SellaVia.Cszs.Business.UserConfig
     public static class UserConfigBusiness
     {
         /// <summary>
+        /// Hands the saved 004/007 print margins (top, left) to the disk's print settings used before every print.
+        /// </summary>
+        public static void SetZyfpPrint(KpAddParamMode param)
+        {
+            SellaVia.SkpSdkApi.SkpApi.BaseMode.FpKjConst.ZyfpPrint = new[] { "004", "007" }.Select(d => new { d, p = param.FindParameterMode(d) })
+                .Where(x => !string.IsNullOrEmpty(x.p.TopMargin))
+                .Select(x => new SellaVia.SkpSdkApi.DzfpPush.PrinterParameterMode { Fplxdm = x.d, sbj = (int)Convert.ToDecimal(x.p.TopMargin), zbj = (int)Convert.ToDecimal(x.p.LeftMargin ?? "0") }).ToList();
+        }
+        /// <summary>
         /// PresonFolder 下各纳税人的目录（不含匿名用户 0 和备份目录）
         /// </summary>
         public static List<string> GetUserDirs()

@@ -110,6 +110,7 @@ namespace SellaVia.Cszs.Launcher.CheckSystem
             #region 异步检测
 
             _checkSystemBussiness.CheckSystemFinishEventHandler += CheckSystemBussiness_CheckSystemFinishEventHandler;
+            _checkSystemBussiness.StartCheck();
 
             #endregion
 
@@ -249,8 +250,8 @@ namespace SellaVia.Cszs.Launcher.CheckSystem
                 height += 25;
                 QuestionNumCount += checkGroupMode.Question.Count;
                 WarnmCount += checkGroupMode.WarnList.Count;
-                FenShu -= QuestionNumCount * 8;
-                FenShu -= WarnmCount * 16;
+                FenShu -= checkGroupMode.Question.Count * 8;
+                FenShu -= checkGroupMode.WarnList.Count * 16;
                 foreach (var checkResult in checkGroupMode.Question)
                 {
 

@@ -121,6 +121,7 @@ namespace SellaVia.Cszs.Launcher.LauncherForm
             logger = LogManager.GetCurrentClassLogger();
             // HandleShowPopNotifacion only queues; this worker shows the queued pop-ups.
             CszsNotifacionHelper.SetUpMessQueueTask();
+            SellaVia.Cszs.Business.UserConfig.UserConfigBusiness.SetZyfpPrint(SellaVia.Cszs.Mode.UserConfig.KpAddParamMode.LoadFile());
 
             //加载发票小助手
             ImportInvoicePluginHost.GetSingleton().Load(CszsParamConfig.KpAppDir, this, "发票管理", 6, StartFormPluginHost.GetSingleton().Navigation);

@@ -93,6 +93,8 @@ namespace SellaVia.Cszs.Launcher.RushServerPay
                 item.Visible = false;
             }
             this.SetLocationCenter();
+            StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(this);
+            this.FormClosed += (s, e) => StartFormPluginHost.GetSingleton().UnRegisterPluginEventBroker(this);
         }
         private volatile bool _isRequestQrIng = false;
 

@@ -259,6 +259,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig {
             // The printer parameters shared by the three print controls are written once here,
             // after all groups have saved.
             _userAddParamMode.SaveFile();
+            UserConfigBusiness.SetZyfpPrint(_userAddParamMode);
             #endregion
 
             _systemConfig.SaveFile();

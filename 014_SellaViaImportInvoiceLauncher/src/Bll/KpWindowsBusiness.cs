@@ -49,7 +49,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
         }
         public static WindowInfoMode FindKeSureWindow()
         {
-            IntPtr windows = Win32API.FindWindow("TCustomBaseForm", "发票确认");
+            IntPtr windows = ProcesFormMsgHelper.FindWindow("TCustomBaseForm", "发票确认");
             if (IntPtr.Zero == windows)
             {
                 return null;
@@ -89,7 +89,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
         }
         public static WindowInfoMode FindWarnWindow()
         {
-            IntPtr windows = Win32API.FindWindow("TCustomBaseForm", "警告信息");
+            IntPtr windows = ProcesFormMsgHelper.FindWindow("TCustomBaseForm", "警告信息");
             if (IntPtr.Zero == windows)
             {
                 return null;
@@ -104,7 +104,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
         {
             var name2 = "电子发票开具";
             var clasName2 = "TCustomBaseForm";
-            IntPtr window2 = Win32API.FindWindow(clasName2, name2);
+            IntPtr window2 = ProcesFormMsgHelper.FindWindow(clasName2, name2);
             if (window2 != IntPtr.Zero)
             {
                 // The path depends on a fixed child order: first child, then its first child, then
@@ -135,7 +135,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
         {
             var name2 = "批量导入";
             var clasName2 = "TCustomBaseForm";
-            IntPtr window2 = Win32API.FindWindow(clasName2, name2);
+            IntPtr window2 = ProcesFormMsgHelper.FindWindow(clasName2, name2);
             if (window2 != IntPtr.Zero)
             {
                 IntPtr childWindow2 = Win32API.FindWindowEx(window2, IntPtr.Zero, null, null);
@@ -185,7 +185,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
             foreach (var name in FindWindows)
             {
                 var clasName = "TCustomBaseForm";
-                IntPtr window = Win32API.FindWindow(clasName, name);
+                IntPtr window = ProcesFormMsgHelper.FindWindow(clasName, name);
                 if (window != IntPtr.Zero)
                 {
                     _kpWindowInfo = Win32ExHelper.GetWindowInfo(window);
@@ -337,7 +337,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
         {
             #region 初始化密码
             // Stays IntPtr.Zero when the password dialog is not open.
-            SKPWindowsHandle = Win32API.FindWindow("TSkpmmDlg", "税控盘密码");
+            SKPWindowsHandle = ProcesFormMsgHelper.FindWindow("TSkpmmDlg", "税控盘密码");
             #endregion
         }
         public void SelectZSMAFrom()
@@ -345,7 +345,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
             #region 初始化密码
             var windowsText2 = "税务数字证书密码验证";
             var clasName2 = "TCustomBaseForm";
-            IntPtr window2 = Win32API.FindWindow(clasName2, windowsText2);
+            IntPtr window2 = ProcesFormMsgHelper.FindWindow(clasName2, windowsText2);
             if (window2 == IntPtr.Zero)
             {
                 return;

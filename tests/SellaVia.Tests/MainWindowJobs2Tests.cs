@@ -1,0 +1,370 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SellaVia.CommonPluginCore.Event;
+using SellaVia.Cszs.Business.LauncherForm;
+using SellaVia.Cszs.SdkCore.PubSubEventEx;
+using SellaVia.Cszs.Mode.RushServerPay;
+using SellaVia.Cszs.Launcher.LauncherForm;
+using SellaVia.Cszs.Launcher.RushServerPay;
+using SellaVia.Cszs.Mode.Config;
+using SellaVia.Cszs.Mode.UserConfig;
+using SellaVia.Cszs.Mode.UserLogin;
+using SellaVia.NetSocket.Util.DownMode;
+using SellaVia.SkpSdkApi.SkpApi.SkpMode;
+using Xunit;
+
+namespace SellaVia.Tests
+{
+    /// <summary>Issue 16: main window jobs L16–L24 and the import-invoice helper inside the window, in a private copy of the install tree.</summary>
+    public class MainWindowJobs2Tests
+    {
+        const string Nsrsbh = "91110000000000000X", Skpbh = "661500000001";
+
+        static void Run(string name)
+        {
+            var root = TestPaths.NewTempDir();
+            var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
+            TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "kp"), root, "kp");
+            if (name == nameof(L24)) TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsTray"), root, "SellaViaCszsTray");
+            using (var vendor = new VendorStandIn())
+            {
+                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + vendor.Port);
+                Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
+                try { TestPaths.RunIn(folder, "SellaVia.Tests.MainWindowJobs2Tests." + name, 180000, vendor.Port.ToString(), vendor.DataDir); }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("http_proxy", null);
+                    Environment.SetEnvironmentVariable("no_proxy", null);
+                }
+                Assert.True(File.Exists(Path.Combine(folder, name + ".ok")), name + " ended without finishing");
+            }
+        }
+
+        [Fact] public void L16_ServiceFeeQrPaymentHistoryAndFeeInvoice() => Run(nameof(L16));
+        [Fact] public void L17_ServerNoticeShownAsDialogAndPopUp() => Run(nameof(L17));
+        [Fact] public void L18_SettingsCentreSavesBacksUpAndRestoresKpSettings() => Run(nameof(L18));
+        [Fact] public void L19_PrinterSettingsQueueADriverDownload() => Run(nameof(L19));
+        [Fact] public void L20_DownloadCentreShowsAFinishedDownload() => Run(nameof(L20));
+        [Fact] public void L21_SystemCheckFinishesWithAScore() => Run(nameof(L21));
+        [Fact] public void L22_BackgroundServicesReportInstallAndOnlineState() => Run(nameof(L22));
+        [Fact] public void L24_CheckForUpdatesHandsOffToTheTray() => Run(nameof(L24));
+        [Fact] public void I2_I3_RegistrationCheckEndsInTheLicenceRefusal() => Run(nameof(Reg));
+        [Fact] public void I1_I4_I7_I8_I9_ImportInvoiceHelperInsideTheWindow() => Run(nameof(Import));
+
+        // ---- scenario side: runs in the program folder; args[0] is the vendor stand-in's port, args[1] its data folder ----
+
+        static readonly List<string> Boxes = new List<string>();
+        static CszsLauncherForm F;
+        static int Port;
+
+        /// <summary>Starts the window through its Program.Main; body runs on a worker thread once the window shows; modal boxes are read and closed.</summary>
+        static void Window(string[] args, string name, Action body)
+        {
+            Exception failure = null;
+            Port = int.Parse(args[0]);
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+                new Thread(() =>
+                {
+                    while (F == null) { Thread.Sleep(200); F = Application.OpenForms.OfType<CszsLauncherForm>().FirstOrDefault(x => x.Visible); }
+                    // Visible already holds during Load; the body starts once the plugins are loaded and the window is shown.
+                    while (SellaVia.CommonPluginCore.Core.PluginLoader.ServerPlugins.Count == 0) Thread.Sleep(200);
+                    Thread.Sleep(3000);
+                    try { body(); } catch (Exception ex) { failure = ex; }
+                    Ui(() => F.Close());
+                }) { IsBackground = true }.Start();
+                new Thread(() =>
+                {
+                    while (true)
+                    {
+                        Thread.Sleep(300);
+                        foreach (var b in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "SellaViaMessageForm" || x.GetType().Name == "WaitTaskForm").ToList())
+                        {
+                            lock (Boxes) Boxes.Add(Texts(b));
+                            try { b.BeginInvoke(new Action(b.Close)); } catch { }
+                        }
+                    }
+                }) { IsBackground = true }.Start();
+                var main = typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                main.Invoke(null, new object[] { new string[0] });
+                if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
+            }
+            catch (Exception ex) { failure = ex; }
+            if (failure != null) Console.Error.WriteLine(failure + "\n--- boxes:\n" + string.Join("\n", Boxes) + "\n--- log:\n" + string.Join("\n",
+                Directory.GetFiles(Path.Combine(Application.StartupPath, "logs")).SelectMany(File.ReadAllLines).Where(l => !l.StartsWith(" ") && (l.Contains("WARN") || l.Contains("ERROR") || l.Contains("二维码"))).Take(30)));
+            Environment.Exit(failure == null ? 0 : 1);
+        }
+
+        static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+        static void Ui(Action a) => F.Invoke(a);
+        static T Ui<T>(Func<T> f) => (T)F.Invoke(f);
+        static void Later(Action a) => F.BeginInvoke(a);
+        static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        static void Call(object o, string method) =>
+            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
+
+        static void Wait(Func<bool> done, string what, int ms = 30000)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(200)) if (done()) return;
+            throw new Xunit.Sdk.XunitException("timed out: " + what + "\n--- boxes:\n" + string.Join("\n", Boxes));
+        }
+        static void Box(string part, int ms = 30000) => Wait(() => { lock (Boxes) return Boxes.Any(b => b.Contains(part)); }, "box " + part, ms);
+
+        static string Stand(string path)
+        {
+            using (var wc = new WebClient { Proxy = null, Encoding = Encoding.UTF8 })
+                return wc.DownloadString("http://127.0.0.1:" + Port + path);
+        }
+
+        /// <summary>A disk login as the login service leaves it on the host.</summary>
+        static UserLoginMode Login()
+        {
+            var u = new UserLoginMode
+            {
+                LoginType = LoginTypeEnum.SkpLogin, Nsrsbh = Nsrsbh, Skpbh = Skpbh,
+                RegSkpxx = new T_RegSkpxx { nsrsbh = Nsrsbh, skpbh = Skpbh, nsrmc = "示例公司", swjgdm = "11101000000", fplxdm = "004007026" },
+                Fwfcj = new T_Fwfcj { jssj = DateTime.Now.AddDays(10), je = 360 },
+            };
+            u.UserSetMode = new UserSetMode { PersionFileDownPath = Path.Combine(Application.StartupPath, "down") };
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "PresonFolder", Nsrsbh, Skpbh));
+            StartFormPluginHost.GetSingleton().SkpLogin = u;
+            return u;
+        }
+
+        public static void L16(string[] args) => Window(args, nameof(L16), () =>
+        {
+            var u = Login();
+            DoRushServerPayForm pay = null;
+            Ui(() => { pay = new DoRushServerPayForm(u, "1"); pay.Show(); });
+            var sel = Dialog<SelectKptEnterpriseInfoForm>(() => Call(pay, "colorBtn1_Click"));
+            var ed = Dialog<EditEnterpriseInfoForm>(() => Call(sel, "registerBtn_Click"));
+            Ui(() => { ((TextBox)Get(ed, "nsrsbhTb")).Text = "91330000000000000y"; ((TextBox)Get(ed, "nsrmcTb")).Text = "抬头公司"; Call(ed, "OkBtn_Click"); });
+            var titles = (DataGridView)Get(sel, "dataGridView");
+            Wait(() => Ui(() => titles.Rows.Count == 2), "new invoice title listed");
+            Assert.Contains(StartFormPluginHost.GetSingleton().SystemConfig.Enterprises, x => x.Nsrsbh == "91330000000000000Y");
+            Ui(() => { titles.ClearSelection(); titles.Rows[1].Selected = true; Call(sel, "GetQrBtn_Click"); });
+            Wait(() => Ui(() => ((Control)Get(pay, "NsrsbhTextBox1")).Text == "91330000000000000Y"), "invoice title chosen");
+            Ui(() => Call(pay, "GetQrBtn_Click"));
+            Wait(() => Ui(() => ((PictureBox)Get(pay, "pictureBox")).Image != null), "QR code");
+            var pzxh = (string)Get(pay, "pzxh");
+            Assert.Contains("\"jfjg\":\"0\"", Stand("/test/state"));
+            Assert.Contains("\"fp_nsrsbh\":\"91330000000000000Y\"", Stand("/test/state"));
+            Stand("/test/markpaid?pzxh=" + pzxh);
+            Ui(() => Call(pay, "GetQrBtn_Click"));
+            Box("支付成功", 20000);
+            StartFormPluginHost.GetSingleton().NavigationToModule("支付查询", null);
+            var q = Ui(() => F.PuginPanle.Controls.Cast<Control>().OfType<QueryRushServerPayControl>().First(c => c.Visible));
+            Ui(() => Call(q, "queryBtn_Click"));
+            var grid = (DataGridView)Get(q, "dataGridView");
+            Wait(() => Ui(() => grid.Rows.Count == 1), "payment history row");
+            Assert.Equal(pzxh, Ui(() => grid.Rows[0].Cells["pzxh"].Value));
+            var pdf = Path.Combine(u.UserSetMode.PersionFileDownPath, "ServicePayPdf", pzxh + ".pdf");
+            ((Delegate)Get(q, "DowServicePayPdfEvent")).DynamicInvoke(q, new EventBrokerArgs<DownServerPayPdf>(new MessageData<DownServerPayPdf>(new DownServerPayPdf(pdf, false, pzxh))));
+            Wait(() => File.Exists(pdf) && File.ReadAllBytes(pdf).Length > 100, "fee invoice PDF " + pdf);
+        });
+
+        static T Page<T>(SellaVia.Cszs.Launcher.UserConfig.UserConfigForm f) =>
+            ((List<SellaVia.CommonApp.CommonApp.UserSetGroupMode>)Get(f, "_userSetGroups")).SelectMany(g => g.SetGroups).OfType<T>().First();
+
+        public static void L18(string[] args)
+        {
+            File.WriteAllText(CszsParamConfig.KpAddParamFilePath, "{\"Printer4\":{\"Fplxdm\":\"004\",\"TopMargin\":\"12\",\"LeftMargin\":\"7\"}}");
+            Window(args, nameof(L18), () =>
+            {
+                var zy = SellaVia.SkpSdkApi.SkpApi.BaseMode.FpKjConst.ZyfpPrint.Single();
+                Assert.True(zy.Fplxdm == "004" && zy.sbj == 12 && zy.zbj == 7);
+                Login();
+                var ini = CszsParamConfig.KpSysteminiFilePath;
+                SellaVia.Cszs.Launcher.UserConfig.UserConfigForm cfg = null;
+                Ui(() => { cfg = new SellaVia.Cszs.Launcher.UserConfig.UserConfigForm(true); cfg.Show(); });
+                Assert.Equal(new[] { "基本设置", "纳税申报", "个人文件管理", "税控盘", "开票抄报网络参数", "开票打印" },
+                    ((List<SellaVia.CommonApp.CommonApp.UserSetGroupMode>)Get(cfg, "_userSetGroups")).Select(g => g.GroupName));
+                Ui(() =>
+                {
+                    ((CheckBox)Get(Page<SellaVia.Cszs.Launcher.UserConfig.ChildControl.BaseSeting.FullScreenSetControl>(cfg), "fullScreenCk")).Checked = true;
+                    ((NumericUpDown)Get(Page<SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting.KpNetSetControl>(cfg), "csNumeric")).Value = 600;
+                    cfg.SaveConfig();
+                });
+                Assert.True(StartFormPluginHost.GetSingleton().SystemConfig.IsFullScreenShow);
+                Assert.Contains("timeout=600", File.ReadAllText(ini));
+                Assert.Contains("timeout=600", File.ReadAllText(CszsParamConfig.KpSysteminiBuckFilePath));
+                Ui(() => { if (!cfg.IsDisposed) cfg.Close(); });
+                File.WriteAllText(ini, File.ReadAllText(ini).Replace("timeout=600", "timeout=900"));
+                Ui(() => { cfg = new SellaVia.Cszs.Launcher.UserConfig.UserConfigForm(true); cfg.Show(); });
+                var cs = (NumericUpDown)Get(Page<SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting.KpNetSetControl>(cfg), "csNumeric");
+                Assert.Equal(900, Ui(() => cs.Value));
+                Shot(cfg, "settings");
+                Ui(() => cfg.RollBuckSet());
+                Assert.Equal(600, Ui(() => cs.Value));
+                Ui(() => cfg.Close());
+            });
+        }
+
+        /// <summary>For a look at a window: SV_SHOTS names a folder to save it in.</summary>
+        static void Shot(Form f, string name)
+        {
+            var dir = Environment.GetEnvironmentVariable("SV_SHOTS");
+            if (dir == null) return;
+            Thread.Sleep(1500);
+            System.Diagnostics.Process.Start("import", "-window root \"" + Path.Combine(dir, name + ".png") + "\"").WaitForExit();
+        }
+
+        public class Downloader : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherRequestDownFile
+        {
+            public event EventHandler<EventBrokerArgs<SingleFileDownMode>> RequestDownFileEvent;
+            public void Down(SingleFileDownMode d) => RequestDownFileEvent(this, new EventBrokerArgs<SingleFileDownMode>(new MessageData<SingleFileDownMode>(d)));
+        }
+
+        static T Dialog<T>(Action open) where T : Form
+        {
+            Later(open);
+            T f = null;
+            Wait(() => (f = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible))) != null, typeof(T).Name);
+            return f;
+        }
+
+        public static void L20(string[] args) => Window(args, nameof(L20), () =>
+        {
+            var u = Login();
+            Directory.CreateDirectory(Path.Combine(args[1], "files", "apps"));
+            File.WriteAllBytes(Path.Combine(args[1], "files", "apps", "tool.bin"), new byte[200000]);
+            string dir = Path.Combine(Application.StartupPath, "down") + "\\";
+            var d = new Downloader();
+            StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(d);
+            SingleFileDownMode m;
+            d.Down(m = new SingleFileDownMode { UrlType = UrlType.OutCustomDownUrl, DownFileUrl = "http://files.vendor.example:8280/apps/tool.bin", BusinessDesc = "工具",
+                SaveFileDir = dir, SaveFileName = "tool.bin", SaveFilePath = dir + "tool.bin", IsNeedPopDownFinish = true });
+            Wait(() => File.Exists(dir + "tool.bin") && new FileInfo(dir + "tool.bin").Length == 200000, "download " + m.TipMsg + " " + m.DownPrecent);
+            var centre = Dialog<SellaVia.Cszs.Launcher.SystemDown.SystemDownForm>(() => Call(F, "downCenterMenu_Click"));
+            var grid = (DataGridView)Get(centre, "dataGridView");
+            Thread.Sleep(1500);
+            Assert.Equal("tool.bin", Ui(() => grid.Rows[0].Cells[1].Value));
+            Assert.Equal("100", Ui(() => grid.Rows[0].Cells[2].Value.ToString()));
+            Shot(centre, "downloads");
+            Ui(() => centre.Close());
+        });
+
+        public static void L21(string[] args) => Window(args, nameof(L21), () =>
+        {
+            SellaVia.Cszs.Launcher.CheckSystem.CheckSystemForm check = null;
+            Ui(() => { check = new SellaVia.Cszs.Launcher.CheckSystem.CheckSystemForm(); check.Show(); });
+            Wait(() => Ui(() => check.CheckNumCount == 0), "three check pages", 60000);
+            var score = Ui(() => ((Label)Get(check, "fenShuLab")).Text);
+            Assert.Equal(check.FenShu.ToString(), score);
+            Assert.InRange(check.FenShu, 1, 100);
+            Assert.Contains("秒", Ui(() => ((Label)Get(check, "ysLab")).Text));
+            Ui(() => check.Close());
+        });
+
+        public static void L24(string[] args) => Window(args, nameof(L24), () =>
+        {
+            var tray = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "SellaViaCszsTray"));
+            Func<int[]> trays = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Where(d =>
+            {
+                try { return File.ReadAllText("/proc/" + d + "/cmdline").Replace('\\', '/').Contains(tray + "/SellaViaCszsTray.exe"); } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; }
+            }).Select(int.Parse).ToArray();
+            Ui(() => Call(F, "CheckUpdatMenu_Click"));
+            Wait(() => trays().Length > 0, "tray started for the update check");
+            var cmd = File.ReadAllText("/proc/" + trays()[0] + "/cmdline");
+            var hex = cmd.Split('\0').Where(x => x != "").Last();
+            var json = Encoding.UTF8.GetString(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray());
+            Assert.Matches("\"Cmd\":(1|\\{\"value\":1\\})", json);
+            foreach (var id in trays()) try { System.Diagnostics.Process.GetProcessById(id).Kill(); } catch (Exception) { }
+        });
+
+        public static void Import(string[] args) => Window(args, nameof(Import), () =>
+        {
+            var ini = File.ReadAllText(CszsParamConfig.KpSysteminiFilePath, Encoding.GetEncoding("GBK"));
+            var imp = System.Text.RegularExpressions.Regex.Match(ini, "filedir_imp=(.*)").Groups[1].Value.Trim();
+            Assert.True(Directory.Exists(imp), "kp import folder " + imp);
+            var mgr = Dialog<SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg.SkpManagerForm>(() => Call(F, "kpxzsGlbtn_Click"));
+            Ui(() => mgr.Close());
+            var cfg = Dialog<SellaVia.ImportInvoiceLauncher.UserConfig.UserConfigForm>(() => Call(F, "kpxzsSetingBtn_Click"));
+            Ui(() => cfg.Close());
+            Login();
+            foreach (var page in new[] { 6, 7 })
+            {
+                StartFormPluginHost.GetSingleton().NavigationToModule("发票管理", page);
+                Wait(() => Ui(() => FindVisible(F, page == 6 ? "FpkjQueryControl" : "InvoiceQueryControl")), "invoice management page " + page);
+            }
+            Assert.DoesNotContain(Ui(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemPopoForm>().Select(Texts).ToList()), t => t.Contains("侦听开票软件异常"));
+        });
+
+        static bool FindVisible(Control c, string type) => c.Controls.Cast<Control>().Any(x => x.Visible && (x.GetType().Name == type || FindVisible(x, type)));
+
+        public static void L19(string[] args) => Window(args, nameof(L19), () =>
+        {
+            var u = Login();
+            SellaVia.Cszs.Launcher.UserConfig.PrintesListForm form = null;
+            Ui(() => { form = new SellaVia.Cszs.Launcher.UserConfig.PrintesListForm(); form.Show(); });
+            Ui(() => Call(Get(form, "downPrinterDriver"), "AddDownBtn_Click"));
+            Wait(() => { lock (SystemDownManagerMode.LockHelper) return u.SystemDownManager.DownFiles.Any(d => d.BusinessDesc.EndsWith("打印机驱动")); }, "driver download queued");
+            Assert.Contains("/CszsResource/", u.SystemDownManager.DownFiles.First().DownFileUrl);
+            Ui(() => form.Close());
+        });
+
+        public class Notices : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherShowFormNotifaction, SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherShowPopNotifacion
+        {
+            public event EventHandler<EventBrokerArgs<List<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>>> ShowFormNotifactionEvent;
+            public event EventHandler<EventBrokerArgs<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>> ShowPopNotifacionEvent;
+            public void Dialogs(params SellaVia.Cszs.Mode.Notice.UseNotifactionMode[] n) =>
+                ShowFormNotifactionEvent(this, new EventBrokerArgs<List<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>>(new MessageData<List<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>>(n.ToList())));
+            public void Pop(SellaVia.Cszs.Mode.Notice.UseNotifactionMode n) =>
+                ShowPopNotifacionEvent(this, new EventBrokerArgs<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>(new MessageData<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>(n)));
+        }
+
+        public static void L17(string[] args) => Window(args, nameof(L17), () =>
+        {
+            var u = Login();
+            var n = new Notices();
+            StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(n);
+            new Thread(() => n.Dialogs(new SellaVia.Cszs.Mode.Notice.UseNotifactionMode(u, new SellaVia.Common.Util.Mode.NotifactionMode { Subject = "公告一", Body = "正文一" }))) { IsBackground = true }.Start();
+            Func<SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm> dlg = () => Ui(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm>().FirstOrDefault(x => x.Visible));
+            Wait(() => dlg() != null, "notice dialog");
+            var d = dlg();
+            Assert.Contains("正文一", Ui(() => Texts(d)));
+            d.Invoke(new Action(() => Call(d, "SureBtn_Click")));
+            Wait(() => dlg() == null, "notice dialog closed");
+            n.Pop(new SellaVia.Cszs.Mode.Notice.UseNotifactionMode(u, new SellaVia.Common.Util.Mode.NotifactionMode { Subject = "服务器消息", Body = "b" }));
+            Wait(() => Ui(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemPopoForm>().Any()), "pop-up");
+        });
+
+        public class RegRequest : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherRequestRegSkp
+        {
+            public event EventHandler<EventBrokerArgs<T_RegSkpxx>> RequestRegSkpEvent;
+            public void Ask(T_RegSkpxx d) => RequestRegSkpEvent(this, new EventBrokerArgs<T_RegSkpxx>(new MessageData<T_RegSkpxx>(d)));
+        }
+
+        public static void Reg(string[] args) => Window(args, nameof(Reg), () =>
+        {
+            var disk = new T_RegSkpxx { nsrsbh = Nsrsbh, skpbh = Skpbh, nsrmc = "示例公司", skpkl = "88888888", keypwd = "12345678", fplxdm = "026", returncode = "00000000" };
+            var r = new RegRequest();
+            StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(r);
+            var done = false;
+            new Thread(() => { r.Ask(disk); done = true; }) { IsBackground = true }.Start();
+            var reg = Dialog<SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg.SkpRegForm>(() => { });
+            while (!done)
+            {
+                Ui(() => { foreach (var f in Application.OpenForms.OfType<SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg.SkpRegForm>().ToList()) f.Close(); });
+                Thread.Sleep(500);
+            }
+            Assert.Equal("HYEx97", disk.returncode);
+            Assert.False(string.IsNullOrEmpty(disk.returnmsg));
+        });
+
+        public static void L22(string[] args) => Window(args, nameof(L22), () =>
+        {
+            Login();
+            Wait(() => Stand("/test/state").Contains("\"installs\""), "first-install report", 60000);
+            Wait(() => Stand("/test/state").Contains("\"" + Nsrsbh + "_" + Skpbh + "\""), "online heartbeat of the logged-in disk", 90000);
+        });
+    }
+}
