@@ -17,6 +17,9 @@ namespace SellaVia.Cszs.Launcher.InforTableManager
             homePagCtl.Dock = DockStyle.Fill;
             homePagCtl.Show();
             this.panel2.Controls.Add(homePagCtl);
+            Button returnBtn = new Button { Name = "ReturnMainPageBtn", Text = "返回主页", Dock = DockStyle.Top };
+            returnBtn.Click += ReturnMainPageBtn_Click;
+            this.ContentPanle.Controls.Add(returnBtn);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl;
 using SellaVia.Cszs.Mode.InvoiceManagement;
@@ -331,9 +332,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement
 
             Action action = () =>
             {
-                // Clearing runs for every login type. Only the jump back to the first page below
-                // is limited to online logins.
-                foreach (Control ctrl in tabControlEx1.TabPages)
+                foreach (Control ctrl in tabControlEx1.TabPages.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()))
                 {
                     if (ctrl is IClearLoadData)
                     {

@@ -377,11 +377,7 @@ namespace SellaVia.Cszs.Launcher.MyShortcut {
                         currentUser.MyShortcutwarper,
                         currentUser.GetMyShortcutSavePath()
                    );
-                    // Publishes EditTypeEnum.Delete for a shortcut that was just added, while
-                    // EditUserCreateShortCut and ConfigSystemCreateShortcut publish AddOrEdit.
-                    // Subscribers receive this value as the edit type, so they are told of a
-                    // delete here.
-                    PublishMyshortCutEditEvent(addEditShortcutForm.ShortcutMode, EditTypeEnum.Delete, buttonListControl);
+                    PublishMyshortCutEditEvent(addEditShortcutForm.ShortcutMode, EditTypeEnum.AddOrEdit, buttonListControl);
                     buttonListControl.FixButtonLocation();
                 }
             }
