@@ -19,87 +19,19 @@ using SellaVia.Cszs.Mode.Notice;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.Cszs.SdkCore.PubSubEvent;
 using Xunit;
+using static SellaVia.Tests.MainWindow;
 
 namespace SellaVia.Tests
 {
     /// <summary>Jobs L1–L3 and L25: the main window started the way its Program.Main starts it, in a private copy of the install tree.</summary>
     public class LauncherTests
     {
-        static void RunScenario(string name)
-        {
-            var root = TestPaths.NewTempDir();
-            var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
-            TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "kp"), root, "kp");
-            // No disk: the disk library asks a port where nothing listens, so a stand-in left on its default port cannot answer.
-            Environment.SetEnvironmentVariable("SKPDEVICE_PORT", VendorStandIn.FreePort().ToString());
-            using (var vendor = new VendorStandIn())
-            {
-                TestPaths.RunIn(folder, "SellaVia.Tests.LauncherTests." + name, 180000, vendor.Port.ToString());
-                Assert.True(File.Exists(Path.Combine(folder, name + ".ok")), name + " ended without finishing");
-            }
-            Environment.SetEnvironmentVariable("SKPDEVICE_PORT", null);
-        }
+        static void RunScenario(string name) => MainWindow.Run("SellaVia.Tests.LauncherTests." + name);
 
         [Fact] public void L1_StartRunsTheChecksAndOpensTheWindow() => RunScenario("L1Scenario");
         [Fact] public void L2_LoadsEveryPlugin() => RunScenario("L2Scenario");
         [Fact] public void L3_SwitchesTabsByButtonAndByName() => RunScenario("L3Scenario");
         [Fact] public void L25_TrayMenuPopUpsAndExitNotice() => RunScenario("L25Scenario");
-
-        /// <summary>Hears the end of the start-up login (anonymous without a disk), the tab notices and the exit notice.</summary>
-        public sealed class Listener : ISubscriberUserLoadData, ISubscriberApplicationExitNotice, ISubscriberNavigationPluginModule, ISubscriberLeavePluginModule
-        {
-            public volatile bool Loaded;
-            public string Exit;
-            public readonly System.Collections.Generic.List<string> Tabs = new System.Collections.Generic.List<string>();
-            public void HandleUserLoadData(object sender, EventBrokerArgs<UserLoginMode> e) => Loaded = true;
-            public void HandleNavigationToModule(object sender, EventBrokerArgs<TabNavigationMode> e) => Tabs.Add("+" + e.Data.Message.TabName);
-            public void HandleLeavePluginModule(object sender, EventBrokerArgs<string> e) => Tabs.Add("-" + e.Data.Message);
-            public void HandleApplicationExitNotice(object sender, EventBrokerArgs<string> e) => Exit = e.Data.Message;
-        }
-
-        static readonly Listener Heard = new Listener();
-
-        /// <summary>Runs the program's own Main with the vendor stand-in as proxy; once the window is shown, runs check on it and closes it.</summary>
-        static void StartWindow(string[] args, string name, Action<CszsLauncherForm> check)
-        {
-            Exception failure = null;
-            try
-            {
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + args[0]);
-                StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(Heard);
-                // A message box left open would hold the scenario: name what is open, then give up.
-                new Thread(() =>
-                {
-                    Thread.Sleep(150000);
-                    try { Console.Error.WriteLine("hung with open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + " " + x.Text))); } catch (Exception) { }
-                    Environment.Exit(2);
-                }) { IsBackground = true }.Start();
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.OfType<CszsLauncherForm>().FirstOrDefault(x => x.Visible);
-                    if (f == null || !Heard.Loaded && watch.Elapsed.TotalSeconds < 60) return;
-                    timer.Stop();
-                    Pump(1000);
-                    try { Assert.True(Heard.Loaded, "the start-up login did not end"); check(f); } catch (Exception ex) { failure = ex; }
-                    if (!f.IsDisposed) f.Close();
-                };
-                timer.Start();
-                var main = typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                main.Invoke(null, new object[] { new string[0] });
-                if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
-            }
-            catch (Exception ex) { failure = ex; }
-            // Background services keep threads alive; the scenario's outcome is its exit code.
-            if (failure != null) Console.Error.WriteLine(failure);
-            Environment.Exit(failure == null ? 0 : 1);
-        }
-
-        static void Pump(int ms)
-        {
-            for (int i = 0; i < ms / 50; i++) { Application.DoEvents(); Thread.Sleep(50); }
-        }
 
         static string Visible(CszsLauncherForm f) =>
             string.Join(",", f.PuginPanle.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.GetType().FullName));
@@ -114,7 +46,7 @@ namespace SellaVia.Tests
             Assert.Equal("", SystemUpdate.CheckIsHaveUpdate());
             Assert.Equal("", DbUpdateHelper.GetSingleton().CheckIsHaveUpdate());
             Assert.Equal("", MyShortcutUpdateHelper.CheckIsHaveUpdate());
-            StartWindow(args, "L1Scenario", f =>
+            Start(args, f =>
             {
                 Assert.Equal("正式版", StartFormPluginHost.GetSingleton().PublishAppConfig.VersionName);
                 Assert.Equal("api.vendor.example:8280", CszsParamConfig.HttpApiHost);
@@ -122,7 +54,7 @@ namespace SellaVia.Tests
             });
         }
 
-        public static void L2Scenario(string[] args) => StartWindow(args, "L2Scenario", f =>
+        public static void L2Scenario(string[] args) => Start(args, f =>
         {
             var tabs = PluginLoader.TablePlugins;
             Assert.Equal(new[] { "首页", "我的应用", "远程服务", "支付查询", "发票管理", "信息表管理" }, tabs.Select(p => p.PluginInfo.Name));
@@ -132,7 +64,7 @@ namespace SellaVia.Tests
             Assert.Contains("用户登录验证服务", PluginLoader.SubClientPlugins.Select(p => p.PluginInfo.Name));
         });
 
-        public static void L3Scenario(string[] args) => StartWindow(args, "L3Scenario", f =>
+        public static void L3Scenario(string[] args) => Start(args, f =>
         {
             Heard.Tabs.Clear();
             var btn = f.toolPanle.Controls.Cast<Control>().First(c => c.Text == "我的应用");
@@ -151,7 +83,7 @@ namespace SellaVia.Tests
             Assert.Equal("-首页 +我的应用 -我的应用 +发票管理 -发票管理 +支付查询 -支付查询 +远程服务", string.Join(" ", Heard.Tabs));
         });
 
-        public static void L25Scenario(string[] args) => StartWindow(args, "L25Scenario", f =>
+        public static void L25Scenario(string[] args) => Start(args, f =>
         {
             Assert.True(f.notifyIcon.Visible);
             Assert.Equal("财税助手1.0.0.0", f.notifyIcon.Text);

@@ -27,30 +27,14 @@ using SellaVia.Cszs.Mode.MyShortcut;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.XxbglgjLauncher.From.Control;
 using Xunit;
+using static SellaVia.Tests.MainWindow;
 
 namespace SellaVia.Tests
 {
     /// <summary>Main window jobs L4–L15: each scenario starts the window from a private copy of the install tree and works it through its own classes.</summary>
     public class MainWindowJobs1Tests
     {
-        static void Run(string name, bool disk = false, bool kpExe = false)
-        {
-            var root = TestPaths.NewTempDir();
-            var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
-            var kp = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "kp"), root, "kp");
-            if (kpExe)
-            {
-                File.Copy(Path.Combine(TestPaths.Root, "stubs", "KpExe", "bin", "Debug", "kp.exe"), Path.Combine(kp, "kp.exe"));
-                Directory.CreateDirectory(Path.Combine(kp, "661500000001"));
-            }
-            using (var vendor = new VendorStandIn())
-            using (disk ? new DiskStandIn() : null)
-            {
-                TestPaths.RunIn(folder, "SellaVia.Tests.MainWindowJobs1Tests." + name, 180000, vendor.Port.ToString());
-                Assert.True(File.Exists(Path.Combine(folder, name + ".ok")), name + " ended without finishing");
-            }
-            Environment.SetEnvironmentVariable("SKPDEVICE_PORT", null);
-        }
+        static void Run(string name, bool disk = false, bool kpExe = false) => MainWindow.Run("SellaVia.Tests.MainWindowJobs1Tests." + name, disk, kpExe);
 
         [Fact] public void L4_DiskInAsksThePasswordThenLogsIn() => Run(nameof(L4), true);
         [Fact] public void L5_HomeTabShowsCompanyStateAndNotices() => Run(nameof(L5), true);
@@ -60,90 +44,10 @@ namespace SellaVia.Tests
         [Fact] public void L7_MyAppsGroupsAndBuiltInShortcuts() => Run(nameof(L7), true);
         [Fact] public void L15_InfoTableTabFromItsShortcut() => Run(nameof(L15));
 
-        /// <summary>Runs the program's own Main; once the window is shown, runs check on it and closes it.</summary>
-        static void Window(string[] args, string name, Action<CszsLauncherForm> check)
-        {
-            Exception failure = null;
-            try
-            {
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + args[0]);
-                var timer = new System.Windows.Forms.Timer { Interval = 500 };
-                timer.Tick += (s, e) =>
-                {
-                    var f = Application.OpenForms.OfType<CszsLauncherForm>().FirstOrDefault(x => x.Visible);
-                    if (f == null) return;
-                    timer.Stop();
-                    var closer = new System.Windows.Forms.Timer { Interval = 300 };
-                    closer.Tick += (s2, e2) =>
-                    {
-                        foreach (var d in Application.OpenForms.Cast<Form>().Where(x => x != f && x.Modal && x.DialogResult == DialogResult.None).ToList())
-                        {
-                            Dialogs.Add(d.GetType().Name + ":" + string.Join("|", All(d).Select(c => c.Text)));
-                            if (Answer == null || !Answer(d)) d.DialogResult = DialogResult.Cancel;
-                        }
-                    };
-                    closer.Start();
-                    try { check(f); } catch (Exception ex) { failure = ex; }
-                    if (!f.IsDisposed) f.Close();
-                };
-                timer.Start();
-                typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
-                    .Invoke(null, new object[] { new string[0] });
-                if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
-            }
-            catch (Exception ex) { failure = ex; }
-            if (failure != null) Console.Error.WriteLine(failure);
-            Environment.Exit(failure == null ? 0 : 1);
-        }
-
-        static void Until(Func<bool> done, string what, int ms = 20000)
-        {
-            for (int i = 0; i < ms / 50 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            Assert.True(done(), what);
-        }
-
-        static void Pump(int ms) { for (int i = 0; i < ms / 50; i++) { Application.DoEvents(); Thread.Sleep(50); } }
-
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-        static T Shown<T>(CszsLauncherForm f) where T : Control => f.PuginPanle.Controls.OfType<T>().SingleOrDefault(c => c.Visible);
-
-        static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
-        static void Click(Control c) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-
         static Control App(CszsLauncherForm f, string guid) =>
             All(Shown<MyShortcutContentControl>(f)).First(c => c.GetType().Name == "OfficeButton" && (c.Tag as MyShortcutMode)?.AppGuid == guid);
 
-        static UserLoginMode Login => StartFormPluginHost.GetSingleton().SkpLogin;
-
-        sealed class Pub : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherReplyUserLogin, IRegisterEvent
-        {
-            public event EventHandler<EventBrokerArgs<UserLoginMode>> ReplyUserLoginEvent;
-            public void Reply(UserLoginMode u) => ReplyUserLoginEvent(this, new EventBrokerArgs<UserLoginMode>(new MessageData<UserLoginMode>(u)));
-        }
-
-        static readonly List<string> Dialogs = new List<string>();
-        /// <summary>Answers a dialog the way a user would; returns false to have it cancelled.</summary>
-        static Func<Form, bool> Answer;
-
-        /// <summary>Disk in: answers each dialog the login raises (recording its type and text) until the login ends anonymous, as
-        /// the stand-in disk refuses every registration code; then replies the login a registered disk gets.</summary>
-        static void DiskLogin(CszsLauncherForm f)
-        {
-            Until(() => Dialogs.Any(d => d.StartsWith("AccessSkpStatementForm")), "no password dialog", 60000);
-            Until(() => Login != null && Login.LoginType == LoginTypeEnum.Anonymous && f.Enabled, "no anonymous login after the refused registration", 60000);
-            var skpxx = new T_RegSkpxx { skpkl = "88888888", keypwd = "12345678", skpbh = "661500000001", nsrsbh = "91110000000000000X", nsrmc = "示例商贸有限公司", swjgdm = "11101050000", fplxdm = "004007026", Id = "661500000001_91110000000000000X" };
-            var user = new UserLoginMode { LoginType = LoginTypeEnum.User, RegSkpxx = skpxx, Nsrsbh = skpxx.nsrsbh, Skpbh = skpxx.skpbh, Swjgdm = skpxx.swjgdm, yhcs = new T_Yhcs { Skpkl = "88888888", keypwd = "12345678" } };
-            user.UserSetMode = UserSetMode.LoadFile(user, StartFormPluginHost.GetSingleton().SystemConfig.SystemRootFolder);
-            var pub = new Pub();
-            StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(pub);
-            pub.Reply(user);
-            Until(() => Login == user && user.MyShortcutwarper != null && f.Enabled, "window not unlocked for the disk's user");
-            Pump(1000);
-        }
-
-        public static void L4(string[] args) => Window(args, nameof(L4), f =>
+        public static void L4(string[] args) => Start(args, f =>
         {
             DiskLogin(f);
             Assert.Contains(Dialogs, d => d.StartsWith("AccessSkpStatementForm") && d.Contains("未设置税务数字证书密码"));
@@ -151,7 +55,7 @@ namespace SellaVia.Tests
             Assert.Contains(All(home), c => c.Visible && c.Text == "示例商贸有限公司");
         });
 
-        public static void L5(string[] args) => Window(args, nameof(L5), f =>
+        public static void L5(string[] args) => Start(args, f =>
         {
             DiskLogin(f);
             var info = All(Shown<HomePageControl>(f)).OfType<SkpInforControl>().Single();
@@ -180,9 +84,9 @@ namespace SellaVia.Tests
             return Shown<InvoiceManagementCtl>(f);
         }
 
-        public static void L13(string[] args) => Window(args, nameof(L13), f => BackUp(f));
+        public static void L13(string[] args) => Start(args, f => BackUp(f));
 
-        public static void L14(string[] args) => Window(args, nameof(L14), f =>
+        public static void L14(string[] args) => Start(args, f =>
         {
             var tab = BackUp(f);
             var names = new List<string>();
@@ -207,7 +111,7 @@ namespace SellaVia.Tests
             catch (Exception) { return false; }
         }).Select(d => int.Parse(Path.GetFileName(d)));
 
-        public static void L6(string[] args) => Window(args, nameof(L6), f =>
+        public static void L6(string[] args) => Start(args, f =>
         {
             DiskLogin(f);
             var info = All(Shown<HomePageControl>(f)).OfType<SkpInforControl>().Single();
@@ -228,7 +132,7 @@ namespace SellaVia.Tests
             public void HandleMyShortCutEdit(object sender, EventBrokerArgs<EditMyShortcutMode> e) => Edits.Add(e.Data.Message);
         }
 
-        public static void L7(string[] args) => Window(args, nameof(L7), f =>
+        public static void L7(string[] args) => Start(args, f =>
         {
             DiskLogin(f);
             StartFormPluginHost.GetSingleton().NavigationToModule("我的应用", null);
@@ -259,7 +163,7 @@ namespace SellaVia.Tests
             Assert.Contains("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
         });
 
-        public static void L15(string[] args) => Window(args, nameof(L15), f =>
+        public static void L15(string[] args) => Start(args, f =>
         {
             Until(() => Login?.MyShortcutwarper != null && f.Enabled, "no shortcuts loaded");
             StartFormPluginHost.GetSingleton().NavigationToModule("我的应用", null);

@@ -19,6 +19,7 @@ using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.NetSocket.Util.DownMode;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 using Xunit;
+using static SellaVia.Tests.MainWindow;
 
 namespace SellaVia.Tests
 {
@@ -27,25 +28,7 @@ namespace SellaVia.Tests
     {
         const string Nsrsbh = "91110000000000000X", Skpbh = "661500000001";
 
-        static void Run(string name)
-        {
-            var root = TestPaths.NewTempDir();
-            var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
-            TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "kp"), root, "kp");
-            if (name == nameof(L24)) TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsTray"), root, "SellaViaCszsTray");
-            using (var vendor = new VendorStandIn())
-            {
-                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + vendor.Port);
-                Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
-                try { TestPaths.RunIn(folder, "SellaVia.Tests.MainWindowJobs2Tests." + name, 180000, vendor.Port.ToString(), vendor.DataDir); }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("http_proxy", null);
-                    Environment.SetEnvironmentVariable("no_proxy", null);
-                }
-                Assert.True(File.Exists(Path.Combine(folder, name + ".ok")), name + " ended without finishing");
-            }
-        }
+        static void Run(string name) => MainWindow.Run("SellaVia.Tests.MainWindowJobs2Tests." + name, tray: name == nameof(L24));
 
         [Fact] public void L16_ServiceFeeQrPaymentHistoryAndFeeInvoice() => Run(nameof(L16));
         [Fact] public void L17_ServerNoticeShownAsDialogAndPopUp() => Run(nameof(L17));
@@ -60,63 +43,17 @@ namespace SellaVia.Tests
 
         // ---- scenario side: runs in the program folder; args[0] is the vendor stand-in's port, args[1] its data folder ----
 
-        static readonly List<string> Boxes = new List<string>();
-        static CszsLauncherForm F;
-        static int Port;
-
-        /// <summary>Starts the window through its Program.Main; body runs on a worker thread once the window shows; modal boxes are read and closed.</summary>
-        static void Window(string[] args, string name, Action body)
-        {
-            Exception failure = null;
-            Port = int.Parse(args[0]);
-            try
-            {
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
-                new Thread(() =>
-                {
-                    while (F == null) { Thread.Sleep(200); F = Application.OpenForms.OfType<CszsLauncherForm>().FirstOrDefault(x => x.Visible); }
-                    // Visible already holds during Load; the body starts once the plugins are loaded and the window is shown.
-                    while (SellaVia.CommonPluginCore.Core.PluginLoader.ServerPlugins.Count == 0) Thread.Sleep(200);
-                    Thread.Sleep(3000);
-                    try { body(); } catch (Exception ex) { failure = ex; }
-                    Ui(() => F.Close());
-                }) { IsBackground = true }.Start();
-                new Thread(() =>
-                {
-                    while (true)
-                    {
-                        Thread.Sleep(300);
-                        foreach (var b in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "SellaViaMessageForm" || x.GetType().Name == "WaitTaskForm").ToList())
-                        {
-                            lock (Boxes) Boxes.Add(Texts(b));
-                            try { b.BeginInvoke(new Action(b.Close)); } catch { }
-                        }
-                    }
-                }) { IsBackground = true }.Start();
-                var main = typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-                main.Invoke(null, new object[] { new string[0] });
-                if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
-            }
-            catch (Exception ex) { failure = ex; }
-            if (failure != null) Console.Error.WriteLine(failure + "\n--- boxes:\n" + string.Join("\n", Boxes) + "\n--- log:\n" + string.Join("\n",
-                Directory.GetFiles(Path.Combine(Application.StartupPath, "logs")).SelectMany(File.ReadAllLines).Where(l => !l.StartsWith(" ") && (l.Contains("WARN") || l.Contains("ERROR") || l.Contains("二维码"))).Take(30)));
-            Environment.Exit(failure == null ? 0 : 1);
-        }
-
         static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
-        static void Ui(Action a) => F.Invoke(a);
-        static T Ui<T>(Func<T> f) => (T)F.Invoke(f);
         static void Later(Action a) => F.BeginInvoke(a);
-        static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         static void Call(object o, string method) =>
             o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
 
         static void Wait(Func<bool> done, string what, int ms = 30000)
         {
             for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(200)) if (done()) return;
-            throw new Xunit.Sdk.XunitException("timed out: " + what + "\n--- boxes:\n" + string.Join("\n", Boxes));
+            throw new Xunit.Sdk.XunitException("timed out: " + what + "\n--- boxes:\n" + string.Join("\n", Dialogs));
         }
-        static void Box(string part, int ms = 30000) => Wait(() => { lock (Boxes) return Boxes.Any(b => b.Contains(part)); }, "box " + part, ms);
+        static void Box(string part, int ms = 30000) => Wait(() => { lock (Dialogs) return Dialogs.Any(b => b.Contains(part)); }, "box " + part, ms);
 
         static string Stand(string path)
         {
@@ -139,7 +76,7 @@ namespace SellaVia.Tests
             return u;
         }
 
-        public static void L16(string[] args) => Window(args, nameof(L16), () =>
+        public static void L16(string[] args) => Background(args, () =>
         {
             var u = Login();
             DoRushServerPayForm pay = null;
@@ -177,7 +114,7 @@ namespace SellaVia.Tests
         public static void L18(string[] args)
         {
             File.WriteAllText(CszsParamConfig.KpAddParamFilePath, "{\"Printer4\":{\"Fplxdm\":\"004\",\"TopMargin\":\"12\",\"LeftMargin\":\"7\"}}");
-            Window(args, nameof(L18), () =>
+            Background(args, () =>
             {
                 var zy = SellaVia.SkpSdkApi.SkpApi.BaseMode.FpKjConst.ZyfpPrint.Single();
                 Assert.True(zy.Fplxdm == "004" && zy.sbj == 12 && zy.zbj == 7);
@@ -225,13 +162,14 @@ namespace SellaVia.Tests
 
         static T Dialog<T>(Action open) where T : Form
         {
+            Answer = d => d is T;
             Later(open);
             T f = null;
             Wait(() => (f = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible))) != null, typeof(T).Name);
             return f;
         }
 
-        public static void L20(string[] args) => Window(args, nameof(L20), () =>
+        public static void L20(string[] args) => Background(args, () =>
         {
             var u = Login();
             Directory.CreateDirectory(Path.Combine(args[1], "files", "apps"));
@@ -252,7 +190,7 @@ namespace SellaVia.Tests
             Ui(() => centre.Close());
         });
 
-        public static void L21(string[] args) => Window(args, nameof(L21), () =>
+        public static void L21(string[] args) => Background(args, () =>
         {
             SellaVia.Cszs.Launcher.CheckSystem.CheckSystemForm check = null;
             Ui(() => { check = new SellaVia.Cszs.Launcher.CheckSystem.CheckSystemForm(); check.Show(); });
@@ -264,7 +202,7 @@ namespace SellaVia.Tests
             Ui(() => check.Close());
         });
 
-        public static void L24(string[] args) => Window(args, nameof(L24), () =>
+        public static void L24(string[] args) => Background(args, () =>
         {
             var tray = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "SellaViaCszsTray"));
             Func<int[]> trays = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Where(d =>
@@ -280,7 +218,7 @@ namespace SellaVia.Tests
             foreach (var id in trays()) try { System.Diagnostics.Process.GetProcessById(id).Kill(); } catch (Exception) { }
         });
 
-        public static void Import(string[] args) => Window(args, nameof(Import), () =>
+        public static void Import(string[] args) => Background(args, () =>
         {
             var ini = File.ReadAllText(CszsParamConfig.KpSysteminiFilePath, Encoding.GetEncoding("GBK"));
             var imp = System.Text.RegularExpressions.Regex.Match(ini, "filedir_imp=(.*)").Groups[1].Value.Trim();
@@ -300,7 +238,7 @@ namespace SellaVia.Tests
 
         static bool FindVisible(Control c, string type) => c.Controls.Cast<Control>().Any(x => x.Visible && (x.GetType().Name == type || FindVisible(x, type)));
 
-        public static void L19(string[] args) => Window(args, nameof(L19), () =>
+        public static void L19(string[] args) => Background(args, () =>
         {
             var u = Login();
             SellaVia.Cszs.Launcher.UserConfig.PrintesListForm form = null;
@@ -321,7 +259,7 @@ namespace SellaVia.Tests
                 ShowPopNotifacionEvent(this, new EventBrokerArgs<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>(new MessageData<SellaVia.Cszs.Mode.Notice.UseNotifactionMode>(n)));
         }
 
-        public static void L17(string[] args) => Window(args, nameof(L17), () =>
+        public static void L17(string[] args) => Background(args, () =>
         {
             var u = Login();
             var n = new Notices();
@@ -343,7 +281,7 @@ namespace SellaVia.Tests
             public void Ask(T_RegSkpxx d) => RequestRegSkpEvent(this, new EventBrokerArgs<T_RegSkpxx>(new MessageData<T_RegSkpxx>(d)));
         }
 
-        public static void Reg(string[] args) => Window(args, nameof(Reg), () =>
+        public static void Reg(string[] args) => Background(args, () =>
         {
             var disk = new T_RegSkpxx { nsrsbh = Nsrsbh, skpbh = Skpbh, nsrmc = "示例公司", skpkl = "88888888", keypwd = "12345678", fplxdm = "026", returncode = "00000000" };
             var r = new RegRequest();
@@ -360,7 +298,7 @@ namespace SellaVia.Tests
             Assert.False(string.IsNullOrEmpty(disk.returnmsg));
         });
 
-        public static void L22(string[] args) => Window(args, nameof(L22), () =>
+        public static void L22(string[] args) => Background(args, () =>
         {
             Login();
             Wait(() => Stand("/test/state").Contains("\"installs\""), "first-install report", 60000);

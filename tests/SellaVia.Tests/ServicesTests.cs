@@ -90,29 +90,22 @@ namespace SellaVia.Tests
         [Fact]
         public void L20_FtpDownloadResumesAndHttpDownloadCompletes()
         {
-            var ftpRoot = TestPaths.NewTempDir();
-            var src = Path.Combine(ftpRoot, "CszsResource", "JS_PrinterDrivers", "drv.bin");
-            Directory.CreateDirectory(Path.GetDirectoryName(src));
-            var data = new byte[300000];
-            new Random(1).NextBytes(data);
-            File.WriteAllBytes(src, data);
-            int port = VendorStandIn.FreePort();
-            var log = Path.Combine(ftpRoot, "..", Path.GetFileName(ftpRoot) + ".ftplog");
-            var ftp = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"exec /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p " + port +
-                " -u sellavia -P sellavia -d '" + ftpRoot + "' 2> '" + log + "'\"") { UseShellExecute = false });
-            try
+            using (var ftp = new FtpServer())
             {
-                VendorStandIn.WaitForPort(port);
+                var src = Path.Combine(ftp.Dir, "CszsResource", "JS_PrinterDrivers", "drv.bin");
+                Directory.CreateDirectory(Path.GetDirectoryName(src));
+                var data = new byte[300000];
+                new Random(1).NextBytes(data);
+                File.WriteAllBytes(src, data);
                 Run(nameof(L20), (vendor, prog) =>
                 {
                     var pub = Path.Combine(prog, "SystemFolder", "PublishApp.pubApp");
-                    File.WriteAllText(pub, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(pub), "\"Port\": *\\d+", "\"Port\": " + port));
+                    File.WriteAllText(pub, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(pub), "\"Port\": *\\d+", "\"Port\": " + ftp.Port));
                     Directory.CreateDirectory(Path.Combine(vendor.DataDir, "files", "apps"));
                     File.WriteAllBytes(Path.Combine(vendor.DataDir, "files", "apps", "app.bin"), data.Reverse().ToArray());
                 }, src);
-                Assert.Contains("drv.bin completed=1 bytes=150000", File.ReadAllText(log));
+                Assert.Contains("drv.bin completed=1 bytes=150000", File.ReadAllText(ftp.Log));
             }
-            finally { try { ftp.Kill(); } catch (InvalidOperationException) { } }
         }
 
         [Fact]

@@ -52,6 +52,27 @@ namespace SellaVia.Tests
         }
     }
 
+    /// <summary>Debian's pyftpdlib serving a writable folder to user sellavia; its log names each finished transfer.</summary>
+    sealed class FtpServer : IDisposable
+    {
+        readonly Process _process;
+        public readonly int Port = VendorStandIn.FreePort();
+        public readonly string Dir = TestPaths.NewTempDir();
+        public string Log => Dir + ".ftplog";
+
+        public FtpServer()
+        {
+            _process = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"exec /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p " + Port +
+                " -u sellavia -P sellavia -w -d '" + Dir + "' 2> '" + Log + "'\"") { UseShellExecute = false });
+            VendorStandIn.WaitForPort(Port);
+        }
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
     /// <summary>The vendor servers' stand-in (stubs/VendorServer), started on a free local port for a test.</summary>
     sealed class VendorStandIn : IDisposable
     {

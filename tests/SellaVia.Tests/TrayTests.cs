@@ -13,18 +13,13 @@ namespace SellaVia.Tests
     public sealed class Release : IDisposable
     {
         public const string Notes = "托盘新版说明";
-        public readonly string FtpDir = TestPaths.NewTempDir();
-        public readonly int Port = VendorStandIn.FreePort();
+        readonly FtpServer _ftp = new FtpServer();
+        public string FtpDir => _ftp.Dir;
+        public int Port => _ftp.Port;
         internal readonly TrayTree Build;
-        readonly Process _ftp;
 
         public Release()
         {
-            var psi = new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -p " + Port + " -u sellavia -P sellavia -w -d \"" + FtpDir + "\"") { UseShellExecute = false, RedirectStandardError = true };
-            _ftp = Process.Start(psi);
-            _ftp.ErrorDataReceived += (s, e) => { };
-            _ftp.BeginErrorReadLine();
-            VendorStandIn.WaitForPort(Port);
             try { Build = Publish(Port); }
             catch (Exception) { Dispose(); throw; }
         }
@@ -55,7 +50,7 @@ namespace SellaVia.Tests
 
         public void Dispose()
         {
-            try { _ftp.Kill(); } catch (InvalidOperationException) { }
+            _ftp.Dispose();
         }
     }
 
