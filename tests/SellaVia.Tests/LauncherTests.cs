@@ -1,23 +1,16 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using SellaVia.Common.UpdateCore.Core;
 using SellaVia.Common.Util.Mode;
 using SellaVia.CommonPluginCore.Core;
-using SellaVia.CommonPluginCore.Event;
-using SellaVia.CommonPluginCore.PubSubEvent;
 using SellaVia.Cszs.Business.LauncherForm;
 using SellaVia.Cszs.Business.RunCheckUpdate;
 using SellaVia.Cszs.Launcher.CommControl;
 using SellaVia.Cszs.Launcher.LauncherForm;
 using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.Notice;
-using SellaVia.Cszs.Mode.UserLogin;
-using SellaVia.Cszs.SdkCore.PubSubEvent;
 using Xunit;
 using static SellaVia.Tests.MainWindow;
 
