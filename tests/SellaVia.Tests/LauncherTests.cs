@@ -50,7 +50,7 @@ namespace SellaVia.Tests
         public static void L2Scenario(string[] args) => Start(args, f =>
         {
             var tabs = PluginLoader.TablePlugins;
-            Assert.Equal(new[] { "首页", "我的应用", "远程服务", "支付查询", "发票管理", "信息表管理" }, tabs.Select(p => p.PluginInfo.Name));
+            Assert.Equal(new[] { "首页", "我的应用", "导入开票", "远程服务", "支付查询", "发票管理", "信息表管理" }, tabs.Select(p => p.PluginInfo.Name));
             for (int i = 1; i < tabs.Count; i++) Assert.True(tabs[i - 1].PluginInfo.Index <= tabs[i].PluginInfo.Index);
             Assert.Equal(new[] { "首页", "我的应用", "远程服务" }, f.toolPanle.Controls.Cast<Control>().OrderBy(c => c.Left).Select(c => c.Text));
             Assert.Equal(5, PluginLoader.ServerPlugins.Count);

@@ -26,8 +26,9 @@ namespace SellaVia.Tests
     /// </summary>
     public static class MainWindow
     {
-        /// <summary>Runs the public static scenario "SellaVia.Tests.Class.Method"; it must end by writing Method.ok.</summary>
-        public static void Run(string scenario, bool disk = false, bool kpExe = false, bool tray = false)
+        /// <summary>Runs the public static scenario "SellaVia.Tests.Class.Method"; it must end by writing Method.ok.
+        /// With ftp, the vendor's address service names an FTP server whose folder is the scenario's args[2].</summary>
+        public static void Run(string scenario, bool disk = false, bool kpExe = false, bool tray = false, bool ftp = false)
         {
             var root = TestPaths.NewTempDir();
             var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
@@ -40,12 +41,13 @@ namespace SellaVia.Tests
             if (tray) TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsTray"), root, "SellaViaCszsTray");
             // No disk: the disk library asks a port where nothing listens, so a stand-in left on its default port cannot answer.
             Environment.SetEnvironmentVariable("SKPDEVICE_PORT", VendorStandIn.FreePort().ToString());
-            using (var vendor = new VendorStandIn())
+            using (var files = ftp ? new FtpServer() : null)
+            using (var vendor = new VendorStandIn(ftp ? "--ftp 127.0.0.1:" + files.Port + " --ftp-user sellavia --ftp-pass sellavia --ftp-dir /" : ""))
             using (disk ? new DiskStandIn() : null)
             {
                 Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + vendor.Port);
                 Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
-                try { TestPaths.RunIn(folder, scenario, 180000, vendor.Port.ToString(), vendor.DataDir); }
+                try { TestPaths.RunIn(folder, scenario, 180000, vendor.Port.ToString(), vendor.DataDir, files?.Dir); }
                 finally
                 {
                     foreach (var v in new[] { "http_proxy", "no_proxy", "SKPDEVICE_PORT" }) Environment.SetEnvironmentVariable(v, null);
@@ -104,7 +106,7 @@ namespace SellaVia.Tests
                 new Thread(() =>
                 {
                     Thread.Sleep(170000);
-                    try { Console.Error.WriteLine("hung with open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + " " + x.Text))); } catch (Exception) { }
+                    try { Console.Error.WriteLine("hung with open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + " " + x.Text)) + "\n--- dialogs:\n" + string.Join("\n", Dialogs)); } catch (Exception) { }
                     Environment.Exit(2);
                 }) { IsBackground = true }.Start();
                 var seen = new HashSet<Form>();
@@ -133,7 +135,17 @@ namespace SellaVia.Tests
         }
 
         public static void Ui(Action a) => F.Invoke(a);
+        public static void Later(Action a) => F.BeginInvoke(a);
         public static T Ui<T>(Func<T> f) => (T)F.Invoke(f);
+
+        /// <summary>On a worker thread: waits until done.</summary>
+        public static void Wait(Func<bool> done, string what, int ms = 30000)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(200)) if (done()) return;
+            lock (Dialogs) throw new Xunit.Sdk.XunitException("timed out: " + what + "\n--- dialogs:\n" + string.Join("\n", Dialogs));
+        }
+
+        public static bool Seen(string part) { lock (Dialogs) return Dialogs.Any(d => d.Contains(part)); }
 
         /// <summary>On the UI thread: pumps messages until done.</summary>
         public static void Until(Func<bool> done, string what, int ms = 20000)

@@ -2,11 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
+using System.Drawing;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.SkpSdkApi.SkpApi.SkpMode;
 using SellaVia.Cszs.Business.LauncherForm;
+using SellaVia.Cszs.Business.UseLoadMsg;
+using SellaVia.Cszs.Launcher.RemoteService;
+using SellaVia.GDISkin.Controls.ButtonControl;
+using SellaVia.GDISkin.Controls.ListBoxControl;
 using SellaVia.Cszs.Launcher.HomePage;
 using SellaVia.Cszs.Launcher.HomePage.ChildControl;
 using SellaVia.Cszs.Launcher.InvoiceManagement;
@@ -31,7 +38,8 @@ namespace SellaVia.Tests
         static void Run(string name, bool disk = false, bool kpExe = false) => MainWindow.Run("SellaVia.Tests.MainWindowJobs1Tests." + name, disk, kpExe);
 
         [Fact] public void L4_DiskInAsksThePasswordThenLogsIn() => Run(nameof(L4), true);
-        [Fact] public void L5_HomeTabShowsCompanyStateAndNotices() => Run(nameof(L5), true);
+        [Fact] public void L5_HomeTabShowsCompanyStateAndNotices() => Run(nameof(L5), true, true);
+        [Fact] public void L12_RemoteServiceShowsTheRegionsSupport() => Run(nameof(L12), true);
         [Fact] public void L13_DiskInvoicesBackedUpAndUploaded() => Run(nameof(L13), true);
         [Fact] public void L14_QueriesFindTheBackedUpInvoice() => Run(nameof(L14), true);
         [Fact] public void L6_StartsTheInvoicingProgram() => Run(nameof(L6), true, true);
@@ -49,13 +57,68 @@ namespace SellaVia.Tests
             Assert.Contains(All(home), c => c.Visible && c.Text == "示例商贸有限公司");
         });
 
+        /// <summary>Gives the vendor stand-in data (its /test/put).</summary>
+        static void Put(string section, string key, string json)
+        {
+            using (var wc = new WebClient { Proxy = null, Encoding = Encoding.UTF8 })
+                wc.UploadString("http://127.0.0.1:" + Port + "/test/put?section=" + section + (key == null ? "" : "&key=" + key), json);
+        }
+
         public static void L5(string[] args) => Start(args, f =>
         {
+            var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Put("messages", null, "{\"MSG_ID\":\"m5\",\"TITLE\":\"公告五\",\"SUMMARY\":\"正文五\",\"HTML_PATH\":\"/msg/m5.html\",\"MSG_TYPE\":\"1\",\"CLI_VIEW_TYPE\":\"0\"," +
+                "\"PUB_DATE\":\"" + now + "\",\"MODIFY_DATE\":\"" + now + "\",\"nsrsbh\":\"91110000000000000X\"}");
             DiskLogin(f);
-            var info = All(Shown<HomePageControl>(f)).OfType<SkpInforControl>().Single();
+            var home = Shown<HomePageControl>(f);
+            var info = All(home).OfType<SkpInforControl>().Single();
             ((SkpFpInfromControl)Get(info, "skpFpInfromControl")).FpLoadBtnControl.LoadAction();
             Until(() => ((Label)Get(info, "clearLab")).Text == "已清卡", "no clear-card state");
             Assert.Equal(new[] { "25", "50", "100" }, All(info).OfType<FpViewInformControl>().Select(v => ((Label)Get(v, "zpLab")).Text));
+            // Online once the heartbeat is answered; the kp version read from kp's update log when its label is clicked.
+            Until(() => ((Control)Get(home, "OnLineState")).BackColor == Color.Green, "not shown online");
+            var kpLab = (Label)Get(home, "kpLab");
+            Assert.Equal("...", kpLab.Text);
+            var log = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "kp", "UpdateTmp", "log");
+            Directory.CreateDirectory(log);
+            File.WriteAllText(Path.Combine(log, "update.log"), "{\"KHD_BB\":\"V2.0.45\",\"NSRSBH\":\"x\"}", Encoding.GetEncoding("gb2312"));
+            Click(kpLab);
+            Assert.Equal("开票软件版本号：V2.0.45", kpLab.Text);
+            // The latest announcement opens in the notice dialog, then shows and stays stored as read.
+            var list = (MessageListBox)Get(All(home).OfType<AnnouncementControl>().Single(), "messageListBox");
+            Until(() => list.Items.Count > 0, "no announcement");
+            Func<ParseMessageType> state = () => ((ParseMessageEventArgs)list.Items[0]).MessageType;
+            Assert.Equal(ParseMessageType.UnReadText, state());
+            list.SelectedIndex = 0;
+            Assert.Contains(Dialogs, d => d.StartsWith("SystemNoticeForm") && d.Contains("公告五"));
+            Assert.Equal(ParseMessageType.ReadText, state());
+            var stored = new BaseMsgBussiness(Login, "1");
+            stored.LoadGeneralMsgs(Login);
+            Assert.True(stored.GeneralMsgs.Single(m => m.Id == "m5").IsRead);
+        });
+
+        public static void L12(string[] args) => Start(args, f =>
+        {
+            Put("help", "11101050000", "{\"qq\":\"10001,10002\",\"qqlx\":\"2\",\"fwdh\":\"400-800-1234\",\"gzsjsm\":\"工作日9:00-17:00\"}");
+            DiskLogin(f);
+            // The vendor knows the company once the heartbeat has put it online.
+            Until(() => Login.LoginReplyWarper?.result == true, "not online");
+            StartFormPluginHost.GetSingleton().NavigationToModule("远程服务", null);
+            Until(() => Shown<RemoteServiceControl>(f) != null, "remote service tab not shown");
+            var r = Shown<RemoteServiceControl>(f);
+            Click((Control)Get(r, "queryBtn"));
+            var hot = (Label)Get(r, "hotLab");
+            Until(() => hot.Text != "", "no hotline");
+            Assert.Equal("示例商贸有限公司服务热线：400-800-1234", hot.Text);
+            Assert.Equal("示例商贸有限公司上线时间：工作日9:00-17:00", ((Label)Get(r, "workTimeLab")).Text);
+            // Several personal IM numbers: the user picks one and confirms; the chat opens in the tab.
+            var qq = (ComboBox)Get(r, "QqComb");
+            Assert.Equal(new[] { "10001", "10002" }, qq.Items.Cast<string>().OrderBy(x => x));
+            var helper = (Control)Get(r, "helperBtn");
+            Assert.True(qq.Visible && helper.Visible);
+            qq.SelectedItem = "10002";
+            Click(helper);
+            Assert.Single(All(r).OfType<WebBrowser>());
         });
 
         /// <summary>Issues one invoice on the disk, then backs the disk's invoices up from the invoice management tab.</summary>
@@ -84,6 +147,20 @@ namespace SellaVia.Tests
         {
             var tab = BackUp(f);
             var names = new List<string>();
+            var exported = new List<string>();
+            string target = null, dir = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "exports");
+            Directory.CreateDirectory(dir);
+            // Mono's save dialog: the path typed in, then Save (its check of the folder it shows, kept from earlier runs, off).
+            Answer = d =>
+            {
+                if (d.GetType().Name != "DialogForm") return false;
+                var fd = (FileDialog)Get(d, "owner");
+                fd.CheckPathExists = false;
+                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd);
+                ((ComboBox)field("fileNameComboBox")).Text = target;
+                d.BeginInvoke(new Action(((Button)field("openSaveButton")).PerformClick));
+                return true;
+            };
             var expect = new[] { "", "购方公司", "办公用品", "100.00", "办公用品", "100" };
             for (int i = 1; i <= 5; i++)
             {
@@ -95,9 +172,30 @@ namespace SellaVia.Tests
                 Until(() => q.LoadDataGridView.RowCount > 0, q.GetType().Name + " found nothing");
                 Assert.True(q.LoadDataGridView.ColumnCount > 0, q.GetType().Name + " has no columns");
                 Assert.Contains(expect[i], q.LoadDataGridView.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => "" + c.FormattedValue));
+                // Each export of the page: the grid to Excel, or the kp import file (xml).
+                foreach (var b in All(q).OfType<Button>().Where(b => b.Text.StartsWith("导出")).ToList())
+                {
+                    target = Path.Combine(dir, q.GetType().Name + (b.Text.Contains("xml") ? ".xml" : ".xls"));
+                    Click(b);
+                    Until(() => File.Exists(target) && !q.IsBusyOpaqueLayer(), "not exported: " + target);
+                    exported.Add(target.EndsWith(".xml") ? File.ReadAllText(target, Encoding.GetEncoding("GB2312")) : Cells(target));
+                    Assert.Contains(expect[i], exported.Last());
+                }
             }
+            Assert.Equal(7, exported.Count);
+            Assert.Contains("MC=\"购方公司\"", exported[0]);
+            Assert.Contains("|项目|合计|17%|", exported[6]);
             Assert.Equal(new[] { "CustomerQueryControl", "GoodsQueryControl", "InvoiceQueryControl", "InvoiceQueryDetailsControl", "InvoiceReportControl" }, names);
         });
+
+        static string Cells(string xls)
+        {
+            using (var s = File.OpenRead(xls))
+            {
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(s).GetSheetAt(0);
+                return string.Join("|", Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null).SelectMany(r => r.Cells).Select(c => c.ToString()));
+            }
+        }
 
         static IEnumerable<int> KpProcesses => Directory.GetDirectories("/proc").Where(d =>
         {
@@ -128,6 +226,8 @@ namespace SellaVia.Tests
 
         public static void L7(string[] args) => Start(args, f =>
         {
+            // A one-pixel red icon as the site's favicon.ico.
+            File.WriteAllBytes(Path.Combine(VendorData, "files", "favicon.ico"), Convert.FromBase64String("AAABAAEAAQEAAAEAIAAwAAAAFgAAACgAAAABAAAAAgAAAAEAIAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAP//AAAAAA=="));
             DiskLogin(f);
             StartFormPluginHost.GetSingleton().NavigationToModule("我的应用", null);
             Until(() => Shown<MyShortcutContentControl>(f) != null, "my apps not shown");
@@ -155,6 +255,17 @@ namespace SellaVia.Tests
             Assert.Equal(EditTypeEnum.AddOrEdit, edits.Edits[0].EditType);
             Assert.Contains(Login.MyShortcutwarper.MyShortcuts, m => m.ShortcutName == "示例网站" && m.IsUserCreate);
             Assert.Contains("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
+            // The site's icon is fetched onto its button; the right half of its strip ("移除") removes it.
+            var btn = panel.Controls.OfType<AppButtonControl>().Single(b => ((MyShortcutMode)b.Tag).ShortcutName == "示例网站");
+            Until(() => btn.ShortcutBtn.Image is Bitmap i && i.GetPixel(0, 0).ToArgb() == Color.Red.ToArgb(), "site icon not shown");
+            var strip = btn.ConfigBtn;
+            Cursor.Position = strip.PointToScreen(new Point(strip.Width * 3 / 4, strip.Height / 2));
+            Pump(200);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, strip.Width * 3 / 4, strip.Height / 2, 0) });
+            Assert.Equal(EditTypeEnum.Delete, edits.Edits.Last().EditType);
+            Assert.DoesNotContain((Control)btn, panel.Controls.Cast<Control>());
+            Assert.DoesNotContain(Login.MyShortcutwarper.MyShortcuts, m => m.ShortcutName == "示例网站");
+            Assert.DoesNotContain("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
         });
 
         public static void L15(string[] args) => Start(args, f =>

@@ -31,7 +31,8 @@ namespace SellaVia.Tests
         [Fact] public void L16_ServiceFeeQrPaymentHistoryAndFeeInvoice() => Run(nameof(L16));
         [Fact] public void L17_ServerNoticeShownAsDialogAndPopUp() => Run(nameof(L17));
         [Fact] public void L18_SettingsCentreSavesBacksUpAndRestoresKpSettings() => Run(nameof(L18));
-        [Fact] public void L19_PrinterSettingsQueueADriverDownload() => Run(nameof(L19));
+        [Fact] public void L17_FeeReminderLeadsToThePaymentFormAndTheDailyCollectionNoticePopsUp() => MainWindow.Run("SellaVia.Tests.MainWindowJobs2Tests." + nameof(L17Fee), disk: true);
+        [Fact] public void L19_PrinterMarginsReachTheDiskAndADriverComesFromTheFtpServer() => MainWindow.Run("SellaVia.Tests.MainWindowJobs2Tests." + nameof(L19), ftp: true);
         [Fact] public void L20_DownloadCentreShowsAFinishedDownload() => Run(nameof(L20));
         [Fact] public void L21_SystemCheckFinishesWithAScore() => Run(nameof(L21));
         [Fact] public void L22_BackgroundServicesReportInstallAndOnlineState() => Run(nameof(L22));
@@ -42,16 +43,10 @@ namespace SellaVia.Tests
         // ---- scenario side: runs in the program folder; args[0] is the vendor stand-in's port, args[1] its data folder ----
 
         static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
-        static void Later(Action a) => F.BeginInvoke(a);
         static void Call(object o, string method) =>
             o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
 
-        static void Wait(Func<bool> done, string what, int ms = 30000)
-        {
-            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(200)) if (done()) return;
-            throw new Xunit.Sdk.XunitException("timed out: " + what + "\n--- boxes:\n" + string.Join("\n", Dialogs));
-        }
-        static void Box(string part, int ms = 30000) => Wait(() => { lock (Dialogs) return Dialogs.Any(b => b.Contains(part)); }, "box " + part, ms);
+        static void Box(string part, int ms = 30000) => Wait(() => Seen(part), "box " + part, ms);
 
         static string Stand(string path)
         {
@@ -236,16 +231,37 @@ namespace SellaVia.Tests
 
         static bool FindVisible(Control c, string type) => c.Controls.Cast<Control>().Any(x => x.Visible && (x.GetType().Name == type || FindVisible(x, type)));
 
-        public static void L19(string[] args) => Background(args, () =>
+        /// <summary>As MainWindow.Run, with an FTP server behind the vendor's update-address service; its folder is args[2].</summary>
+
+        /// <summary>Printer settings: the saved 004 top margin reaches the disk's print settings; a driver comes whole from the FTP server the address service names.</summary>
+        public static void L19(string[] args)
         {
-            var u = Login();
-            SellaVia.Cszs.Launcher.UserConfig.PrintesListForm form = null;
-            Ui(() => { form = new SellaVia.Cszs.Launcher.UserConfig.PrintesListForm(); form.Show(); });
-            Ui(() => Call(Get(form, "downPrinterDriver"), "AddDownBtn_Click"));
-            Wait(() => { lock (SystemDownManagerMode.LockHelper) return u.SystemDownManager.DownFiles.Any(d => d.BusinessDesc.EndsWith("打印机驱动")); }, "driver download queued");
-            Assert.Contains("/CszsResource/", u.SystemDownManager.DownFiles.First().DownFileUrl);
-            Ui(() => form.Close());
-        });
+            var cfg = Path.Combine(Application.StartupPath, "SystemFolder", "AppUpdateConfig.json");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("\"AppCode\": \"\"", "\"AppCode\": \"cszs\""));
+            var drv = Path.Combine(args[2], "CszsResource", "PT_PrinterDrivers", "Epson_LQ-630K.zip");
+            Directory.CreateDirectory(Path.GetDirectoryName(drv));
+            File.WriteAllBytes(drv, Enumerable.Range(0, 300000).Select(i => (byte)(i * 7)).ToArray());
+            Background(args, () =>
+            {
+                var u = Login();
+                SellaVia.Cszs.Launcher.UserConfig.PrintesListForm form = null;
+                Ui(() =>
+                {
+                    form = new SellaVia.Cszs.Launcher.UserConfig.PrintesListForm();
+                    form.Show();
+                    var zy = (Control)((SellaVia.CommonApp.CommonApp.UserSetGroupMode)Get(form, "userSetGroup")).SetGroups[0];
+                    ((NumericUpDown)Get(zy, "topNumeric")).Value = 15;
+                    form.SaveConfig();
+                });
+                Assert.Equal(15, SellaVia.SkpSdkApi.SkpApi.BaseMode.FpKjConst.ZyfpPrint.Single(p => p.Fplxdm == "004").sbj);
+                Assert.Equal("15", KpAddParamMode.LoadFile().Printer4.TopMargin);
+                Ui(() => Call(Get(form, "downPrinterDriver"), "AddDownBtn_Click"));
+                var saved = Path.Combine(u.UserSetMode.PersionFileDownPath, "平推_打印机驱动", "Epson_LQ-630K.zip");
+                Wait(() => File.Exists(saved), "driver downloaded to " + saved);
+                Assert.Equal(File.ReadAllBytes(drv), File.ReadAllBytes(saved));
+                Ui(() => form.Close());
+            });
+        }
 
         public class Notices : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherShowFormNotifaction, SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherShowPopNotifacion
         {
@@ -272,6 +288,34 @@ namespace SellaVia.Tests
             n.Pop(new SellaVia.Cszs.Mode.Notice.UseNotifactionMode(u, new SellaVia.Common.Util.Mode.NotifactionMode { Subject = "服务器消息", Body = "b" }));
             Wait(() => Ui(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemPopoForm>().Any()), "pop-up");
         });
+
+        static void Put(string[] args, string section, string key, string json)
+        {
+            using (var wc = new WebClient { Proxy = null, Encoding = Encoding.UTF8 })
+                wc.UploadString("http://127.0.0.1:" + args[0] + "/test/put?section=" + section + (key == null ? "" : "&key=" + key), json);
+        }
+
+        /// <summary>Disk login with the service fee due: OK on the reminder opens the overdue payment form; the next day's check pops the collection notice.</summary>
+        public static void L17Fee(string[] args)
+        {
+            Put(args, "fees", Nsrsbh + "_" + Skpbh, "{\"kssj\":\"" + DateTime.Now.AddYears(-1).ToString("yyyy-MM-dd") + "\",\"jssj\":\"" +
+                DateTime.Now.AddDays(10).ToString("yyyy-MM-dd") + "\",\"tqtsts\":30,\"tsjf\":\"1\",\"jgsj\":1,\"jgdw\":3,\"tsnr\":\"请续费\",\"je\":36000}");
+            Put(args, "notices", null, "{\"NSRSBH\":\"" + Nsrsbh + "\",\"MSG\":\"您有一笔税款待缴\",\"ID\":\"n1\",\"UPDATETIME\":\"" + DateTime.Now.ToString("yyyy-MM-dd") + "\"}");
+            Answer = d =>
+            {
+                var ok = All(d).OfType<Button>().FirstOrDefault(b => b.Text == "确定");
+                if (!(d is SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm) || !Texts(d).Contains("缴费通知服务") || ok == null) return false;
+                Click(ok);
+                return true;
+            };
+            Start(args, f =>
+            {
+                DiskLogin(f);
+                Until(() => Dialogs.Any(d => d.StartsWith("DoRushServerPayForm") && d.Contains("-催缴") && d.Contains("|360")), "no payment form from the fee reminder", 60000);
+                SellaVia.Cszs.PluginServer.PubServerPlugin.FaxDiscDetectionPubServer.CheckRushDay = 0;
+                Until(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemPopoForm>().Any(p => Texts(p).Contains("您有一笔税款待缴")), "no collection notice pop-up", 40000);
+            });
+        }
 
         public class RegRequest : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherRequestRegSkp
         {

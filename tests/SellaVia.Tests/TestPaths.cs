@@ -45,6 +45,9 @@ namespace SellaVia.Tests
                 RedirectStandardError = true,
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // A home of its own, with a desktop, as a user has: Mono keeps its file dialogs' last folder there.
+            psi.EnvironmentVariables["HOME"] = Path.Combine(folder, "..", "home");
+            Directory.CreateDirectory(Path.Combine(folder, "..", "home", "Desktop"));
             using (var p = Process.Start(psi))
             {
                 var error = p.StandardError.ReadToEndAsync();

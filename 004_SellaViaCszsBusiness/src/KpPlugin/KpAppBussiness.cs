@@ -269,7 +269,8 @@ namespace SellaVia.Cszs.Business.KpPlugin
             }
             try
             {
-                RegistryKey rkt = Registry.LocalMachine.OpenSubKey(strregpath, true);
+                // Created when missing: Mono's registry has no Wow6432Node.
+                RegistryKey rkt = Registry.LocalMachine.CreateSubKey(strregpath);
                 RegistryKey installdirKey;
                 RegistryKey installdirKeyParent = null;
 
@@ -311,14 +312,23 @@ namespace SellaVia.Cszs.Business.KpPlugin
             {
                 LogManager.GetCurrentClassLogger().Info("更新快捷方式!");
                 UpdateKpLnk();
-                // HouYouRegkp.bat is preferred when present; install.bat is the fallback.
-                if (File.Exists(CszsParamConfig.KpAppDir + "\\HouYouRegkp.bat"))
+                // The control registration is a batch file, which only Windows runs; elsewhere its failure is logged
+                // like the registry step's, so the caller's install or migration still ends.
+                try
                 {
-                    SellaVia.Common.Util.Helpers.ProcessHelper.StartExtAppByMinimized(CszsParamConfig.KpAppDir + "\\HouYouRegkp.bat");
+                    // HouYouRegkp.bat is preferred when present; install.bat is the fallback.
+                    if (File.Exists(CszsParamConfig.KpAppDir + "\\HouYouRegkp.bat"))
+                    {
+                        SellaVia.Common.Util.Helpers.ProcessHelper.StartExtAppByMinimized(CszsParamConfig.KpAppDir + "\\HouYouRegkp.bat");
+                    }
+                    else
+                    {
+                        SellaVia.Common.Util.Helpers.ProcessHelper.StartExtAppByMinimized(CszsParamConfig.KpAppDir + "\\install.bat");
+                    }
                 }
-                else
+                catch (Exception ex) when (Path.DirectorySeparatorChar == '/')
                 {
-                    SellaVia.Common.Util.Helpers.ProcessHelper.StartExtAppByMinimized(CszsParamConfig.KpAppDir + "\\install.bat");
+                    LogManager.GetCurrentClassLogger().Warn("注册开票软件控件异常!" + ex.ToString());
                 }
             }
         }

@@ -126,6 +126,8 @@ namespace SellaVia.Cszs.Launcher.UserConfig
             {
                 item.SaveConfig();
             }
+            _userAddParamMode.SaveFile();
+            UserConfigBusiness.SetZyfpPrint(_userAddParamMode);
            
             // The backup is taken only after every group has written its settings, so it holds the
             // values just saved.

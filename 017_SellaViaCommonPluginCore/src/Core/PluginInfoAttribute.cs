@@ -13,7 +13,7 @@ namespace SellaVia.CommonPluginCore.Core
             IsEnable = true;
         }
 
-        public PluginInfoAttribute(string name, PluginType type, string version, string author, bool loadWhenStart, int index, bool enable, bool needLoad = true)
+        public PluginInfoAttribute(string name, PluginType type, string version, string author, bool loadWhenStart, int index, bool enable, bool needLoad = false)
         {
             Name = name;
             SubPluginType = type;
@@ -22,6 +22,7 @@ namespace SellaVia.CommonPluginCore.Core
             LoadWhenStart = loadWhenStart;
             Index = index;
             IsEnable = enable;
+            NeedLoad = needLoad;
         }
 
         public PluginInfoAttribute(string name, PluginType type, string version, string author, bool loadWhenStart, PluginLoadAreaType loadArea, bool enable)
@@ -69,5 +70,10 @@ namespace SellaVia.CommonPluginCore.Core
         public bool SkipLoad { get; set; }
 
         public PluginLoadAreaType LoadArea { get; set; }
+
+        /// <summary>
+        /// 由其它程序加载本程序集时也加载
+        /// </summary>
+        public bool NeedLoad { get; set; }
     }
 }

@@ -29,7 +29,7 @@ namespace SellaVia.CommonPluginCore.Core
         /// <param name="pluginInterfaces">要加载的插件接口（TablePlugin 即 ITableButtonPlugin）</param>
         /// <param name="fileNameFilters">程序集文件名包含的字符</param>
         /// <param name="pluginTypes">插件类型的类别（Normal、Client、Server、Both）</param>
-        /// <param name="isInsideLoad">true：程序自身的插件；false：宿主外模块的插件，不加载其页签插件和 PluginLoadAreaType.Inside 插件</param>
+        /// <param name="isInsideLoad">true：程序自身的插件；false：宿主外模块的插件，不加载其页签插件（NeedLoad 的除外）和 PluginLoadAreaType.Inside 插件</param>
         public static void LoadAllPluginFile(Type[] pluginInterfaces, string[] fileNameFilters, PluginType[] pluginTypes, bool isInsideLoad)
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -51,7 +51,7 @@ namespace SellaVia.CommonPluginCore.Core
                         continue;
                     }
                     bool isTable = typeof(TablePlugin).IsAssignableFrom(type);
-                    if (!isInsideLoad && (isTable || info.LoadArea == PluginLoadAreaType.Inside) || !isTable && !info.IsEnable)
+                    if (!isInsideLoad && (isTable && !info.NeedLoad || info.LoadArea == PluginLoadAreaType.Inside) || !isTable && !info.IsEnable)
                     {
                         continue;
                     }

@@ -23,6 +23,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
             fplxCb.DropDown += (s, e) => QueryControlHelper.LoadFplxs(fplxCb, StartFormPluginHost.GetSingleton().SkpLogin);
             dataGridView = QueryControlHelper.Layout(this, "发票汇总表", QueryBtn_Click, QueryControlHelper.Lab("发票类型"), fplxCb,
                 QueryControlHelper.Lab("开票日期"), startDtp, QueryControlHelper.Lab("至"), endDtp);
+            GrideViewHelper.CreateColumn(dataGridView, "项目|合计|17%|13%|11%|6%|4%|其他", "ProjectName|Total|Percentage17|Percentage13|Percentage11|Percentage6|Percentage4|PercentageOther", "140|100|90|90|90|90|90|90");
         }
 
         private void QueryBtn_Click(object sender, EventArgs e)
@@ -35,11 +36,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
             QueryAction = () =>
             {
                 var report = InoviceReportBusiness.GetInvoceReport(QueryControlHelper.QueryYears(userLogin, conStr => InoviceReportBusiness.QueryFp(start, end, fplxdm, conStr)));
-                InvokeHelper.InvokeAction(this, () =>
-                {
-                    dataGridView.AutoGenerateColumns = true;
-                    dataGridView.DataSource = report;
-                });
+                InvokeHelper.InvokeAction(this, () => dataGridView.DataSource = report);
             };
             QueryDataWithOpaqueLayer(this);
         }
