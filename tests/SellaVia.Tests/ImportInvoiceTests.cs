@@ -19,6 +19,8 @@ using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.GDISkin.Helper;
 using SellaVia.ImportInvoiceLauncher.Bll;
 using SellaVia.ImportInvoiceLauncher.Config;
+using SellaVia.ImportInvoiceLauncher.LauncherForm;
+using SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice;
 using SellaVia.ImportInvoiceLauncher.LauncherForm.SkpReg;
 using SellaVia.ImportInvoiceLauncher.Mode;
 using SellaVia.ImportInvoiceLauncher.PrivPlugServer;
@@ -111,7 +113,7 @@ namespace SellaVia.Tests
         }
 
         /// <summary>An import sheet of one 026 line, as loaded from the user's Excel file.</summary>
-        static DataTable Sheet(string djh)
+        internal static DataTable Sheet(string djh)
         {
             var t = KpFilesTests.Sheet();
             t.Columns.Add("开票人");
@@ -313,6 +315,83 @@ namespace SellaVia.Tests
             var fix = Plugin<SetUpFixToolServer>();
             Plugin<SystemDownServer>();
             fix.HandleRequestDownTool(null, new EventBrokerArgs<string>(new MessageData<string>("SumatraPDF.7z")));
+        });
+    }
+
+    /// <summary>I5/I6 the way a user reaches them: the button on kp.exe's import window opens the main window's hidden "导入开票" tab, whose buttons issue, push, download and print.</summary>
+    public class ImportInvoiceWindowTests
+    {
+        [Fact]
+        public void I5_I6_ImportTabInTheWindowIssuesPushesDownloadsAndPrints() => MainWindow.Run("SellaVia.Tests.ImportInvoiceWindowTests." + nameof(Window), true, true);
+
+        /// <summary>Where the cups-pdf queue "PDF" of .ci/cups.sh writes what it prints.</summary>
+        static readonly string CupsPdfDir = Environment.GetEnvironmentVariable("CUPS_PDF_DIR") ?? "/var/spool/cups-pdf/out";
+
+        /// <summary>The batch print hands the PDFs to SumatraPDF; its stand-in gives them to CUPS, whose queue "PDF" is cups-pdf. Returns the files there.</summary>
+        static int PrintToCups()
+        {
+            var sumatra = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "SetUpTool", "SumatraPDF.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(sumatra));
+            File.WriteAllText(sumatra, "#!/bin/sh\n# SumatraPDF stand-in: -print-to <printer> -silent <file>\nexec lp -d \"$2\" \"$(printf %s \"$4\" | tr '\\\\' /)\"\n");
+            Process.Start("chmod", "+x " + sumatra).WaitForExit();
+            ImportInvoicePluginHost.GetSingleton().SystemConfig.DzfpPrintName = "PDF";
+            return Directory.GetFiles(CupsPdfDir).Length;
+        }
+
+        /// <summary>The button on kp.exe's import window (a Win32 overlay the first commit lacks) publishes this to open the import tab.</summary>
+        public sealed class ImportWindowButton : IPublisherShowFp026InportForm
+        {
+            public event EventHandler<EventBrokerArgs<string>> RequestShowFp026InportForm;
+            public void Click() => RequestShowFp026InportForm(this, new EventBrokerArgs<string>(new MessageData<string>("026")));
+        }
+
+        static void Wait(Func<bool> done, string what) => MainWindow.Wait(done, what, 60000);
+
+        public static void Window(string[] args) => MainWindow.Background(args, () =>
+        {
+            var dir = Path.Combine(Path.GetDirectoryName(Application.StartupPath), "kp");
+            var kp = Process.Start(new ProcessStartInfo("mono", "kp.exe --dir \"" + dir + "\"") { UseShellExecute = false, WorkingDirectory = dir });
+            try
+            {
+                MainWindow.Ui(() => MainWindow.DiskLogin(MainWindow.F));
+                var host = ImportInvoicePluginHost.GetSingleton();
+                Wait(() => host.ConnectSkpxx != null && host.SkpLogin != null, "the helper has no disk login");
+                MainWindow.Answer = d =>
+                {
+                    if (d is ImportExcleDiagleForm x)
+                    {
+                        x.InpurtDateTable = ImportInvoiceTests.Sheet("W1");
+                        ((TextBox)MainWindow.Get(x, "txtName")).Text = "开票.xls";
+                        MainWindow.Call(x, "colButConfirm_Click");
+                    }
+                    else if (d is PrintPdfForm p) MainWindow.Call(p, "printBtn_Click");
+                    else if (d.Text == "批量开票提示") d.DialogResult = DialogResult.OK;
+                    else return false;
+                    return true;
+                };
+                var importButton = new ImportWindowButton();
+                host.RegisterPluginEventBroker(importButton);
+                importButton.Click();
+                ImportExcleKpControl tab = null;
+                Wait(() => (tab = MainWindow.Ui(() => MainWindow.Shown<ImportExcleKpControl>(MainWindow.F))) != null, "import tab not shown");
+                var grid = (DataGridView)MainWindow.Get(tab, "fpDgv");
+                Action<string, string> button = (m, what) =>
+                {
+                    Wait(() => MainWindow.Ui(() => grid.Rows.Count > 0 && !tab.IsBusyOpaqueLayer()), "rows before " + what);
+                    MainWindow.Ui(() => { grid.Rows[0].Cells[0].Value = true; MainWindow.Call(tab, m); });
+                };
+                button("startKpBtn_Click", "issue");
+                Wait(() => { lock (MainWindow.Dialogs) return MainWindow.Dialogs.Any(b => b.Contains("批量开票全部成功")); }, "issued");
+                button("Push026Fpbtn_Click", "push");
+                Wait(() => Fp026Business.QueryFp("W1")?.tsjg == true, "pushed");
+                var fp = Fp026Business.QueryFp("W1");
+                button("fpglBtn_Click", "download");
+                Wait(() => File.Exists(host.SystemConfig.DzfpDir + "\\" + fp.fpdm + "_" + fp.fphm + ".pdf"), "downloaded");
+                var printed = PrintToCups();
+                button("printBtn_Click", "print");
+                Wait(() => Directory.GetFiles(CupsPdfDir).Length > printed, "nothing printed to " + CupsPdfDir);
+            }
+            finally { kp.Kill(); }
         });
     }
 }

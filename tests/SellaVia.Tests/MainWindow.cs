@@ -162,6 +162,10 @@ namespace SellaVia.Tests
 
         public static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
+        /// <summary>Calls an event handler of a form or control, as its click would.</summary>
+        public static void Call(object o, string method) =>
+            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
+
         public static void Click(Control c) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
         public static UserLoginMode Login => StartFormPluginHost.GetSingleton().SkpLogin;
 

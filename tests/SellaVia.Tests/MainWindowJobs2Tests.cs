@@ -43,8 +43,6 @@ namespace SellaVia.Tests
         // ---- scenario side: runs in the program folder; args[0] is the vendor stand-in's port, args[1] its data folder ----
 
         static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
-        static void Call(object o, string method) =>
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
 
         static void Box(string part, int ms = 30000) => Wait(() => Seen(part), "box " + part, ms);
 
