@@ -162,6 +162,15 @@ namespace SellaVia.Tests
 
         public static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
+        /// <summary>For a look at the screen: SV_SHOTS names a folder to save it in.</summary>
+        public static void Shot(Form f, string name)
+        {
+            var dir = Environment.GetEnvironmentVariable("SV_SHOTS");
+            if (dir == null) return;
+            if (f.InvokeRequired) Thread.Sleep(1500); else Pump(1500);
+            System.Diagnostics.Process.Start("import", "-window root \"" + Path.Combine(dir, name + ".png") + "\"").WaitForExit();
+        }
+
         /// <summary>Calls an event handler of a form or control, as its click would.</summary>
         public static void Call(object o, string method) =>
             o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });

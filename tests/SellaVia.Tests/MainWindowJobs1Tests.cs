@@ -54,6 +54,7 @@ namespace SellaVia.Tests
             DiskLogin(f);
             Assert.Contains(Dialogs, d => d.StartsWith("AccessSkpStatementForm") && d.Contains("未设置税务数字证书密码"));
             var home = Shown<HomePageControl>(f);
+            Shot(f, "home");
             Assert.Contains(All(home), c => c.Visible && c.Text == "示例商贸有限公司");
         });
 
@@ -71,6 +72,7 @@ namespace SellaVia.Tests
                 "\"PUB_DATE\":\"" + now + "\",\"MODIFY_DATE\":\"" + now + "\",\"nsrsbh\":\"91110000000000000X\"}");
             DiskLogin(f);
             var home = Shown<HomePageControl>(f);
+            Shot(f, "home");
             var info = All(home).OfType<SkpInforControl>().Single();
             ((SkpFpInfromControl)Get(info, "skpFpInfromControl")).FpLoadBtnControl.LoadAction();
             Until(() => ((Label)Get(info, "clearLab")).Text == "已清卡", "no clear-card state");
@@ -138,6 +140,7 @@ namespace SellaVia.Tests
             Until(() => tip.Text.Contains("执行备份完成"), "backup not finished: " + tip.Text, 60000);
             Assert.Contains("专用发票:1张", tip.Text);
             Assert.Contains("备份成功，完成1张备份", tip.Text);
+            Shot(f, "invoices");
             return Shown<InvoiceManagementCtl>(f);
         }
 

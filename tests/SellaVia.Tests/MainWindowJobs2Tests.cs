@@ -136,15 +136,6 @@ namespace SellaVia.Tests
             });
         }
 
-        /// <summary>For a look at a window: SV_SHOTS names a folder to save it in.</summary>
-        static void Shot(Form f, string name)
-        {
-            var dir = Environment.GetEnvironmentVariable("SV_SHOTS");
-            if (dir == null) return;
-            Thread.Sleep(1500);
-            System.Diagnostics.Process.Start("import", "-window root \"" + Path.Combine(dir, name + ".png") + "\"").WaitForExit();
-        }
-
         public class Downloader : SellaVia.Cszs.SdkCore.PubSubEvent.IPublisherRequestDownFile
         {
             public event EventHandler<EventBrokerArgs<SingleFileDownMode>> RequestDownFileEvent;
@@ -276,6 +267,7 @@ namespace SellaVia.Tests
             var u = Login();
             var n = new Notices();
             StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(n);
+            Answer = d => d is SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm;
             new Thread(() => n.Dialogs(new SellaVia.Cszs.Mode.Notice.UseNotifactionMode(u, new SellaVia.Common.Util.Mode.NotifactionMode { Subject = "公告一", Body = "正文一" }))) { IsBackground = true }.Start();
             Func<SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm> dlg = () => Ui(() => Application.OpenForms.OfType<SellaVia.Cszs.Launcher.CommControl.SystemNoticeForm>().FirstOrDefault(x => x.Visible));
             Wait(() => dlg() != null, "notice dialog");
