@@ -53,7 +53,9 @@ namespace SellaVia.Tests
                 var error = p.StandardError.ReadToEndAsync();
                 bool ended = p.WaitForExit(timeoutMs);
                 if (!ended) p.Kill();
-                Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed:\n" : " timed out:\n") + error.Result);
+                // A program the scenario started (e.g. the crash reporter) may hold its error output open.
+                var text = error.Wait(10000) ? error.Result : "";
+                Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed:\n" : " timed out:\n") + text);
             }
         }
 
