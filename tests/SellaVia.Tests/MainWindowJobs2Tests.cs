@@ -78,7 +78,9 @@ namespace SellaVia.Tests
             var titles = (DataGridView)Get(sel, "dataGridView");
             Wait(() => Ui(() => titles.Rows.Count == 2), "new invoice title listed");
             Assert.Contains(StartFormPluginHost.GetSingleton().SystemConfig.Enterprises, x => x.Nsrsbh == "91330000000000000Y");
-            Ui(() => { titles.ClearSelection(); titles.Rows[1].Selected = true; Call(sel, "GetQrBtn_Click"); });
+            Ui(() => { titles.ClearSelection();
+                titles.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => "" + c.Value == "91330000000000000Y")).Selected = true;
+                Call(sel, "GetQrBtn_Click"); });
             Wait(() => Ui(() => ((Control)Get(pay, "NsrsbhTextBox1")).Text == "91330000000000000Y"), "invoice title chosen");
             Ui(() => Call(pay, "GetQrBtn_Click"));
             Wait(() => Ui(() => ((PictureBox)Get(pay, "pictureBox")).Image != null), "QR code");
@@ -144,7 +146,8 @@ namespace SellaVia.Tests
 
         static T Dialog<T>(Action open) where T : Form
         {
-            Answer = d => d is T;
+            var earlier = Answer;
+            Answer = d => d is T || earlier != null && earlier(d);
             Later(open);
             T f = null;
             Wait(() => (f = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible))) != null, typeof(T).Name);
