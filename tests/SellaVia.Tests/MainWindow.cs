@@ -52,9 +52,7 @@ namespace SellaVia.Tests
                 {
                     foreach (var v in new[] { "http_proxy", "no_proxy", "SKPDEVICE_PORT" }) Environment.SetEnvironmentVariable(v, null);
                     // What the scenario left running from its copy (e.g. the crash reporter) goes with it.
-                    foreach (var d in Directory.GetDirectories("/proc"))
-                        try { if (File.ReadAllText(d + "/cmdline").Contains(root)) System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(d))).Kill(); }
-                        catch (Exception) { }
+                    Running.Kill(root);
                 }
                 var name = scenario.Substring(scenario.LastIndexOf('.') + 1);
                 Assert.True(File.Exists(Path.Combine(folder, name + ".ok")), name + " ended without finishing");

@@ -200,11 +200,7 @@ namespace SellaVia.Tests
             }
         }
 
-        static IEnumerable<int> KpProcesses => Directory.GetDirectories("/proc").Where(d =>
-        {
-            try { return File.ReadAllText(d + "/cmdline").Replace('\\', '/').Contains(Path.GetDirectoryName(Application.StartupPath) + "/kp/kp.exe"); }
-            catch (Exception) { return false; }
-        }).Select(d => int.Parse(Path.GetFileName(d)));
+        static string KpExe => Path.GetDirectoryName(Application.StartupPath) + "/kp/kp.exe";
 
         public static void L6(string[] args) => Start(args, f =>
         {
@@ -213,11 +209,11 @@ namespace SellaVia.Tests
             try
             {
                 Click((Control)Get(info, "kpPbBtn"));
-                Until(() => KpProcesses.Any(), "kp.exe not started");
+                Until(() => Running.Matching(KpExe).Any(), "kp.exe not started");
             }
             finally
             {
-                foreach (int pid in KpProcesses) try { System.Diagnostics.Process.GetProcessById(pid).Kill(); } catch (Exception) { }
+                Running.Kill(KpExe);
             }
         });
 

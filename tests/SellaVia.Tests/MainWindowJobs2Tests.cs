@@ -190,17 +190,14 @@ namespace SellaVia.Tests
         public static void L24(string[] args) => Background(args, () =>
         {
             var tray = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "SellaViaCszsTray"));
-            Func<int[]> trays = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit)).Where(d =>
-            {
-                try { return File.ReadAllText("/proc/" + d + "/cmdline").Replace('\\', '/').Contains(tray + "/SellaViaCszsTray.exe"); } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; }
-            }).Select(int.Parse).ToArray();
+            Func<int[]> trays = () => Running.Matching(tray + "/SellaViaCszsTray.exe");
             Ui(() => Call(F, "CheckUpdatMenu_Click"));
             Wait(() => trays().Length > 0, "tray started for the update check");
             var cmd = File.ReadAllText("/proc/" + trays()[0] + "/cmdline");
             var hex = cmd.Split('\0').Where(x => x != "").Last();
             var json = Encoding.UTF8.GetString(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray());
             Assert.Matches("\"Cmd\":(1|\\{\"value\":1\\})", json);
-            foreach (var id in trays()) try { System.Diagnostics.Process.GetProcessById(id).Kill(); } catch (Exception) { }
+            Running.Kill(tray + "/SellaViaCszsTray.exe");
         });
 
         public static void Import(string[] args) => Background(args, () =>

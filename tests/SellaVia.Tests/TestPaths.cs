@@ -83,4 +83,27 @@ namespace SellaVia.Tests
             return Process.Start(psi);
         }
     }
+
+    /// <summary>The running processes, as /proc shows them (usable inside a scenario too, where TestPaths can't find the tree).</summary>
+    static class Running
+    {
+        /// <summary>Processes other than this one whose command line (with '/' for '\\') contains part.</summary>
+        public static int[] Matching(string part)
+        {
+            var found = new System.Collections.Generic.List<int>();
+            foreach (var d in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                if (!int.TryParse(Path.GetFileName(d), out pid) || pid == Process.GetCurrentProcess().Id) continue;
+                try { if (File.ReadAllText(Path.Combine(d, "cmdline")).Replace('\\', '/').Contains(part)) found.Add(pid); }
+                catch (Exception) { }
+            }
+            return found.ToArray();
+        }
+
+        public static void Kill(string part)
+        {
+            foreach (var pid in Matching(part)) try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
+        }
+    }
 }

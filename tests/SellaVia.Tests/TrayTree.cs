@@ -136,13 +136,7 @@ namespace SellaVia.Tests
         /// <summary>Ends every process running a program of this tree (started by the test or by the programs).</summary>
         public void KillAll()
         {
-            foreach (var d in Directory.GetDirectories("/proc"))
-            {
-                int pid;
-                if (!int.TryParse(Path.GetFileName(d), out pid) || pid == Process.GetCurrentProcess().Id) continue;
-                try { if (File.ReadAllText(Path.Combine(d, "cmdline")).Contains(Root)) Process.GetProcessById(pid).Kill(); }
-                catch (Exception) { }
-            }
+            Running.Kill(Root);
             Thread.Sleep(300);
         }
 
