@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -29,18 +31,50 @@ namespace SellaVia.Tests
         static string Visible(CszsLauncherForm f) =>
             string.Join(",", f.PuginPanle.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.GetType().FullName));
 
+        /// <summary>The first start on a new machine: no PC ID, so the splash stores one and restarts; the window comes up in the restarted process.</summary>
+        [Fact]
+        public void L1_FirstStartRegistersThePcAndRestarts()
+        {
+            var root = TestPaths.NewTempDir();
+            var folder = TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "SellaViaCszsLauncher"), root, "SellaViaCszsLauncher");
+            TestPaths.CopyProgram(Path.Combine(TestPaths.Install, "kp"), root, "kp");
+            using (var vendor = new VendorStandIn())
+            {
+                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + vendor.Port);
+                try
+                {
+                    var first = TestPaths.StartMono(Path.Combine(folder, "SellaViaCszsLauncher.exe"));
+                    Assert.True(first.WaitForExit(120000), "the first start did not end");
+                    Assert.Equal(0, first.ExitCode);
+                    string started = null;
+                    for (int i = 0; i < 600 && started == null; i++, Thread.Sleep(200))
+                        started = Directory.Exists(Path.Combine(folder, "logs")) ? Directory.GetFiles(Path.Combine(folder, "logs")).SelectMany(File.ReadAllLines)
+                            .FirstOrDefault(l => l.Contains("启动,")) : null;
+                    Assert.True(started != null, "no window after the restart");
+                    Assert.Matches("pcGuid:[0-9a-f-]{36}$", started);
+                    Assert.NotEmpty(Running.Matching(folder + "/SellaViaCszsLauncher.exe"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("http_proxy", null);
+                    Running.Kill(root);
+                }
+            }
+        }
+
         public static void L1Scenario(string[] args)
         {
             string msg = "";
             var vs = PublishFileVs.LoadSoftVersion(Application.StartupPath + "/SellaViaCszsLauncher.vs", ref msg);
             Assert.Equal("1.0.0.0", vs.AppVesion);
-            Assert.Equal("", SystemCheckHelper.CheckIsOk());
-            Assert.Equal("", AppSetUpHelper.CheckIsHaveUpdate());
-            Assert.Equal("", SystemUpdate.CheckIsHaveUpdate());
-            Assert.Equal("", DbUpdateHelper.GetSingleton().CheckIsHaveUpdate());
-            Assert.Equal("", MyShortcutUpdateHelper.CheckIsHaveUpdate());
             Start(args, f =>
             {
+                // After the start, every check finds nothing left to repair.
+                Assert.Equal("", SystemCheckHelper.CheckIsOk());
+                Assert.Equal("", AppSetUpHelper.CheckIsHaveUpdate());
+                Assert.Equal("", SystemUpdate.CheckIsHaveUpdate());
+                Assert.Equal("", DbUpdateHelper.GetSingleton().CheckIsHaveUpdate());
+                Assert.Equal("", MyShortcutUpdateHelper.CheckIsHaveUpdate());
                 Assert.Equal("正式版", StartFormPluginHost.GetSingleton().PublishAppConfig.VersionName);
                 Assert.Equal("api.vendor.example:8280", CszsParamConfig.HttpApiHost);
                 Assert.Equal("1.0.0.0", StartFormPluginHost.GetSingleton().AppVsion);

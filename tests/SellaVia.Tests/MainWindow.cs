@@ -125,6 +125,8 @@ namespace SellaVia.Tests
                     }
                 };
                 closer.Start();
+                // The PC as its first start leaves it (LauncherTests.L1_FirstStartRegistersThePcAndRestarts): an ID is stored.
+                SellaVia.Cszs.Business.RunCheckUpdate.SystemUpdate.StartUpdateDb();
                 typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
                     .Invoke(null, new object[] { new string[0] });
                 if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");

@@ -47,6 +47,7 @@ namespace SellaVia.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             // A home of its own, with a desktop, as a user has: Mono keeps its file dialogs' last folder there.
             psi.EnvironmentVariables["HOME"] = Path.Combine(folder, "..", "home");
+            Registry(psi, folder);
             Directory.CreateDirectory(Path.Combine(folder, "..", "home", "Desktop"));
             using (var p = Process.Start(psi))
             {
@@ -58,6 +59,10 @@ namespace SellaVia.Tests
                 Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed:\n" : " timed out:\n") + text);
             }
         }
+
+        /// <summary>The programs of one install root share a Mono registry of their own (LocalMachine included), new with the root as on a new machine.</summary>
+        static void Registry(ProcessStartInfo psi, string folder) =>
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.GetFullPath(Path.Combine(folder, "..", "registry"));
 
         /// <summary>Copies a folder of the install tree (or any build output) to a new temporary install root; returns the copy.</summary>
         public static string CopyProgram(string from, string root, string name)
@@ -80,6 +85,7 @@ namespace SellaVia.Tests
                 WorkingDirectory = Path.GetDirectoryName(exe),
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Registry(psi, Path.GetDirectoryName(exe));
             return Process.Start(psi);
         }
     }
