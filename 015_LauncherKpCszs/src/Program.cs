@@ -47,8 +47,9 @@ namespace LauncherKpCszs
                 MessageBox.Show("如果您机器之前已经安装过开票软件，请先到财税助手里进行开票软件迁移操作后，再进行开票");
             }
 
-            // The tray helper sits in a sibling folder of the startup folder.
-            string csfp = Directory.GetParent(Application.StartupPath) + "\\SellaViaCszsTray\\SellaViaCszsTray.exe";
+            // The tray helper sits in a sibling folder of the startup folder ("\" as the system's separator: under
+            // Mono a program started by a "\" path gets a wrong application base).
+            string csfp = (Directory.GetParent(Application.StartupPath) + "\\SellaViaCszsTray\\SellaViaCszsTray.exe").Replace('\\', Path.DirectorySeparatorChar);
             if (File.Exists(csfp))
             {
                 StartApp(csfp);
