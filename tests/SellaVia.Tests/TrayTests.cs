@@ -30,8 +30,9 @@ namespace SellaVia.Tests
             TrayTree.Stub(build.P("TtLauncher", "TtLauncher.exe"), "1.0.1.0");
             File.WriteAllText(build.P("TtTray", "SystemFolder", "notice.txt"), "tray notice");
             File.WriteAllText(build.P("TtUpdate", "SystemFolder", "notice.txt"), "updater notice");
-            // The user's clicks: 生成, the release notes, 压缩发布.
+            // The user's clicks: 生成; the tray tab's version emptied, 压缩发布, 是 to the warning; the version again, the release notes, 压缩发布.
             build.Start("SellaViaCszsPackagingTool", "", "MainForm|wait|publishDesTb;MainForm|click|CopyCreatBtn;MainForm|wait|compublishBtn;" +
+                "MainForm|text|versionTb@财税助手托盘服务=;MainForm|click|compublishBtn;SellaViaMessageForm|accept;MainForm|text|versionTb@财税助手托盘服务=1.0.0.0;" +
                 "MainForm|text|publishDesTb=" + Notes + ";MainForm|click|compublishBtn");
             bool done = TrayTree.WaitFor(() => build.Dump.Contains("完成应用程序压缩成7z升级补丁发布"), 240);
             build.KillAll();
@@ -63,6 +64,8 @@ namespace SellaVia.Tests
         [Fact]
         public void P1_ThePublishingToolWritesEachAppsArchivesAndManifest()
         {
+            var dump = _release.Build.Dump;
+            Assert.InRange(dump.IndexOf("无版本信息"), 0, dump.IndexOf("完成应用程序压缩成7z升级补丁发布"));
             var tray = JObject.Parse(File.ReadAllText(_release.Site("TtTray.vs")));
             Assert.Equal("1.0.0.0", (string)tray["AppVesion"]);
             Assert.Equal(Release.Notes, (string)tray["PublishDes"]);

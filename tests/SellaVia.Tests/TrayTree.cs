@@ -179,7 +179,7 @@ namespace SellaVia.Tests
     /// <summary>
     /// Runs inside a stub: without a X.exe.real beside it, it is the launcher stand-in (logs its arguments and stays);
     /// otherwise it runs X.exe.real's Main and, by script steps "FormType|action|control[=value]" (click, wait, text,
-    /// index, close), drives its forms, writing every text the forms show to the dump file.
+    /// index, close, accept), drives its forms, writing every text the forms show to the dump file.
     /// </summary>
     public static class TrayDriver
     {
@@ -224,6 +224,8 @@ namespace SellaVia.Tests
 
         static bool Is(Type t, string name) => t != null && (t.Name == name || Is(t.BaseType, name));
 
+        static bool In(Control c, string text) => c != null && (c.Text == text || In(c.Parent, text));
+
         static bool OnUi(Form f, Func<bool> a)
         {
             try { return f.IsHandleCreated && !f.IsDisposed && (bool)f.Invoke(a); }
@@ -244,10 +246,13 @@ namespace SellaVia.Tests
         static bool Act(Form f, string action, string arg)
         {
             if (action == "close") f.Close();
-            if (action == "close" || arg == "") return true;
+            if (action == "accept") f.AcceptButton.PerformClick();
+            if (action == "close" || action == "accept" || arg == "") return true;
             var name = arg.Split('=')[0];
             var value = arg.Substring(name.Length).TrimStart('=');
-            var found = f.Controls.Find(name, true);
+            var found = f.Controls.Find(name.Split('@')[0], true);
+            // "name@text": only those inside a control showing text (e.g. one tab's box).
+            if (name.Contains("@")) found = found.Where(c => In(c.Parent, name.Split('@')[1])).ToArray();
             if (found.Length == 0 || !found[0].Enabled) return false;
             foreach (var c in found)
             {

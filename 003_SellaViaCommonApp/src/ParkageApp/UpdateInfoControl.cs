@@ -13,6 +13,7 @@ namespace SellaVia.CommonApp.ParkageApp
         private readonly Label _fileLab = new Label { Location = new Point(270, 13), AutoSize = true };
         private readonly TextBox _publishDesTb = new TextBox { Name = "publishDesTb", Multiline = true, ScrollBars = ScrollBars.Vertical, Location = new Point(90, 40), Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
         private readonly TextBox _bugFixDesTb = new TextBox { Name = "bugFixDesTb", Multiline = true, ScrollBars = ScrollBars.Vertical, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
+        private PublishFileVs _vs;
 
         public UpdateInfoControl()
         {
@@ -24,10 +25,13 @@ namespace SellaVia.CommonApp.ParkageApp
             Controls.Add(new Label { Text = "发布说明：", Location = new Point(10, 43), AutoSize = true });
             Controls.Add(new Label { Text = "修复说明：", Location = new Point(10, 153), AutoSize = true });
             Controls.AddRange(new Control[] { _versionTb, _fileLab, _publishDesTb, _bugFixDesTb });
+            // The version goes into the model as it is typed: 压缩发布 checks the model's version before GetFromControl runs.
+            _versionTb.TextChanged += (s, e) => { if (_vs != null) _vs.AppVesion = _versionTb.Text.Trim(); };
         }
 
         public void SetToControl(PublishFileVs vs)
         {
+            _vs = vs;
             _versionTb.Text = vs.AppVesion;
             _publishDesTb.Text = vs.PublishDes;
             _bugFixDesTb.Text = vs.BugFixDes;
