@@ -171,7 +171,11 @@ namespace SellaVia.Tests
                 Until(() => All(tab).OfType<BaseQueryExportControl>().Any(c => c.Visible && c.GetType().Namespace == typeof(SysnDataControl).Namespace), "page " + i + " not shown");
                 var q = All(tab).OfType<BaseQueryExportControl>().Single(c => c.Visible && c.GetType().Namespace == typeof(SysnDataControl).Namespace);
                 names.Add(q.GetType().Name);
-                Click(All(q).OfType<Button>().First(b => b.Text == "查询"));
+                var query = All(q).OfType<Button>().First(b => b.Text == "查询");
+                Shot(f, q.GetType().Name);
+                // Every filter and both buttons lie within the bar the user sees; the buttons are pressed there (PerformClick: visible and enabled).
+                Assert.All(query.Parent.Controls.Cast<Control>(), c => Assert.True(c.Visible && query.Parent.ClientRectangle.Contains(c.Bounds), q.GetType().Name + ": " + c.Text + " out of view"));
+                query.PerformClick();
                 Until(() => q.LoadDataGridView.RowCount > 0, q.GetType().Name + " found nothing");
                 Assert.True(q.LoadDataGridView.ColumnCount > 0, q.GetType().Name + " has no columns");
                 Assert.Contains(expect[i], q.LoadDataGridView.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => "" + c.FormattedValue));
@@ -179,7 +183,7 @@ namespace SellaVia.Tests
                 foreach (var b in All(q).OfType<Button>().Where(b => b.Text.StartsWith("导出")).ToList())
                 {
                     target = Path.Combine(dir, q.GetType().Name + (b.Text.Contains("xml") ? ".xml" : ".xls"));
-                    Click(b);
+                    b.PerformClick();
                     Until(() => File.Exists(target) && !q.IsBusyOpaqueLayer(), "not exported: " + target);
                     exported.Add(target.EndsWith(".xml") ? File.ReadAllText(target, Encoding.GetEncoding("GB2312")) : Cells(target));
                     Assert.Contains(expect[i], exported.Last());

@@ -22,7 +22,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             var content = new Panel { Dock = DockStyle.Fill };
             content.Controls.Add(grid);
-            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 40, Padding = new Padding(5, 8, 5, 0), BackColor = Color.White };
+            var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 40, AutoSize = true, Padding = new Padding(5, 8, 5, 0), BackColor = Color.White };
             var queryBtn = new Button { Text = "查询" };
             var exportBtn = new Button { Text = "导出" };
             queryBtn.Click += queryClick;
