@@ -7,9 +7,11 @@ namespace SellaVia.ImportInvoiceLauncher.Properties
     /// </summary>
     internal static class Resources
     {
+        // Every button using these (ImportExcleKpControl, FpkjQueryControl, InvoiceQueryDetailsControl) is laid out
+        // 143 x 45, and the designers size the ImageButtons from the image (AutoSize).
         private static Bitmap Blank()
         {
-            return new Bitmap(typeof(Resources).Assembly.GetManifestResourceStream("SellaVia.ImportInvoiceLauncher.Properties.Resources.blank.png"));
+            return new Bitmap(143, 45);
         }
 
         internal static Bitmap 下载发票 { get { return Blank(); } }
