@@ -15,6 +15,8 @@ using SellaVia.CommonApp.CommonApp;
 using SellaVia.CommonPluginCore.Core;
 using SellaVia.CommonPluginCore.Event;
 using SellaVia.Common.Util.Helpers;
+using SellaVia.Common.Util.Mode;
+using SellaVia.Common.Util.Win32;
 using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.GDISkin.Helper;
 using SellaVia.ImportInvoiceLauncher.Bll;
@@ -318,7 +320,7 @@ namespace SellaVia.Tests
         });
     }
 
-    /// <summary>I5/I6 the way a user reaches them: the button on kp.exe's import window opens the main window's hidden "导入开票" tab, whose buttons issue, push, download and print.</summary>
+    /// <summary>I5/I6 the way a user reaches them: the 导入开票 button put on kp.exe's invoicing window opens the main window's hidden "导入开票" tab, whose buttons issue, push, download and print.</summary>
     public class ImportInvoiceWindowTests
     {
         [Fact]
@@ -338,12 +340,23 @@ namespace SellaVia.Tests
             return Directory.GetFiles(CupsPdfDir).Length;
         }
 
-        /// <summary>The button on kp.exe's import window (a Win32 overlay the first commit lacks) publishes this to open the import tab.</summary>
-        public sealed class ImportWindowButton : IPublisherShowFp026InportForm
+        /// <summary>What KpWindowsMonitorService publishes when it finds kp.exe's invoicing window (Win32 only): its tool panel and print button.</summary>
+        public sealed class KpWindowFound : IPublisherKp026Windows
         {
-            public event EventHandler<EventBrokerArgs<string>> RequestShowFp026InportForm;
-            public void Click() => RequestShowFp026InportForm(this, new EventBrokerArgs<string>(new MessageData<string>("026")));
+            public event EventHandler<EventBrokerArgs<KpWindowsItem>> RequestKp026WindowsEvent;
+            public void Publish(KpWindowsItem item) => RequestKp026WindowsEvent(this, new EventBrokerArgs<KpWindowsItem>(new MessageData<KpWindowsItem>(item)));
         }
+
+        static WindowInfoMode At(int left, int top, int right, int bottom) =>
+            new WindowInfoMode { Hwnd = (IntPtr)left, WndInfo = new Win32API.WINDOWINFO { rcWindow = new Win32API.RECT { Left = left, Top = top, Right = right, Bottom = bottom } } };
+
+        /// <summary>Clicks a button as the user does: it is shown, has its size, and is what the window has at its centre.</summary>
+        static void Press(Control b) => MainWindow.Ui(() =>
+        {
+            var c = new System.Drawing.Point(b.Width / 2, b.Height / 2);
+            Assert.True(b.Visible && b.Width > 20 && b.Height > 20 && b.Parent.GetChildAtPoint(b.Parent.PointToClient(b.PointToScreen(c))) == b, b.Name + " cannot be seen");
+            MainWindow.Click(b);
+        });
 
         static void Wait(Func<bool> done, string what) => MainWindow.Wait(done, what, 60000);
 
@@ -369,26 +382,34 @@ namespace SellaVia.Tests
                     else return false;
                     return true;
                 };
-                var importButton = new ImportWindowButton();
-                host.RegisterPluginEventBroker(importButton);
-                importButton.Click();
+                var monitor = new KpWindowFound();
+                host.RegisterPluginEventBroker(monitor);
+                monitor.Publish(new KpWindowsItem { kpWindowInfo = At(100, 100, 900, 700), keToolPanleInfor = At(100, 130, 900, 170), PrintInfor = At(300, 135, 360, 165) });
+                Button overlay = null;
+                Wait(() => (overlay = MainWindow.Ui(() => Application.OpenForms.Cast<Form>().SelectMany(MainWindow.All).OfType<Button>().FirstOrDefault(b => b.Text == "导入开票"))) != null, "no 导入开票 button on kp's window");
+                MainWindow.Shot(MainWindow.F, "kp-overlay");
+                Press(overlay);
                 ImportExcleKpControl tab = null;
                 Wait(() => (tab = MainWindow.Ui(() => MainWindow.Shown<ImportExcleKpControl>(MainWindow.F))) != null, "import tab not shown");
                 var grid = (DataGridView)MainWindow.Get(tab, "fpDgv");
-                Action<string, string> button = (m, what) =>
+                Action<string, string> button = (name, what) =>
                 {
                     Wait(() => MainWindow.Ui(() => grid.Rows.Count > 0 && !tab.IsBusyOpaqueLayer()), "rows before " + what);
-                    MainWindow.Ui(() => { grid.Rows[0].Cells[0].Value = true; MainWindow.Call(tab, m); });
+                    MainWindow.Ui(() => grid.Rows[0].Cells[0].Value = true);
+                    Press((Control)MainWindow.Get(tab, name));
                 };
-                button("startKpBtn_Click", "issue");
+                button("startKpBtn", "issue");
                 Wait(() => { lock (MainWindow.Dialogs) return MainWindow.Dialogs.Any(b => b.Contains("批量开票全部成功")); }, "issued");
-                button("Push026Fpbtn_Click", "push");
+                // The window hides while kp.exe issues; the tray icon brings it back.
+                MainWindow.Ui(() => typeof(NotifyIcon).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MainWindow.F.notifyIcon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+                MainWindow.Shot(MainWindow.F, "import-tab");
+                button("pushbtn", "push");
                 Wait(() => Fp026Business.QueryFp("W1")?.tsjg == true, "pushed");
                 var fp = Fp026Business.QueryFp("W1");
-                button("fpglBtn_Click", "download");
+                button("fpglBtn", "download");
                 Wait(() => File.Exists(host.SystemConfig.DzfpDir + "\\" + fp.fpdm + "_" + fp.fphm + ".pdf"), "downloaded");
                 var printed = PrintToCups();
-                button("printBtn_Click", "print");
+                button("printBtn", "print");
                 Wait(() => Directory.GetFiles(CupsPdfDir).Length > printed, "nothing printed to " + CupsPdfDir);
             }
             finally { kp.Kill(); }
