@@ -26,6 +26,7 @@ using SellaVia.Cszs.Launcher.LauncherForm;
 using SellaVia.Cszs.Launcher.MyShortcut;
 using SellaVia.Cszs.Launcher.MyShortcut.ChildControl;
 using SellaVia.Cszs.Mode.MyShortcut;
+using SellaVia.Cszs.Mode.UserLogin;
 using SellaVia.XxbglgjLauncher.From.Control;
 using Xunit;
 using static SellaVia.Tests.MainWindow;
@@ -65,11 +66,28 @@ namespace SellaVia.Tests
                 wc.UploadString("http://127.0.0.1:" + Port + "/test/put?section=" + section + (key == null ? "" : "&key=" + key), json);
         }
 
-        public static void L5(string[] args) => Start(args, f =>
+        /// <summary>An announcement of the vendor stand-in's: for the taxpayer nsrsbh, or public when it is "".</summary>
+        static void Notice(string id, string text, DateTime at, string nsrsbh)
         {
-            var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            Put("messages", null, "{\"MSG_ID\":\"m5\",\"TITLE\":\"公告五\",\"SUMMARY\":\"正文五\",\"HTML_PATH\":\"/msg/m5.html\",\"MSG_TYPE\":\"1\",\"CLI_VIEW_TYPE\":\"0\"," +
-                "\"PUB_DATE\":\"" + now + "\",\"MODIFY_DATE\":\"" + now + "\",\"nsrsbh\":\"91110000000000000X\"}");
+            var t = at.ToString("yyyy-MM-dd HH:mm:ss");
+            Put("messages", null, "{\"MSG_ID\":\"" + id + "\",\"TITLE\":\"" + text + "\",\"SUMMARY\":\"" + text + "\",\"HTML_PATH\":\"/msg/" + id + ".html\",\"MSG_TYPE\":\"1\"," +
+                "\"CLI_VIEW_TYPE\":\"0\",\"PUB_DATE\":\"" + t + "\",\"MODIFY_DATE\":\"" + t + "\",\"nsrsbh\":\"" + nsrsbh + "\"}");
+        }
+
+        public static void L5(string[] args)
+        {
+            // A public notice is there before the window starts, for its anonymous login.
+            Port = int.Parse(args[0]);
+            Notice("m0", "公开公告", DateTime.Now.AddMinutes(-1), "");
+            Start(args, L5Home);
+        }
+
+        static void L5Home(CszsLauncherForm f)
+        {
+            var list = (MessageListBox)Get(All(Shown<HomePageControl>(f)).OfType<AnnouncementControl>().Single(), "messageListBox");
+            Func<string[]> rows = () => list.Items.Cast<ParseMessageEventArgs>().Select(i => i.Body).ToArray();
+            Until(() => Login.LoginType == LoginTypeEnum.Anonymous && rows().Contains("公开公告"), "no public notice while anonymous");
+            Notice("m5", "公告五", DateTime.Now, "91110000000000000X");
             DiskLogin(f);
             var home = Shown<HomePageControl>(f);
             Shot(f, "home");
@@ -87,8 +105,7 @@ namespace SellaVia.Tests
             Click(kpLab);
             Assert.Equal("开票软件版本号：V2.0.45", kpLab.Text);
             // The latest announcement opens in the notice dialog, then shows and stays stored as read.
-            var list = (MessageListBox)Get(All(home).OfType<AnnouncementControl>().Single(), "messageListBox");
-            Until(() => list.Items.Count > 0, "no announcement");
+            Until(() => rows().SequenceEqual(new[] { "公告五", "公开公告" }), "not the own and the public notice after the disk login");
             Func<ParseMessageType> state = () => ((ParseMessageEventArgs)list.Items[0]).MessageType;
             Assert.Equal(ParseMessageType.UnReadText, state());
             list.SelectedIndex = 0;
@@ -97,7 +114,7 @@ namespace SellaVia.Tests
             var stored = new BaseMsgBussiness(Login, "1");
             stored.LoadGeneralMsgs(Login);
             Assert.True(stored.GeneralMsgs.Single(m => m.Id == "m5").IsRead);
-        });
+        }
 
         public static void L12(string[] args) => Start(args, f =>
         {

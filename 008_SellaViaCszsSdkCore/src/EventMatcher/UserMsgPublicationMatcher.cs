@@ -15,9 +15,9 @@ namespace SellaVia.Cszs.SdkCore.EventMatcher
     public class UserMsgPublicationMatcher : IPublicationMatcher
     {
         /// <summary>
-        /// Rejects an event only when its user is not the current SkpLogin and is also NotLogin.
-        /// Events from any other logged-in user still pass. A null UserLogin throws when a
-        /// different user is checked.
+        /// Rejects an event only when its user is not the current SkpLogin and is also NotLogin (a
+        /// disk login no longer current). Public messages under an anonymous login pass. A null
+        /// UserLogin throws when a different user is checked.
         /// </summary>
         public bool Match(IPublication publication, ISubscription subscription, System.EventArgs e)
         {
