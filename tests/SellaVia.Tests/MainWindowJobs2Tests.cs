@@ -222,7 +222,8 @@ namespace SellaVia.Tests
 
         /// <summary>As MainWindow.Run, with an FTP server behind the vendor's update-address service; its folder is args[2].</summary>
 
-        /// <summary>Printer settings: the saved 004 top margin reaches the disk's print settings; a driver comes whole from the FTP server the address service names.</summary>
+        /// <summary>Printer settings with no disk (the anonymous login): the saved 004 top margin reaches the disk's print settings;
+        /// a driver joins the download list and comes whole from the FTP server the address service names.</summary>
         public static void L19(string[] args)
         {
             var cfg = Path.Combine(Application.StartupPath, "SystemFolder", "AppUpdateConfig.json");
@@ -232,7 +233,10 @@ namespace SellaVia.Tests
             File.WriteAllBytes(drv, Enumerable.Range(0, 300000).Select(i => (byte)(i * 7)).ToArray());
             Background(args, () =>
             {
-                var u = Login();
+                // The anonymous login has no download folder (a drive's root); one in the program's copy keeps the driver there.
+                var u = StartFormPluginHost.GetSingleton().SkpLogin;
+                Assert.Equal(LoginTypeEnum.Anonymous, u.LoginType);
+                u.UserSetMode.PersionFileDownPath = Path.Combine(Application.StartupPath, "down");
                 SellaVia.Cszs.Launcher.UserConfig.PrintesListForm form = null;
                 Ui(() =>
                 {
@@ -248,6 +252,7 @@ namespace SellaVia.Tests
                 var saved = Path.Combine(u.UserSetMode.PersionFileDownPath, "平推_打印机驱动", "Epson_LQ-630K.zip");
                 Wait(() => File.Exists(saved), "driver downloaded to " + saved);
                 Assert.Equal(File.ReadAllBytes(drv), File.ReadAllBytes(saved));
+                Assert.Contains(SystemDownManagerMode.LoadFile(u.GetUserDownFile(), SellaVia.Common.UpdateCore.Core.UpdateParamConfig.DownTempExtesion).DownFiles, d => d.SaveFileName == "Epson_LQ-630K.zip");
                 Ui(() => form.Close());
             });
         }

@@ -62,6 +62,7 @@ namespace SellaVia.NetSocket.Util.DownMode
 
         public void SaveFile(string path)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, JsonConvert.SerializeObject(this, Formatting.Indented));
         }
 
