@@ -103,6 +103,9 @@ namespace SellaVia.Tests
                     Thread.Sleep(1000);
                     try { Assert.True(Heard.Loaded, "the start-up login did not end"); body(); } catch (Exception ex) { failure = ex; }
                     if (!F.IsDisposed) Ui(() => F.Close());
+                    // Mono's Application.Run now and then misses that its main form was closed: the scenario ends here then.
+                    Thread.Sleep(15000);
+                    End(failure, name);
                 }) { IsBackground = true }.Start();
                 // A dialog left open would hold the scenario: name what is open, then give up.
                 new Thread(() =>
@@ -129,10 +132,15 @@ namespace SellaVia.Tests
                 SellaVia.Cszs.Business.RunCheckUpdate.SystemUpdate.StartUpdateDb();
                 typeof(CszsLauncherForm).Assembly.GetType("SellaVia.Cszs.Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
                     .Invoke(null, new object[] { new string[0] });
-                if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
             }
             catch (Exception ex) { failure = ex; }
-            // Background services keep threads alive; the scenario's outcome is its exit code.
+            End(failure, name);
+        }
+
+        /// <summary>Background services keep threads alive; the scenario's outcome is its exit code.</summary>
+        static void End(Exception failure, string name)
+        {
+            if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
             if (failure != null) lock (Dialogs) Console.Error.WriteLine(failure + "\n--- dialogs:\n" + string.Join("\n", Dialogs) + "\n--- log:\n" + string.Join("\n",
                 Directory.GetFiles(Path.Combine(Application.StartupPath, "logs")).SelectMany(File.ReadAllLines).Where(l => !l.StartsWith(" ") && (l.Contains("WARN") || l.Contains("ERROR"))).Take(30)));
             Environment.Exit(failure == null ? 0 : 1);

@@ -279,8 +279,9 @@ namespace SellaVia.Tests
             var btn = panel.Controls.OfType<AppButtonControl>().Single(b => ((MyShortcutMode)b.Tag).ShortcutName == "示例网站");
             Until(() => btn.ShortcutBtn.Image is Bitmap i && i.GetPixel(0, 0).ToArgb() == Color.Red.ToArgb(), "site icon not shown");
             var strip = btn.ConfigBtn;
-            Cursor.Position = strip.PointToScreen(new Point(strip.Width * 3 / 4, strip.Height / 2));
-            Pump(200);
+            var at = strip.PointToScreen(new Point(strip.Width * 3 / 4, strip.Height / 2));
+            Cursor.Position = at;
+            Until(() => Control.MousePosition == at, "pointer not moved onto the strip");
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, strip.Width * 3 / 4, strip.Height / 2, 0) });
             Assert.Equal(EditTypeEnum.Delete, edits.Edits.Last().EditType);
             Assert.DoesNotContain((Control)btn, panel.Controls.Cast<Control>());
