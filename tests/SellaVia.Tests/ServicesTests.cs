@@ -158,6 +158,8 @@ namespace SellaVia.Tests
                     }
                 }) { IsBackground = true }.Start();
                 CszsParamConfig.HttpApiHost = "api.vendor.example:8280";
+                // The PC ID that the program's first start stores (LauncherTests.L1_FirstStartRegistersThePcAndRestarts).
+                SellaVia.Cszs.Business.RunCheckUpdate.SystemUpdate.StartUpdateDb();
                 var host = StartFormPluginHost.GetSingleton();
                 host.AppVsion = "1.0.0.1";
                 var ui = new Ui();
