@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Dapper;
 using SellaVia.Cszs.Business.HttpSysData;
@@ -17,6 +18,7 @@ using SellaVia.Cszs.Mode.Config;
 using SellaVia.Cszs.Mode.HttpSysData;
 using SellaVia.Cszs.Mode.InvoiceManagement;
 using SellaVia.Cszs.Mode.UserLogin;
+using SellaVia.Common.Util.Helpers;
 using SellaVia.SkpSdkApi.SkpApi.ApiHelper;
 using SellaVia.SkpSdkApi.SkpApi.BaseMode;
 using SellaVia.SkpSdkApi.SkpApi.FPQueryMode;
@@ -71,6 +73,35 @@ namespace SellaVia.Tests
                 string state = web.DownloadString(url + "/test/state");
                 Assert.Contains("\"pc1\"", state);
                 Assert.Contains("\"" + Nsrsbh + "_004_" + Fpdm + "_00000001\"", state);
+            }
+        }
+
+        /// <summary>Issue 28: the window's burst of fee requests through the proxy, each on a kept-alive connection of its own (one
+        /// proxy address each) used again 14.96 to 15.00 s after its first answer, when Mono's HttpListener drops an idle one.</summary>
+        [Fact]
+        public void FeeRequestsOnKeptAliveConnectionsReachTheVendor()
+        {
+            using (var vendor = new VendorStandIn())
+            using (var web = new WebClient())
+            {
+                web.UploadString("http://127.0.0.1:" + vendor.Port + "/test/put?section=fees&key=" + Nsrsbh + "_" + Skpbh, "{\"jssj\":\"20261231\",\"tsjf\":\"1\"}");
+                var lost = new List<string>();
+                PostHelper.HttpProxyFunc = () => new WebProxy("http://127.0.0." + Thread.CurrentThread.Name + ":" + vendor.Port);
+                try
+                {
+                    var burst = Enumerable.Range(1, 100).Select(i => new Thread(() =>
+                    {
+                        var pay = new DoRushServerPay("11101050000", Nsrsbh, Skpbh) { Host = "api.vendor.example" };
+                        pay.SendRequest();
+                        Thread.Sleep(14960 + i * 2 / 5);
+                        var fee = pay.SendRequest();
+                        if (!fee.result) lock (lost) lost.Add(fee.msg);
+                    }) { Name = i.ToString() }).ToList();
+                    burst.ForEach(t => t.Start());
+                    burst.ForEach(t => t.Join());
+                }
+                finally { PostHelper.HttpProxyFunc = null; }
+                Assert.Empty(lost);
             }
         }
 

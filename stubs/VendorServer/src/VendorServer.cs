@@ -89,6 +89,11 @@ namespace VendorServer
                 c.Response.StatusCode = code;
                 c.Response.ContentType = type;
                 c.Response.ContentLength64 = outb.Length;
+                // Mono's HttpListener drops a kept-alive connection idle for 15 s while a client may just then reuse it (a
+                // post sent on it is lost): each answer closes its connection and says so, also to clients that came as
+                // to a proxy (Mono's client reads Proxy-Connection then).
+                c.Response.KeepAlive = false;
+                c.Response.AddHeader("Proxy-Connection", "close");
                 c.Response.OutputStream.Write(outb, 0, outb.Length);
                 c.Response.Close();
             }
