@@ -56,7 +56,7 @@ namespace SellaVia.Tests
                 if (!ended) p.Kill();
                 // A program the scenario started (e.g. the crash reporter) may hold its error output open.
                 var text = error.Wait(10000) ? error.Result : "";
-                Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed:\n" : " timed out:\n") + text);
+                Xunit.Assert.True(ended && p.ExitCode == 0, scenario + (ended ? " failed (exit " + p.ExitCode + "):\n" : " timed out:\n") + text);
             }
         }
 
