@@ -240,8 +240,9 @@ namespace SellaVia.Tests
 
         sealed class EditListener : SellaVia.Cszs.SdkCore.PubSubEventEx.ISubscriberMyShortCutEdit
         {
-            public readonly List<EditMyShortcutMode> Edits = new List<EditMyShortcutMode>();
-            public void HandleMyShortCutEdit(object sender, EventBrokerArgs<EditMyShortcutMode> e) => Edits.Add(e.Data.Message);
+            // Published on a worker thread while the check reads on the UI thread.
+            public readonly System.Collections.Concurrent.ConcurrentQueue<EditMyShortcutMode> Edits = new System.Collections.Concurrent.ConcurrentQueue<EditMyShortcutMode>();
+            public void HandleMyShortCutEdit(object sender, EventBrokerArgs<EditMyShortcutMode> e) => Edits.Enqueue(e.Data.Message);
         }
 
         public static void L7(string[] args) => Start(args, f =>
@@ -272,7 +273,7 @@ namespace SellaVia.Tests
             var panel = All(groups[0]).OfType<ShortcutBtnFlowLayoutPanel>().First();
             MyShortcutCreateHelper.GetSingleton().AddUserCreateShortCut(panel);
             Until(() => edits.Edits.Count > 0, "no edit published");
-            Assert.Equal(EditTypeEnum.AddOrEdit, edits.Edits[0].EditType);
+            Assert.Equal(EditTypeEnum.AddOrEdit, edits.Edits.First().EditType);
             Assert.Contains(Login.MyShortcutwarper.MyShortcuts, m => m.ShortcutName == "示例网站" && m.IsUserCreate);
             Assert.Contains("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
             // The site's icon is fetched onto its button; the right half of its strip ("移除") removes it.
@@ -283,7 +284,7 @@ namespace SellaVia.Tests
             Cursor.Position = at;
             Until(() => Control.MousePosition == at, "pointer not moved onto the strip");
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, strip.Width * 3 / 4, strip.Height / 2, 0) });
-            Assert.Equal(EditTypeEnum.Delete, edits.Edits.Last().EditType);
+            Until(() => edits.Edits.Last().EditType == EditTypeEnum.Delete, "no removal published");
             Assert.DoesNotContain((Control)btn, panel.Controls.Cast<Control>());
             Assert.DoesNotContain(Login.MyShortcutwarper.MyShortcuts, m => m.ShortcutName == "示例网站");
             Assert.DoesNotContain("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
