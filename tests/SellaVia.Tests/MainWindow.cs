@@ -112,7 +112,7 @@ namespace SellaVia.Tests
                 {
                     Thread.Sleep(170000);
                     try { Console.Error.WriteLine("hung with open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + " " + x.Text)) + "\n--- dialogs:\n" + string.Join("\n", Dialogs)); } catch (Exception) { }
-                    Environment.Exit(2);
+                    _exit(2);
                 }) { IsBackground = true }.Start();
                 var seen = new HashSet<Form>();
                 var closer = new System.Windows.Forms.Timer { Interval = 300 };
@@ -143,8 +143,12 @@ namespace SellaVia.Tests
             if (failure == null) File.WriteAllText(Path.Combine(Application.StartupPath, name + ".ok"), "");
             if (failure != null) lock (Dialogs) Console.Error.WriteLine(failure + "\n--- dialogs:\n" + string.Join("\n", Dialogs) + "\n--- log:\n" + string.Join("\n",
                 Directory.GetFiles(Path.Combine(Application.StartupPath, "logs")).SelectMany(File.ReadAllLines).Where(l => !l.StartsWith(" ") && (l.Contains("WARN") || l.Contains("ERROR"))).Take(30)));
-            Environment.Exit(failure == null ? 0 : 1);
+            _exit(failure == null ? 0 : 1);
         }
+
+        /// <summary>Ends the process at once: Mono's Environment.Exit now and then hangs with the window's threads about.</summary>
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern void _exit(int status);
 
         public static void Ui(Action a) => F.Invoke(a);
         public static void Later(Action a) => F.BeginInvoke(a);
