@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -47,10 +46,8 @@ namespace SellaVia.Tests
                     Assert.True(first.WaitForExit(120000), "the first start did not end");
                     Assert.Equal(0, first.ExitCode);
                     string started = null;
-                    for (int i = 0; i < 600 && started == null; i++, Thread.Sleep(200))
-                        started = Directory.Exists(Path.Combine(folder, "logs")) ? Directory.GetFiles(Path.Combine(folder, "logs")).SelectMany(File.ReadAllLines)
-                            .FirstOrDefault(l => l.Contains("启动,")) : null;
-                    Assert.True(started != null, "no window after the restart");
+                    Assert.True(TrayTree.WaitFor(() => (started = Directory.Exists(Path.Combine(folder, "logs")) ? Directory.GetFiles(Path.Combine(folder, "logs"))
+                        .SelectMany(File.ReadAllLines).FirstOrDefault(l => l.Contains("启动,")) : null) != null, 120), "no window after the restart");
                     Assert.Matches("pcGuid:[0-9a-f-]{36}$", started);
                     Assert.NotEmpty(Running.Matching(folder + "/SellaViaCszsLauncher.exe"));
                 }
