@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Web;
 
 namespace SellaVia.Common.Util.Helpers
 {
@@ -27,7 +26,7 @@ namespace SellaVia.Common.Util.Helpers
         /// </summary>
         public static string GetPostParam(Dictionary<string, string> paramList)
         {
-            return string.Join("&", paramList.Select(p => p.Key + "=" + HttpUtility.UrlEncode(p.Value ?? "", Encoding.UTF8)));
+            return string.Join("&", paramList.Select(p => p.Key + "=" + WebUtility.UrlEncode(p.Value ?? "")));
         }
 
         public static string PostJsonUtf8(string url, string data, int timeout)
