@@ -86,7 +86,7 @@ namespace SellaVia.Tests
         {
             var list = (MessageListBox)Get(All(Shown<HomePageControl>(f)).OfType<AnnouncementControl>().Single(), "messageListBox");
             Func<string[]> rows = () => list.Items.Cast<ParseMessageEventArgs>().Select(i => i.Body).ToArray();
-            Until(() => Login.LoginType == LoginTypeEnum.Anonymous && rows().Contains("公开公告"), "no public notice while anonymous");
+            Until(() => Login.LoginType == LoginTypeEnum.Anonymous && rows().SequenceEqual(new[] { "公开公告" }), "not the public notice once while anonymous");
             Notice("m5", "公告五", DateTime.Now, "91110000000000000X");
             DiskLogin(f);
             var home = Shown<HomePageControl>(f);
