@@ -41,15 +41,15 @@ namespace SellaVia.Tests
         [Fact]
         public void ConfigPicBoxBtnHighlightsTheButtonTheMouseIsOn()
         {
-            var blue = Color.FromArgb(50, 156, 255).ToArgb();
             using (var btn = new ConfigPicBoxBtn("编辑", "删除") { Size = new Size(70, 24), BackColor = Color.Black })
             using (var bmp = new Bitmap(70, 24))
             {
                 btn.IsMoveIn = true;
                 btn.IsMoveInleft = true;
                 btn.DrawToBitmap(bmp, new Rectangle(0, 0, 70, 24));
-                var bluePixels = Enumerable.Range(0, 70).SelectMany(x => Enumerable.Range(0, 24).Select(y => new { x, c = bmp.GetPixel(x, y).ToArgb() }))
-                    .Where(p => p.c == blue).ToList();
+                // Captions are drawn anti-aliased on black: the blue one (50,156,255) leaves pixels of its hue, white and grey none.
+                var bluePixels = Enumerable.Range(0, 70).SelectMany(x => Enumerable.Range(0, 24).Select(y => new { x, c = bmp.GetPixel(x, y) }))
+                    .Where(p => p.c.B - p.c.R > 60).ToList();
                 // On the left button the left caption turns white and only the right one stays blue.
                 Assert.NotEmpty(bluePixels);
                 Assert.All(bluePixels, p => Assert.True(p.x >= 36));
