@@ -38,7 +38,7 @@ namespace SellaVia.Cszs.Launcher.CommControl
             }
             else
             {
-                body = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, BackColor = Color.White, ScrollBars = ScrollBars.Vertical, Text = notifaction.Body };
+                body = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, TabStop = false, BackColor = Color.White, ScrollBars = ScrollBars.Vertical, Text = notifaction.Body };
             }
             Panel botPanel = new Panel { Dock = DockStyle.Bottom, Height = 40 };
             Button sureBtn = new Button { Text = "确定", Location = new Point(530, 8) };
@@ -47,6 +47,8 @@ namespace SellaVia.Cszs.Launcher.CommControl
             botPanel.Controls.Add(sureBtn);
             PuginPanle.Controls.Add(body);
             PuginPanle.Controls.Add(botPanel);
+            // The focus starts on 确定: the read-only body takes no caret, which Mono's X11 driver shares between the
+            // window's thread and the worker threads these notices are shown on.
             AcceptButton = sureBtn;
             StartFormPluginHost.GetSingleton().RegisterPluginEventBroker(this);
             SetLocationCenter();
