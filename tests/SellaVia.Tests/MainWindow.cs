@@ -148,7 +148,7 @@ namespace SellaVia.Tests
 
         /// <summary>Ends the process at once: Mono's Environment.Exit now and then hangs with the window's threads about.</summary>
         [System.Runtime.InteropServices.DllImport("libc")]
-        static extern void _exit(int status);
+        internal static extern void _exit(int status);
 
         public static void Ui(Action a) => F.Invoke(a);
         public static void Later(Action a) => F.BeginInvoke(a);

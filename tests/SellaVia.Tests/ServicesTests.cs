@@ -175,9 +175,9 @@ namespace SellaVia.Tests
             catch (Exception e)
             {
                 lock (Log) Console.Error.WriteLine(e + "\n--- log:\n" + string.Join("\n", Log));
-                Environment.Exit(1);
+                MainWindow._exit(1);
             }
-            Environment.Exit(0);
+            MainWindow._exit(0);
         }
 
         static void Login()
