@@ -152,9 +152,12 @@ namespace SellaVia.Common.UpdateCore.Core
                 }
                 Thread.Sleep(100);
 
-                // Checks the main program from FilePath, not the filePath argument, so a sub file
-                // is waited on only while the main one still runs.
-                if (!ProcessIsRunning())
+                // Checks the program named by the filePath argument, so each file is waited on
+                // until it has stopped.
+                bool isRunning = StartType == AppTypeEnum.Application
+                    ? ProcessHelper.ProcessIsRunning(processName)
+                    : WindowsServerHelper.ProcessIsRunning(processName);
+                if (!isRunning)
                 {
                     break;
                 }
