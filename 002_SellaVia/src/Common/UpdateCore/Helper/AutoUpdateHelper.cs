@@ -356,7 +356,7 @@ namespace SellaVia.Common.UpdateCore.Helper
         /// <returns></returns>
         public static bool UpdateIsDownFinish(List<PublishFileVs> downFinishSysVersion, List<UpdateAppConfigMode> needDownUpdateApps)
         {
-            if (downFinishSysVersion.Count > needDownUpdateApps.Count)
+            if (downFinishSysVersion.Count != needDownUpdateApps.Count)
                 return false;
             return true;
         }
