@@ -44,6 +44,7 @@ namespace SellaVia.CommonApp.LauncherApp
                 {
                     // Renaming the uninstaller keeps it from being run from this folder; the
                     // warning below is shown whether or not the file existed.
+                    File.Delete(basedir + "\\unins000.exe.temp");
                     File.Move(basedir + "\\unins000.exe", basedir + "\\unins000.exe.temp");
                 }
                 NotifacionHelper.SellaViaMessageBox("检测到您的安装目录不符合规范，请及时变更或联系工程师处理！");
