@@ -116,13 +116,20 @@ namespace SellaVia.CommonApp.LauncherApp
 
             this.loadingCircle.Active = true;
 
-            // Selected actions run in check order on a pool thread; no handler here catches their
-            // exceptions.
+            // Selected actions run in check order on a pool thread; an exception is logged and the
+            // form still closes.
             ThreadPool.QueueUserWorkItem((a) =>
             {
-                for (var i = 0; i < _updateIndexs.Count; i++)
+                try
                 {
-                    _doLoadAction[_updateIndexs[i]]();
+                    for (var i = 0; i < _updateIndexs.Count; i++)
+                    {
+                        _doLoadAction[_updateIndexs[i]]();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogManager.GetCurrentClassLogger().Error(ex.ToString());
                 }
 
                 // Back on the UI thread: isUserClose must be set before Close, and the event is
