@@ -238,7 +238,7 @@ namespace SellaVia.CommonApp.ParkageApp
 
         private void loadBtn_Click(object sender, EventArgs e)
         {
-            secondUpdatControl.TabPages.Clear();
+            var previousConfig = publishAppConfig;
             // The config is reloaded so the dialog offers the current filtered app list rather
             // than the last selection.
             LoadConfig();
@@ -246,6 +246,7 @@ namespace SellaVia.CommonApp.ParkageApp
             {
                 if (selectPublishAppForm.ShowDialog() != DialogResult.OK)
                 {
+                    publishAppConfig = previousConfig;
                     return;
                 }
                 panel2.Enabled = true;
