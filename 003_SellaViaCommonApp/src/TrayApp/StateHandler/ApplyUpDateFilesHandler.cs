@@ -43,9 +43,8 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
                         }
                         else
                         {
-                            // Retry also calls SetStateHandler with RunAppHandler, which runs
-                            // synchronously inside this loop before the next check.
-                            downStateContext.SetStateHandler(new RunAppHandler(false, false));
+                            // Retry goes back to the check; the app is launched only after the apply.
+                            continue;
                         }
                     }
                     else
