@@ -50,6 +50,8 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
                 string errorMsg = driveName + "盘下可能空间太小,可用空间少于" + UpdateParamConfig.TrayDownSize + "M，自动更新功能暂时不能启动，请删除无用文件后再试！";
                 NotifacionHelper.SellaViaMessageBox(errorMsg);
                 Logger.Info(errorMsg);
+                downStateContext.SetStateHandler(new RunAppHandler(false, false));
+                return;
             }
             if (string.IsNullOrEmpty(ftpError))
             {
