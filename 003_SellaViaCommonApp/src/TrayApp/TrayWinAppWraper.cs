@@ -138,6 +138,7 @@ namespace SellaVia.CommonApp.TrayApp
                         }
                         catch (Exception ex)
                         {
+                            throw;
                         }
 
                     }
