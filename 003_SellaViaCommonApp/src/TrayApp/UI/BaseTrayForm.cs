@@ -194,7 +194,7 @@ namespace SellaVia.CommonApp.TrayApp.UI
             StateContext.DownCheckFinishHandler += StateContextDownCheckFinishHandler;
             StateContext.UpdateResultHandler += StateContextUpdateResultHandler;
             // Start runs on a pool thread so the Shown handler returns and the UI stays
-            // responsive. An exception is rethrown on that thread.
+            // responsive. An exception is logged on that thread.
             ThreadPool.QueueUserWorkItem(a =>
             {
                 try
@@ -203,7 +203,7 @@ namespace SellaVia.CommonApp.TrayApp.UI
                 }
                 catch (Exception ex)
                 {
-                    throw;
+                    LogManager.GetCurrentClassLogger().Error("启动更新异常" + ex.ToString());
                 }
             });
 
@@ -345,7 +345,7 @@ namespace SellaVia.CommonApp.TrayApp.UI
                                         }
                                         catch (Exception ex)
                                         {
-                                            throw;
+                                            LogManager.GetCurrentClassLogger().Error("启动更新异常" + ex.ToString());
                                         }
                                     }
                                 });
