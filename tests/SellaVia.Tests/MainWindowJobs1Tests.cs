@@ -67,18 +67,18 @@ namespace SellaVia.Tests
         }
 
         /// <summary>An announcement of the vendor stand-in's: for the taxpayer nsrsbh, or public when it is "".</summary>
-        static void Notice(string id, string text, DateTime at, string nsrsbh)
+        static void Notice(string id, string text, DateTime at, string nsrsbh, bool modified = true)
         {
             var t = at.ToString("yyyy-MM-dd HH:mm:ss");
             Put("messages", null, "{\"MSG_ID\":\"" + id + "\",\"TITLE\":\"" + text + "\",\"SUMMARY\":\"" + text + "\",\"HTML_PATH\":\"/msg/" + id + ".html\",\"MSG_TYPE\":\"1\"," +
-                "\"CLI_VIEW_TYPE\":\"0\",\"PUB_DATE\":\"" + t + "\",\"MODIFY_DATE\":\"" + t + "\",\"nsrsbh\":\"" + nsrsbh + "\"}");
+                "\"CLI_VIEW_TYPE\":\"0\",\"PUB_DATE\":\"" + t + (modified ? "\",\"MODIFY_DATE\":\"" + t : "") + "\",\"nsrsbh\":\"" + nsrsbh + "\"}");
         }
 
         public static void L5(string[] args)
         {
-            // A public notice is there before the window starts, for its anonymous login.
+            // A public notice, never modified, is there before the window starts, for its anonymous login.
             Port = int.Parse(args[0]);
-            Notice("m0", "公开公告", DateTime.Now.AddMinutes(-1), "");
+            Notice("m0", "公开公告", DateTime.Now.AddMinutes(-1), "", false);
             Start(args, L5Home);
         }
 

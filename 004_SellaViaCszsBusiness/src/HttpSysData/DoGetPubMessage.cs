@@ -144,7 +144,10 @@ namespace SellaVia.Cszs.Business.HttpSysData
                 {
                     msgMode.PublishTime = Convert.ToDateTime(pubMsg.PUB_DATE);
                 }
-                msgMode.PublishTime = msgMode.ModifyTime;
+                if (!string.IsNullOrEmpty(pubMsg.MODIFY_DATE))
+                {
+                    msgMode.PublishTime = msgMode.ModifyTime;
+                }
                 if (msgMode.PublishTime.Year < 2017)
                 {
                     continue;
