@@ -28,15 +28,15 @@ namespace SellaVia.Cszs.Business.InvoiceManagement
             // The check value is the lowercase MD5 of nsrsbh, order_num, the millisecond timestamp
             // and the service host, joined in that order.
             fp026ServicePayDownDataMode.ck = CheckHelper.GetMd5HashFromStr(fp026ServicePayDownDataMode.nsrsbh + fp026ServicePayDownDataMode.order_num + fp026ServicePayDownDataMode.time + "invoice-service.example").ToLower();
-            // The request data is the JSON, base64-encoded. The base64 is placed in the form body
-            // without URL encoding.
+            // The request data is the JSON, base64-encoded. The base64 is URL-encoded when placed
+            // in the form body.
             string data = Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(fp026ServicePayDownDataMode)));
             string pdfkey = fp026ServicePay.PDF_KEY;
             Dictionary<string, string> strPostDict = new Dictionary<string, string>();
             strPostDict.Add("data", data);
             strPostDict.Add("key", "pdf");
             strPostDict.Add("pdfkey", pdfkey);
-            string postDataStr1 = string.Format("data={0}&key={1}&pdfkey={2}", data, "pdf",  pdfkey);
+            string postDataStr1 = string.Format("data={0}&key={1}&pdfkey={2}", Uri.EscapeDataString(data), "pdf",  pdfkey);
             string fileName = dir + "\\" + pdfkey + ".pdf";
             string tempFileName = fileName + UpdateParamConfig.DownTempExtesion;
             try

@@ -116,7 +116,7 @@ namespace VendorServer
                 case "/open_access/access/token.open": return Token(JObject.Parse(body));
                 case "/open_access/buss/exec.open": return Exec(JObject.Parse(body));
                 case "/ei_access/html/listBilling.do": return ListBilling(Form(body, false));
-                case "/ei_access/html/downloadMobilePdf.do": return DownPdf(Form(body, false));
+                case "/ei_access/html/downloadMobilePdf.do": return DownPdf(Form(body, true));
                 case "/test/put":
                     if (q["key"] != null) Sec(q["section"])[q["key"]] = JToken.Parse(body);
                     else Arr(q["section"]).Add(JToken.Parse(body));
@@ -335,7 +335,7 @@ namespace VendorServer
         static object Ok(JToken rows) => new { result = "SUCCESS", msg = "", total = "", rows };
         static object Fail(string msg) => new { result = "FAIL", msg, total = "" };
 
-        // PostHelper.GetPostParam URL-encodes values; the service-fee site's forms carry them in clear
+        // PostHelper.GetPostParam URL-encodes values, as does the fee-PDF download; the service-fee list form carries them in clear
         static Dictionary<string, string> Form(string body, bool urlEncoded)
         {
             var f = new Dictionary<string, string>();
