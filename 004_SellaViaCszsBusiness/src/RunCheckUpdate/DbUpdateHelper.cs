@@ -245,8 +245,8 @@ namespace SellaVia.Cszs.Business.RunCheckUpdate
             // 检测Sql文件是否存在
             foreach (var updateDb in updateSqlFileNames)
             {
-                // A script missing from the folder is only logged and skipped; the versions are
-                // still recorded if any other script was found.
+                // A script missing from the folder is logged and the update is not reported, so no
+                // versions are recorded without their scripts.
                 var sqlFileNeedUpdateSqlList = GetSqlFile(_allSqlFile, updateDb);
                 if (!string.IsNullOrEmpty(sqlFileNeedUpdateSqlList))
                 {
@@ -256,6 +256,7 @@ namespace SellaVia.Cszs.Business.RunCheckUpdate
                 else
                 {
                     LogManager.GetCurrentClassLogger().Warn("加载升级脚本异常:" + sqlFileNeedUpdateSqlList+"\r\n"+ updateDb);
+                    return false;
                 }
             }
 
