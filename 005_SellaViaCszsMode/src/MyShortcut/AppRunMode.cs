@@ -90,16 +90,23 @@ namespace SellaVia.Cszs.Mode.MyShortcut
             string moduleName = System.IO.Path.GetFileNameWithoutExtension(ShortcutUrl);
             foreach (var VARIABLE in Process.GetProcessesByName(moduleName))
             {
-                if (VARIABLE.MainModule.FileName ==  ShortcutUrl)
+                try
                 {
-                    try
+                    if (VARIABLE.MainModule.FileName ==  ShortcutUrl)
                     {
-                        VARIABLE.Kill();
-                    }
-                    catch
-                    {
+                        try
+                        {
+                            VARIABLE.Kill();
+                        }
+                        catch
+                        {
 
+                        }
                     }
+                }
+                catch
+                {
+
                 }
             }
             return true;
