@@ -291,9 +291,9 @@ namespace SellaVia.Cszs.PluginServer.PubServerPlugin
                         break;
                     }
                 }
-                //远程和本地不同，意味着文件更新了
+                //本地已接收字节数超过远程大小，意味着文件更新了
                 //需要清除断点数据，重新下载
-                if ((newFileSize != -1) && (singleFileDown.FileSize != newFileSize && singleFileDown.FileSize != 0))
+                if ((newFileSize != -1) && (singleFileDown.FileSize > newFileSize && singleFileDown.FileSize != 0))
                 {
 
                     SystemDownHelper.DeleteDownFile(singleFileDown, UpdateParamConfig.DownTempExtesion, UpdateParamConfig.DownCfgExtesion);
