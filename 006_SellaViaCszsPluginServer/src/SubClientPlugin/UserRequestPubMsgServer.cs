@@ -75,9 +75,8 @@ namespace SellaVia.Cszs.PluginServer.SubClientPlugin
                     request.skpbh = userLogin.RegSkpxx.skpbh;
                     request.swjgdm = userLogin.RegSkpxx.swjgdm;
                 }
-                // The request field is set to "1" for every login type, independent of the local
-                // code above.
-                request.dqfs = "1";
+                // The request field carries the local code computed above.
+                request.dqfs = dqfs;
                 request.pcGuid = ConfigBusiness.GetPcGuidParam();
                 var sysHttps = new DoGetPubMessage(userLogin.RegSkpxx, request);
                 var NoticeModes = new List<GeneralMsgMode>();
