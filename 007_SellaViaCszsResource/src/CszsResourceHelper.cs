@@ -80,10 +80,14 @@ namespace SellaVia.Cszs.Resource
                 imgFilePath = "SellaVia.Cszs.Resource.Images.ShortcutIco.app未知.ico";
                 stream = _assembly.GetManifestResourceStream(imgFilePath);
             }
-            System.Drawing.Icon icon = new System.Drawing.Icon(stream);
-            // The icon is flattened onto a solid background colour of RGB 242, 249, 238, so
-            // transparent pixels take that colour in the returned image.
-            return System.Drawing.Image.FromHbitmap(icon.ToBitmap().GetHbitmap(System.Drawing.Color.FromArgb(242, 249, 238)));
+            using (stream)
+            using (System.Drawing.Icon icon = new System.Drawing.Icon(stream))
+            using (System.Drawing.Bitmap bitmap = icon.ToBitmap())
+            {
+                // The icon is flattened onto a solid background colour of RGB 242, 249, 238, so
+                // transparent pixels take that colour in the returned image.
+                return System.Drawing.Image.FromHbitmap(bitmap.GetHbitmap(System.Drawing.Color.FromArgb(242, 249, 238)));
+            }
         }
 
         public static System.Drawing.Image GetSysMyShortcutConfig(string fileName)
