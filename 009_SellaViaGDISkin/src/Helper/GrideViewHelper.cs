@@ -179,9 +179,9 @@ namespace SellaVia.GDISkin.Helper
             for (int i = 0; i < dataGridView.Columns.Count; i++)
             {
                 int colWidth = dataGridView.Columns[i].Width;
-                // Every width is followed by a separator, so two columns of 80 and 120 give
-                // "80|120|"; split back, this yields one more entry than there are columns.
-                lensStr = lensStr + colWidth + "|";
+                // Widths are joined by a separator, so two columns of 80 and 120 give
+                // "80|120"; split back, this yields one entry per column.
+                lensStr = lensStr + (i > 0 ? "|" : "") + colWidth;
             }
             return lensStr;
 
