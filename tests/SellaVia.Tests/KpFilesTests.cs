@@ -45,6 +45,14 @@ namespace SellaVia.Tests
             var noColumn = Sheet(Line("A1", "0"));
             noColumn.Columns.Remove("税额");
             Assert.Equal("缺少列:税额\r\n", ExcleKpCheckBussiness.CheckExcel(noColumn));
+
+            // A sheet with its headers only, and a rate written in words, are told to the user too.
+            var empty = Sheet(Line("A1", "0"));
+            empty.Rows.Clear();
+            Assert.Equal("导入数据模板错误！", ExcleKpCheckBussiness.CheckExcel(empty));
+            var wordRate = Sheet(Line("A1", "0"));
+            wordRate.Rows[0]["税率"] = "百分之十三";
+            Assert.Contains("第2行：税率输入类型错误", ExcleKpCheckBussiness.CheckExcel(wordRate));
         }
 
         [Fact]

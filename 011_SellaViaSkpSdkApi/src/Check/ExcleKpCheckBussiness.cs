@@ -41,6 +41,10 @@ namespace SellaVia.SkpSdkApi.Check
             }
 
             //第一行中 发票类型代码只能为007，004，026
+            if (excelDataTable.Rows.Count == 0)
+            {
+                return errMessage + "导入数据模板错误！";
+            }
             string fplxdmFirst = excelDataTable.Rows[0]["发票类型代码"].ToString().Trim();
             // The first row fixes the invoice type for the whole file, so it must have at least
             // one row. Every later row is compared against this value.
@@ -255,9 +259,16 @@ namespace SellaVia.SkpSdkApi.Check
                     }
                     #endregion
                     #region 检查税额等计算的准确性
-                    // Both values were already proven parseable above, so these conversions do not
-                    // need their own handlers.
-                    double rate = Convert.ToDouble(excelDataRow["税率"].ToString().Trim());
+                    // The amount was already proven parseable above; the rate is parsed here.
+                    double rate = 0;
+                    try
+                    {
+                        rate = Convert.ToDouble(excelDataRow["税率"].ToString().Trim());
+                    }
+                    catch (Exception)
+                    {
+                        return errMessage += "第" + hang + "行：税率输入类型错误!\r\n";
+                    }
                     double sumJe = Convert.ToDouble(excelDataRow["金额"].ToString().Trim());
                     //单价为空
                     if (string.IsNullOrWhiteSpace(excelDataRow["数量"].ToString()))
