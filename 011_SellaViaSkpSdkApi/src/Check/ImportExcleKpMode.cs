@@ -352,7 +352,7 @@ namespace SellaVia.SkpSdkApi.Check
         {
             //导出模板
             DataTable dtbl = new DataTable();
-            string columns = "单据号|发票类型代码|购方名称|购方税号|购方地址电话|购方银行帐号|备注|复核人|收款人|货物名称|计量单位|规格|数量|金额|税率|商品税目|折扣金额|税额|折扣税额|单价|含税标志|商品编码|纳税人自行编码|使用优惠政策标识|零税率标识|增值税特殊管理|购买方手机号码|购买方电子邮箱|购买方微信帐号";
+            string columns = "单据号|发票类型代码|开票人|购方名称|购方税号|购方地址电话|购方银行帐号|备注|复核人|收款人|货物名称|计量单位|规格|数量|金额|税率|商品税目|折扣金额|税额|折扣税额|单价|含税标志|商品编码|纳税人自行编码|使用优惠政策标识|零税率标识|增值税特殊管理|购买方手机号码|购买方电子邮箱|购买方微信帐号";
             // Column names are separated by '|', so no column name may contain that character.
             var colsArry = columns.Split('|');
             foreach (string col in colsArry)
@@ -366,6 +366,7 @@ namespace SellaVia.SkpSdkApi.Check
                 DataRow row = dtbl.NewRow();
                 row["单据号"] = excleKp.order_num;
                 row["发票类型代码"] = excleKp.fplxdm;
+                row["开票人"] = excleKp.kpr;
                 row["购方名称"] = excleKp.gfmc;
                 row["购方税号"] = excleKp.gfsh;
                 row["购方地址电话"] = excleKp.gfdzdh;
