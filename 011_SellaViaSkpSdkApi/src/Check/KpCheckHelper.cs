@@ -310,9 +310,9 @@ namespace SellaVia.SkpSdkApi.Check
                         item.dj = dj;
                         var jintem = (System.Convert.ToDouble(dj) * System.Convert.ToDouble(item.spsl));
                         item.se = (jintem * System.Convert.ToDouble(item.sl)).ToString("f2");
-                        // The default ToString gives no fixed precision, so a floating error can
-                        // leave more than 2 decimals in je.
-                        item.je = (System.Convert.ToDouble(item.je) - System.Convert.ToDouble(item.se)).ToString();
+                        // je is formatted to 2 decimals so a floating error cannot leave extra
+                        // digits.
+                        item.je = (System.Convert.ToDouble(item.je) - System.Convert.ToDouble(item.se)).ToString("f2");
                     }
 
                 }
@@ -360,7 +360,7 @@ namespace SellaVia.SkpSdkApi.Check
                         item.dj = dj;
                         var jintem = (System.Convert.ToDouble(dj) * System.Convert.ToDouble(item.spsl));
                         item.se = (jintem * System.Convert.ToDouble(item.sl)).ToString("f2");
-                        item.je = (System.Convert.ToDouble(item.je) - System.Convert.ToDouble(item.se)).ToString();
+                        item.je = (System.Convert.ToDouble(item.je) - System.Convert.ToDouble(item.se)).ToString("f2");
                     }
 
                 }
