@@ -80,7 +80,7 @@ namespace SellaVia.SkpSdkApi.Dzfp026Api.Mode
             this.jym = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "JYM");
             this.kprq = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "KPRQ");
             this.kplx = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "KPLX");
-            this.xsf_nsrsbh = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_销项信息, "YHZCBS");
+            this.xsf_nsrsbh = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "XSF_NSRSBH");
             this.xsf_mc = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "XSF_MC");
             this.xsf_dzdh = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "XSF_DZDH");
             this.xsf_yhzh = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "XSF_YHZH");
@@ -101,8 +101,8 @@ namespace SellaVia.SkpSdkApi.Dzfp026Api.Mode
             this.kce = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "KCE");
             this.jshj = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "JSHJ");
             this.itype = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "KPFS");
-            this.yfp_dm = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "FP_DM");
-            this.yfp_hm = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "FP_HM");
+            this.yfp_dm = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "YFP_DM");
+            this.yfp_hm = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "YFP_HM");
             this.pdf_key = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "PDF_KEY");
             this.pdf_item_key = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "PDF_ITEM_KEY");
             this.order_num = fpkjWarper.SfGetAttribVal(SingleFpkjWarper.AttribType_创建信息, "KPFPJYWYDDH");
