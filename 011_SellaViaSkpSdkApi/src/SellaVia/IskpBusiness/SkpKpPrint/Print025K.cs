@@ -336,11 +336,11 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             //验证是否0.00 或者整数
             if (vs.Length > 2)
             {
-                // When every digit after the first is zero, the loop has left one 零 before the
+                // When the integer part ends in zeros, the loop has left one 零 before the
                 // unit; this drops it. Example 100: 壹佰零元 becomes 壹佰元, then 壹佰元整.
-                if (zeroCount == vs.Length - 1)
+                if (rstr.EndsWith(hz[0] + dw[0]))
                 {
-                    rstr = rstr.Remove(rstr.IndexOf('零'), 1);
+                    rstr = rstr.Remove(rstr.Length - 2, 1);
                 }
             }
             #region  转换小数位
@@ -354,9 +354,9 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
                 for (int i = 0; i < str2.Length; i++)
                 {
                     int j = int.Parse(str2.Substring(i, 1));
-                    // Fraction units are counted from the right of the fraction digits; 12.5 gives
+                    // Fraction units are counted from the left of the fraction digits; 12.5 gives
                     // 伍角, so the full text is 壹拾贰元伍角.
-                    rstr += hz[j] + dw2[str2.Length - i - 1];
+                    rstr += hz[j] + dw2[i];
                 }
                 return rstr;
             }
