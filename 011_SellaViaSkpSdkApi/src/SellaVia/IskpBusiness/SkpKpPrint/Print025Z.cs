@@ -233,6 +233,7 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
 
                     if (vs.Length == i + 1)
                     {
+                        if (rstr.EndsWith(hz[0])) rstr = rstr.Substring(0, rstr.Length - 1);
                         rstr += dw[vs.Length - i - 1];
                     }
                 }
@@ -241,7 +242,7 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             //验证是否0.00 或者整数
             if (vs.Length > 2)
             {
-                if (zeroCount == vs.Length - 1)
+                if (zeroCount == vs.Length - 1 && rstr.IndexOf('零') >= 0)
                 {
                     rstr = rstr.Remove(rstr.IndexOf('零'), 1);
                 }
@@ -256,7 +257,7 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
                 for (int i = 0; i < str2.Length; i++)
                 {
                     int j = int.Parse(str2.Substring(i, 1));
-                    rstr += hz[j] + dw2[str2.Length - i - 1];
+                    rstr += hz[j] + dw2[i];
                 }
                 return rstr;
             }
