@@ -145,8 +145,8 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
                 OutMx.spmc = mx.XMMC;
                 OutMx.ggxh = mx.GGXH;
                 OutMx.dw = mx.DW;
-                // spsl is filled from mx.SL, the same field used for sl two lines below.
-                OutMx.spsl = mx.SL;
+                // spsl is filled from mx.XMSL, the item quantity.
+                OutMx.spsl = mx.XMSL;
                 OutMx.dj = mx.XMDJ;
                 OutMx.je = mx.XMJE;
                 OutMx.sl = mx.SL;
@@ -192,9 +192,13 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
             xmlDoc.Load(resultFileName);
             var xml_str = XmlHelper.FormatXml(xmlDoc.OuterXml);
             var response_kpjg = new RESPONSE_FPKJ();
-            // Unlike the other overload, RETURNCODE is not checked here, so a failed issue result
-            // is still turned into a record.
+            // As in the other overload, only a successful issue result is turned into a record.
             response_kpjg.Decode(xml_str);
+
+            if (response_kpjg.RETURNCODE != "000")
+            {
+                return null;
+            }
 
             //取开票请求
             xmlDoc = new XmlDocument();
@@ -279,7 +283,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
                 OutMx.spmc = mx.XMMC;
                 OutMx.ggxh = mx.GGXH;
                 OutMx.dw = mx.DW;
-                OutMx.spsl = mx.SL;
+                OutMx.spsl = mx.XMSL;
                 OutMx.dj = mx.XMDJ;
                 OutMx.je = mx.XMJE;
                 OutMx.sl = mx.SL;
