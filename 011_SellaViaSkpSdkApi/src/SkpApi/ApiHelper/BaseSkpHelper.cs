@@ -64,8 +64,8 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
         /// </summary>
         public static string OperateDisk(string requestXml, int replyXmlLen)
         {
-            // Enqueued before any other work and dequeued in finally, so every path, including the
-            // decode-error return, leaves the queue balanced.
+            // Enqueued before any other work and dequeued on the decode-error return and in finally,
+            // so every path leaves the queue balanced.
             InApiQueues.Enqueue("");//屏蔽是否可升级了
 
             //如果是自己能解码的xml 不做任何改动直传
@@ -77,6 +77,8 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
             catch (Exception ex)
             {
                 LogManager.GetCurrentClassLogger().Warn($"解码Xml错误，异常{ex.ToString()}");
+                string queued = "";
+                InApiQueues.TryDequeue(out queued);
                 // If decoding fails, head may be only partly filled, so comment and id in the
                 // error reply can be empty.
                 return EnErrorCode(SystemCheckFailCode, "解码错误，异常" + ex.Message, head.comment, head.id);
@@ -371,9 +373,9 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
                 }
                 catch (Exception ex)
                 {
-                    // A print failure still returns the query's success code, with the exception
+                    // A print failure returns the business error code, with the exception
                     // text as the message.
-                    remodel.returncode = queryFpModelWarper.Returncode;
+                    remodel.returncode = HyBllExCode;
                     remodel.returnmsg = ex.ToString();
                 }
             }
