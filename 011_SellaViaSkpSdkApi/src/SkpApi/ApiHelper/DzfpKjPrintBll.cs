@@ -95,9 +95,9 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
             DrawString("----------------------------");
             string str = "如您需要当日的电子发票，请务必在消费当日申请，收银小票是您获取电子发票的唯一凭证，请妥善保管，请扫描一下二维码";
             SizeF textSize = g.MeasureString(str, font);
-            // Height is estimated as single-line width over 56 mm times line height, e.g. 112 mm
+            // Height is estimated as single-line width over 56 mm, rounded up, times line height, e.g. 112 mm
             // of text gives 2 lines; this ignores word-wrap loss and may clip.
-            float height = textSize.Width / Width * textSize.Height;
+            float height = (float)System.Math.Ceiling(textSize.Width / Width) * textSize.Height;
 
             using (SolidBrush brush = new SolidBrush(Color.Black))
             {
