@@ -308,6 +308,7 @@ namespace SellaVia.SkpSdkApi.SkpApi.ApiHelper
               "spsl",
               "dj",
               "je",
+              "kcje",
               "sl",
               "se",
               "hsbz",
