@@ -84,6 +84,8 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
 
         private SysnSkpFpDataRquest sysnSkpFpDataRquest = new SysnSkpFpDataRquest();
 
+        private SysnDbFpDataRquest sysnDbFpDataRquest;
+
         #endregion
 
         private void RichTextBox_TextChanged(object sender, EventArgs e)
@@ -149,6 +151,10 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
         public void HandlerReplySysnDbFp(object sender, EventBrokerArgs<SysnDbFpDataRquest> eventArgs)
         {
             SysnDbFpDataRquest reqDbDataRquest = eventArgs.Data.Message;
+            if (sysnDbFpDataRquest == null || reqDbDataRquest.Id != sysnDbFpDataRquest.Id)
+            {
+                return;
+            }
             String msg = "";
             Action invokeActionReqDbDataRquest = () =>
             {
@@ -231,6 +237,7 @@ namespace SellaVia.Cszs.Launcher.InvoiceManagement.ChildControl
         {
             // A fresh request is published on every call and carries no data from the device read.
             SysnDbFpDataRquest reqDbDataRquest = new SysnDbFpDataRquest();
+            sysnDbFpDataRquest = reqDbDataRquest;
             if (RequestSysnDbFpEvent != null)
             {
                 RequestSysnDbFpEvent(this, new EventBrokerArgs<SysnDbFpDataRquest>(new MessageData<SysnDbFpDataRquest>(reqDbDataRquest)));
