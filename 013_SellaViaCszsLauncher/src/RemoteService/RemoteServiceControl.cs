@@ -300,6 +300,7 @@ namespace SellaVia.Cszs.Launcher.RemoteService
             }
             else
             {
+                webBrowser.Visible = true;
                 webBrowser.Navigate(new Uri(url));
             } 
             
