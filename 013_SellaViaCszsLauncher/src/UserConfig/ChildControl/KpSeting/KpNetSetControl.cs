@@ -150,6 +150,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting
                     // combo still shows the current server.
                     urlTypes.Add(new ComBoxMode(wscbHttpMode.ip + ":" + wscbHttpMode.Port, wscbHttpMode.ip + ":" + wscbHttpMode.Port));
                     this.bzTb.Text = "";
+                    this.csNumeric.Value = wscbHttpMode.timeout;
                 }
                 this.cbdzTb.Text=wscbHttpMode.url;
                 this.tiShiLab.Text = "提示：" + tiShi;
