@@ -136,7 +136,14 @@ namespace SellaVia.Cszs.Launcher.UserConfig.ChildControl.KpSeting
                 {
                     NotifacionHelper.SellaViaMessageWarningBox(this, "加载：" + PrintTypeString + "时检测到你可能手动非法篡改过打印机的参数,不在-300~600中");
                 }
-                phNumericUpDow.Value = this._fpPrintSet.PH;
+                try
+                {
+                    phNumericUpDow.Value = this._fpPrintSet.PH;
+                }
+                catch
+                {
+                    NotifacionHelper.SellaViaMessageWarningBox(this, "加载：" + PrintTypeString + "时检测到纸张高度参数不在-300~300中");
+                }
                 tiShiLab.ForeColor = System.Drawing.Color.Green;
             }
             else 
