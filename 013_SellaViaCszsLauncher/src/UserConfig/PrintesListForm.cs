@@ -198,9 +198,17 @@ namespace SellaVia.Cszs.Launcher.UserConfig
         /// </summary>
         private void PrintesListForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            foreach (ISetGroup item in userSetGroup.SetGroups)
+            try
             {
-                item.SaveConfig();
+                foreach (ISetGroup item in userSetGroup.SetGroups)
+                {
+                    item.SaveConfig();
+                }
+            }
+            catch (Exception ex)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Warn("保存失败：" + ex.ToString());
+                NotifacionHelper.SellaViaMessageWarningBox(this, "保存失败：" + ex.Message);
             }
         }
 
