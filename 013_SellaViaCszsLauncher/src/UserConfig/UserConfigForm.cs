@@ -337,6 +337,7 @@ namespace SellaVia.Cszs.Launcher.UserConfig {
      
 
         private void closeFormTimer_Tick(object sender, EventArgs e) {
+            closeFormTimer.Enabled = false;
             this.Close();
             DialogResult = DialogResult.OK;
             // Subscribers are told to save user settings only on the OK path, never on Cancel.
