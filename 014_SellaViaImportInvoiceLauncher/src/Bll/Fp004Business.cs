@@ -176,6 +176,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
                 vFp.fplxdm = fp.fplxdm; vFp.fpdm = fp.fpdm; vFp.fphm = fp.fphm; vFp.kpjh = fp.kpjh;
                 vFp.kprqsj = fp.kprqsj; vFp.hjje = fp.hjje; vFp.hjse = fp.hjse; vFp.jshj = fp.jshj;
                 vFp.fpzt = fp.fpzt;
+                vFp.qdbz = fp.qdbz;
                 fpmxs.Add(vFp);
             }
             // Passing "2,3,4" keeps every invoice whose status is 2, 3 or 4 (the same set that
@@ -196,8 +197,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
             {
                 fpmxs = fpmxs.FindAll(p => p.fphm == fphm).ToList();
             }
-            // p.qdbz is compared, but the copy loop above never sets qdbz on vFp. Unless
-            // V_FpkpTs026 fills it in some other way, it keeps its default value.
+            // p.qdbz is compared; the copy loop above sets qdbz on vFp from the invoice.
             if (qdbz != "-1")
             {
                 fpmxs = fpmxs.FindAll(p => p.qdbz == qdbz).ToList();
