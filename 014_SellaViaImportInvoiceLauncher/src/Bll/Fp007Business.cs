@@ -228,6 +228,7 @@ namespace SellaVia.ImportInvoiceLauncher.Bll
               v.hjse = fpItem.hjse;
               v.jshj = fpItem.jshj;
               v.fpzt = fpItem.fpzt;
+              v.qdbz = fpItem.qdbz;
               list.Add(v);
 
           }
