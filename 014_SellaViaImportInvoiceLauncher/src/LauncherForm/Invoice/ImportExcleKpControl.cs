@@ -132,8 +132,8 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
                 //后台生成开票对象
                 try
                 {
-                    // Only 004, 007 and 026 are handled. Any other type shows a warning and
-                    // returns, leaving both grids unchanged.
+                    // Only 004, 007 and 026 are handled. Any other type shows a warning, clears
+                    // both grids and returns.
                     switch (_excleFplxdm)
                     {
                         case "004":
@@ -150,12 +150,14 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
                             break;
                         default:
                             NotifacionHelper.SellaViaMessageWarningBox(this, "不支持该发票类型");
+                            InvokeHelper.InvokeAction(this, new Action(ClearImportGrids));
                             return;
                     }
                 }
                 catch (Exception ex)
                 {
                     NotifacionHelper.SellaViaMessageWarningBox(this, ex.Message);
+                    InvokeHelper.InvokeAction(this, new Action(ClearImportGrids));
                     if (skpKpWarpers == null)
                     {
                         DoTaskCount = 0;
@@ -193,6 +195,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
 
 
                     //加载数据到dgv
+                    ResetSelectTotals();
                     this.excleDgv.DataSource = inpurtDateTable;
                     this.fpDgv.DataSource = fpkjs;
 
@@ -411,6 +414,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
                         }
                         //加载发票列表信息
                         this.fpDgv.DataSource = null;
+                        ResetSelectTotals();
                         GrideViewHelper.CreateColumn(this.fpDgv, FpBusinessBase.GetFpBussiness(_excleFplxdm).GetFpKjViewConfig());
                         this.fpDgv.AddCheckFieldOrSetProcessField(true, "IsCheck");
 
@@ -438,7 +442,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
                 DoTaskCount++;
             }
             // A missing reply or any returncode other than "0" counts as a failure.
-            if (eventArgs.Data.Message.FpkjReply != null && eventArgs.Data.Message.FpkjReply.returncode == "0")
+            if (_currentSingleFpWarpers.ContainsKey(eventArgs.Data.Message.RequestSkpKp.RequestSubmitSkpKp.RequestId) && eventArgs.Data.Message.FpkjReply != null && eventArgs.Data.Message.FpkjReply.returncode == "0")
             {
                 succeedFP++;
             }
@@ -553,6 +557,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
                         {
                             //加载发票列表信息
                             this.fpDgv.DataSource = null;
+                            ResetSelectTotals();
                             GrideViewHelper.CreateColumn(this.fpDgv, FpBusinessBase.GetFpBussiness(_excleFplxdm).GetFpKjViewConfig());
                             this.fpDgv.AddCheckFieldOrSetProcessField(true, "IsCheck");
 
@@ -608,8 +613,8 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
         {
             fpDgv.DataSource = null;
             this.excleDgv.DataSource = null;
-            // This stays null until LoadInpurtDataTable replaces it after a successful import.
-            _currentSingleFpWarpers = null;
+            // This stays empty until LoadInpurtDataTable replaces it after a successful import.
+            _currentSingleFpWarpers = new Dictionary<string, SingleFpkjWarper>();
             fplxdm = obj.ToString();
             if (fplxdm != "026")
             {
@@ -836,6 +841,23 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.Invoice
             hjseLb.Text = hjse.ToString();
             jshjLb.Text = jshj.ToString();
 
+        }
+
+        private void ResetSelectTotals()
+        {
+            hjje = 0;
+            hjse = 0;
+            jshj = 0;
+            hjjeLb.Text = hjje.ToString();
+            hjseLb.Text = hjse.ToString();
+            jshjLb.Text = jshj.ToString();
+        }
+
+        private void ClearImportGrids()
+        {
+            this.excleDgv.DataSource = null;
+            this.fpDgv.DataSource = null;
+            ResetSelectTotals();
         }
     }
 }
