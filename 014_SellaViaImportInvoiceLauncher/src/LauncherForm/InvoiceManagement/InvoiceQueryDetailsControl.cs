@@ -135,6 +135,7 @@ namespace SellaVia.ImportInvoiceLauncher.LauncherForm.InvoiceManagement
             {
                 _invoiceQuearyBussiness = new Fp026Business();
             }
+            LoadData();
         }
         #endregion
         public void ClearLoadData()
