@@ -147,8 +147,8 @@ namespace SellaVia.ImportInvoiceLauncher.Mode
             xFPT.AppendChild(x1);
 
             XmlElement x2 = xDoc.CreateElement("KPLX");
-            // KPLX is always written as "0", whatever the KPLX property holds.
-            x2.InnerText = "0";
+            // KPLX is written from the KPLX property.
+            x2.InnerText = KPLX;
             xFPT.AppendChild(x2);
 
             var x3 = xDoc.CreateElement("BMB_BBH");
