@@ -66,7 +66,8 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
         {
             // Throws if Stop or DoTask runs before Start, because CancelTokenSource is null until
             // Start sets it.
-            while (!CancelTokenSource.IsCancellationRequested)
+            CancellationTokenSource cancelTokenSource = CancelTokenSource;
+            while (!cancelTokenSource.IsCancellationRequested)
             {
                 //每日
                 if (CurrenDayTime == DateTime.MinValue || CurrenDayTime.Date != DateTime.Now.Date)
