@@ -46,7 +46,7 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
         public int CheckInterval = 100;
 
 
-        private volatile bool _isExit = false;
+        private volatile bool _isExit = true;
 
         public FaxDiscDetectionPubServer()
         {
@@ -132,6 +132,7 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
                            // afterwards. The loop below always does its own read with oldSkpkl.
                            AccessSkpHelper.GetSkpxxReply(regSkpxx, oldSkpkl);
                            oldSkpkl = ImportInvoicePluginHost.GetSingleton().SystemConfig.DefSkpkl;
+                           string savedSkpkl = oldSkpkl;
 
                            // The loop repeats while the disk stays plugged in. A returncode of
                            // "00000000" saves the password and disk details, then breaks. Any
@@ -185,9 +186,9 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
                            logUser.LoginTime = DateTime.Now;
                            ImportInvoicePluginHost.GetSingleton().CurrentInpurtSkpkl = oldSkpkl;
 
-                           // The config file is written only when the password in use differs from
-                           // the saved one.
-                           if (ImportInvoicePluginHost.GetSingleton().SystemConfig.DefSkpkl != oldSkpkl)
+                           // The config file is written only after a successful read when the
+                           // password in use differs from the saved one.
+                           if (regSkpxx.returncode == "00000000" && savedSkpkl != oldSkpkl)
                            {
                                ImportInvoicePluginHost.GetSingleton().SystemConfig.DefSkpkl = oldSkpkl;
 
@@ -302,7 +303,7 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
             }
 
             // Blocks every 10 ms until the worker exits. Calling this before Start has set _isExit
-            // to false returns immediately, since it starts false.
+            // to false returns immediately, since it starts true.
             while (!_isExit)
             {
                 Thread.Sleep(10);
