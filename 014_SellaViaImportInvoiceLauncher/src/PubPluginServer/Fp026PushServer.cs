@@ -323,6 +323,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                 return;
             }
 
+            string pushFailMsg = null;
             #region  === 推送pdf ===
 
             // When push is off, the created PDF alone counts as success (tsjg true).
@@ -345,6 +346,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                     tsFp026.tsjg = false;
                     Fp026Business.UpdateRequestKp(tsFp026);
                     push026Fp.IsSuccess = false;
+                    pushFailMsg = push026Fp.Result;
                 }
                 else
                 {
@@ -373,17 +375,22 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                     push026Fp.Qrcodeurl = getInvoiceQR.rows.qrcodeurl;
                 }
             }
-            // PrintStyle "0" with no download requested ends here with IsSuccess true. It also
-            // overrides an earlier push failure.
+            // PrintStyle "0" with no download requested ends here with IsSuccess true, unless an
+            // earlier push failed.
             if (push026Fp.PrintStyle == "0" && !push026Fp.IsDownPdf)
             {
-                push026Fp.IsSuccess = true;
+                push026Fp.IsSuccess = pushFailMsg == null;
                 return;
             }
 
             #region  === 下载pdf === 
             //下载pdf
             DownPdfFile(queryFpWarper.FpWarpers[0], push026Fp, createPdfMode.rows.pdf_key, createPdfMode.rows.pdf_item_key);
+            if (pushFailMsg != null && push026Fp.IsSuccess)
+            {
+                push026Fp.IsSuccess = false;
+                push026Fp.Result = pushFailMsg;
+            }
             // Download and print outcomes are reported through push026Fp; this sends the final
             // state.
             this.SetState(push026Fp);
