@@ -41,8 +41,8 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                                                               EventBrokerArgs<CheckDataTableMode> eventArgs)
         {
             // The invoice type is taken from the first row only and applied to every row; an empty
-            // table throws here.
-            string fplxdm = eventArgs.Data.Message.DataTable.Rows[0]["发票类型代码"].ToString();
+            // table gives an empty type.
+            string fplxdm = eventArgs.Data.Message.DataTable.Rows.Count > 0 ? eventArgs.Data.Message.DataTable.Rows[0]["发票类型代码"].ToString() : "";
             // Problems are appended to CheckResult on new lines, and checking never stops early. A
             // missing drawer column skips all row checks, including the discount check.
             if (!eventArgs.Data.Message.DataTable.Columns.Contains("开票人"))
