@@ -44,9 +44,9 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
         /// <param name="eventArgs">开票请求信息</param>
         public void HandlerRequestSkpKp(object sender, EventBrokerArgs<SkpKpWarper> eventArgs)
         {
-            // Requests are ignored unless invoice type 007 is among the queried types and hand
+            // Requests are ignored unless invoice type 004 is among the queried types and hand
             // invoicing is allowed. In that case no reply event is raised at all.
-            var fplx = FpKjConst.QueryFplxdms.Find(p => p.Value.ToString() == "007");
+            var fplx = FpKjConst.QueryFplxdms.Find(p => p.Value.ToString() == "004");
             if (fplx == null)
                 return;
             if (!FpKjConst.IsCanHandKp) return;
