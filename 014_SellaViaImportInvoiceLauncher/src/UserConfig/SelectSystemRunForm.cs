@@ -45,7 +45,12 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
         {
             // The selected entry's value is cast straight to the enum, and OK tells the caller
             // that SystemRunMode now holds a choice.
-            this.SystemRunMode = (AppRunModEnum)ComBoxHelper.GetSelectComBoxMode(this.appRunModesComb).Value;
+            var selectedMode = ComBoxHelper.GetSelectComBoxMode(this.appRunModesComb);
+            if (selectedMode == null)
+            {
+                return;
+            }
+            this.SystemRunMode = (AppRunModEnum)selectedMode.Value;
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
