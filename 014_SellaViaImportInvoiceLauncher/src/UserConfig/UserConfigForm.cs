@@ -220,6 +220,7 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
         {
             // Cleared before the locks are taken, so the flag is already off while waiting for any
             // operation that holds them.
+            bool canHandKp = FpKjConst.IsCanHandKp;
             FpKjConst.IsCanHandKp = false;
             // These locks are always nested in this order. Any other code that takes more than one
             // of them must use the same order, or the two can deadlock.
@@ -245,6 +246,7 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
                                         {
                                             NotifacionHelper.SellaViaMessageBox(this, errorResult);
                                             this.sureBtn.Enabled = true;
+                                            FpKjConst.IsCanHandKp = canHandKp;
                                             return;
                                         }
                                     }
@@ -316,6 +318,7 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
 
         private void UserConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            Application.RemoveMessageFilter(this);
             //配置界面关闭，释放掉资源文件
             foreach (UserSetGroupMode groupMode in _userSetGroups)
             {
