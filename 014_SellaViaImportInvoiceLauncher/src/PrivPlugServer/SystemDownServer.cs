@@ -238,10 +238,10 @@ namespace SellaVia.ImportInvoiceLauncher.PrivPlugServer
                     }
                 }
 
-                // If the remote size differs from a known nonzero local size, the partial files no
-                // longer match the source. They are deleted so the download restarts from zero. A
-                // local size of 0 means the size is unknown and skips this check.
-                if (fileSize != -1 && singleFileDown.FileSize != fileSize && singleFileDown.FileSize != 0)
+                // If the bytes held locally exceed the remote size, the partial files no longer
+                // match the source. They are deleted so the download restarts from zero. A local
+                // size of 0 means nothing was received yet and skips this check.
+                if (fileSize != -1 && singleFileDown.FileSize > fileSize && singleFileDown.FileSize != 0)
                 {//远程文件大小和本地文件大小 文件不相同
                     SystemDownHelper.DeleteDownFile(singleFileDown, UpdateParamConfig.DownTempExtesion,
                         UpdateParamConfig.DownCfgExtesion);
