@@ -88,15 +88,15 @@ namespace SellaVia.Cszs.Mode.MyShortcut
         public  bool StopProcess()
         {
             string moduleName = System.IO.Path.GetFileNameWithoutExtension(ShortcutUrl);
-            foreach (var VARIABLE in Process.GetProcessesByName(moduleName))
+            foreach (var process in Process.GetProcessesByName(moduleName))
             {
                 try
                 {
-                    if (VARIABLE.MainModule.FileName ==  ShortcutUrl)
+                    if (process.MainModule.FileName ==  ShortcutUrl)
                     {
                         try
                         {
-                            VARIABLE.Kill();
+                            process.Kill();
                         }
                         catch
                         {

@@ -47,9 +47,9 @@ namespace SellaVia.Cszs.Mode.MyShortcut
                 {
                     string databson = FileHelper.ReadAllText(filePath, System.Text.Encoding.UTF8);
                     sw = JsonConvert.DeserializeObject<ShortcutWarper>(databson);
-                    foreach(var VARIABLE in sw.MyShortcuts)
+                    foreach(var shortcut in sw.MyShortcuts)
                     {
-                        VARIABLE.AppGuid = VARIABLE.AppGuid.ToLower();
+                        shortcut.AppGuid = shortcut.AppGuid.ToLower();
                     }
                 }
                 catch (Exception)

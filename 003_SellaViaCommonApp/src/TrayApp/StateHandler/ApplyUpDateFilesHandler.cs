@@ -26,14 +26,14 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
         {
             try
             {
-                string zz = "";
+                string path = "";
                 // Repeats until no target file is held open. Cancel ends the process.
                 while (true)
                 {
-                    zz = AutoUpdateHelper.CheckIsCanApplyUpDateFile(downStateContext.SystemLoadVersion.DoUpdateVersions);
-                    if (string.IsNullOrEmpty(zz) == false)
+                    path = AutoUpdateHelper.CheckIsCanApplyUpDateFile(downStateContext.SystemLoadVersion.DoUpdateVersions);
+                    if (string.IsNullOrEmpty(path) == false)
                     {
-                        string msg = "无法升级!有文件被打开:\r\n" + zz + "\r\n建议你关闭该文件，浏览器，注销重启操作系统后再试，点取消将关闭当前程序！";
+                        string msg = "无法升级!有文件被打开:\r\n" + path + "\r\n建议你关闭该文件，浏览器，注销重启操作系统后再试，点取消将关闭当前程序！";
                         downStateContext.RaiseUpdateResultHandler(new UpdateResultEventArgs(false, msg));
 
                         DialogResult rzt = NotifacionHelper.SellaViaMessageBox(msg, "升级提示", MessageBoxButtons.RetryCancel, MessageBoxIcon.Information);
