@@ -62,7 +62,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             catch (Exception ex)
             {
                 eventArgs.Data.Message.ReplySkpKpReslut.returnmsg = "开票异常：" + ex.Message;
-                eventArgs.Data.Message.ReplySkpKpReslut.returncode = "HYEx98";
+                eventArgs.Data.Message.ReplySkpKpReslut.returncode = BaseSkpHelper.HyBllExCode;
                 PluginHost.Logger.Warn("开票异常：\r\n" + ex.ToString());
             }
 
@@ -188,7 +188,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             if (!IsPlainFileName(skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId))
             {
                 skpKp.FpkjReply = new FPKJReply();
-                skpKp.FpkjReply.returncode = "HYEx98";
+                skpKp.FpkjReply.returncode = BaseSkpHelper.HyBllExCode;
                 skpKp.FpkjReply.returnmsg = "提交请求异常！开票请求号无效：" + skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId;
                 return;
             }
@@ -222,7 +222,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                 catch (Exception ex)
                 {
                     skpKp.FpkjReply = new FPKJReply();
-                    skpKp.FpkjReply.returncode = "HYEx98";
+                    skpKp.FpkjReply.returncode = BaseSkpHelper.HyBllExCode;
                     skpKp.FpkjReply.returnmsg = "提交请求异常！" + ex.Message;
                     return;
                 }

@@ -59,7 +59,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                 // An exception sets only ReplySkpKpReslut. Whatever FpkjReply held at the moment
                 // of the throw goes out unchanged.
                 eventArgs.Data.Message.ReplySkpKpReslut.returnmsg = "开票异常：" + ex.Message;
-                eventArgs.Data.Message.ReplySkpKpReslut.returncode = "HYEx98";
+                eventArgs.Data.Message.ReplySkpKpReslut.returncode = BaseSkpHelper.HyBllExCode;
                 PluginHost.Logger.Warn("开票异常：\r\n" + ex.ToString());
             }
             if (ReplySkpKpEvent != null)
@@ -185,7 +185,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             if (!IsPlainFileName(skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId))
             {
                 FPKJReply invalidReply = new FPKJReply();
-                invalidReply.returncode = "HYEx98";
+                invalidReply.returncode = BaseSkpHelper.HyBllExCode;
                 invalidReply.returnmsg = "开票请求编号含有非法字符：" + skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId;
                 skpKp.FpkjReply = invalidReply;
                 return;
@@ -218,7 +218,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             catch (Exception ex)
             {
                 tempFpkjReply = new FPKJReply();
-                tempFpkjReply.returncode = "HYEx98";
+                tempFpkjReply.returncode = BaseSkpHelper.HyBllExCode;
                 tempFpkjReply.returnmsg = "提交请求异常！" + ex.Message;
                 skpKp.FpkjReply = tempFpkjReply;
                 return;

@@ -53,7 +53,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
                 // An exception sets only ReplySkpKpReslut. FpkjReply keeps whatever value it had
                 // when the throw happened.
                 eventArgs.Data.Message.ReplySkpKpReslut.returnmsg = "开票异常：" + ex.Message;
-                eventArgs.Data.Message.ReplySkpKpReslut.returncode = "HYEx98";
+                eventArgs.Data.Message.ReplySkpKpReslut.returncode = BaseSkpHelper.HyBllExCode;
                 PluginHost.Logger.Info("开票异常：\r\n" + ex.ToString());
             }
             if (ReplySkpKpEvent != null)
@@ -196,7 +196,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             if (!IsPlainFileName(skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId))
             {
                 FPKJReply invalidReply = new FPKJReply();
-                invalidReply.returncode = "HYEx98";
+                invalidReply.returncode = BaseSkpHelper.HyBllExCode;
                 invalidReply.returnmsg = "开票请求编号含有非法字符：" + skpKp.RequestSkpKp.RequestSubmitSkpKp.RequestId;
                 skpKp.FpkjReply = invalidReply;
                 return;
@@ -229,7 +229,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
             catch (Exception ex)
             {
                 tempFpkjReply = new FPKJReply();
-                tempFpkjReply.returncode = "HYEx98";
+                tempFpkjReply.returncode = BaseSkpHelper.HyBllExCode;
                 tempFpkjReply.returnmsg = "提交请求异常！" + ex.Message;
                 skpKp.FpkjReply = tempFpkjReply;
                 return;

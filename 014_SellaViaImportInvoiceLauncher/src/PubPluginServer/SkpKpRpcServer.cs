@@ -134,7 +134,7 @@ namespace SellaVia.ImportInvoiceLauncher.PubPluginServer
 			catch (Exception ex)
 			{
 				PluginHost.Logger.Warn("税控盘导入验证错误：" + ex);
-				reply.Returncode = "HYEx98";
+				reply.Returncode = BaseSkpHelper.HyBllExCode;
 				reply.Returnmsg = MethodBase.GetCurrentMethod().Name + "处理请求异常:" + ex.Message;
 			}
 			return reply;
