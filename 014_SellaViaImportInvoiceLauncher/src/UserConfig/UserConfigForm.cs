@@ -306,7 +306,7 @@ namespace SellaVia.ImportInvoiceLauncher.UserConfig
         {
             // Returning true discards the mouse wheel message (WM_MOUSEWHEEL) for the whole
             // application, so contentPanle scrolls only through its scrollbar.
-            if (m.Msg == (int)0x020A)
+            if (m.Msg == 0x020A)
             {
                 return true;
             }
