@@ -94,14 +94,7 @@ namespace SellaVia.Cszs.Mode.MyShortcut
                 {
                     if (process.MainModule.FileName ==  ShortcutUrl)
                     {
-                        try
-                        {
-                            process.Kill();
-                        }
-                        catch
-                        {
-
-                        }
+                        process.Kill();
                     }
                 }
                 catch
