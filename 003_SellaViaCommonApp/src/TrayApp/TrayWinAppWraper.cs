@@ -131,15 +131,8 @@ namespace SellaVia.CommonApp.TrayApp
                         }
                         ApplicationHelper.RegisterRunParm("AppVesion", sysFileVesion.AppVesion);
                         ApplicationHelper.SetUpAppInfor(sysFileVesion.SoftName, sysFileVesion.AppVesion);
-                        try
-                        {
-                            MainForm = createFunc(para, sysFileVesion);
-                            Application.Run(MainForm);
-                        }
-                        catch (Exception ex)
-                        {
-                            throw;
-                        }
+                        MainForm = createFunc(para, sysFileVesion);
+                        Application.Run(MainForm);
 
                     }
                     else
