@@ -36,7 +36,7 @@ namespace SellaVia.Cszs.Business.InvoiceManagement
             strPostDict.Add("data", data);
             strPostDict.Add("key", "pdf");
             strPostDict.Add("pdfkey", pdfkey);
-            string postDataStr1 = string.Format("data={0}&key={1}&pdfkey={2}", Uri.EscapeDataString(data), "pdf",  pdfkey);
+            string postDataStr1 = PostHelper.GetPostParam(strPostDict);
             string fileName = dir + "\\" + pdfkey + ".pdf";
             string tempFileName = fileName + UpdateParamConfig.DownTempExtesion;
             try
