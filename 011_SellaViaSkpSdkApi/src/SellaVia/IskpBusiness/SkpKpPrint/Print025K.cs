@@ -290,7 +290,6 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             }
             //有否小数部分
 
-            int zeroCount = 0;
             bool noZero = false;
 
             for (int i = 0; i < vs.Length; i++)
@@ -306,7 +305,6 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
                 }
                 else if (j == 0)//遇见0.如果右边一位亦是零，则跳过（零….零），但须判断是否为零亿....零万...零元
                 {
-                    zeroCount++;
                     if (!noZero && vs.Length != i + 1)
                     {
                         //零万....零元

@@ -197,7 +197,6 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             }
             //有否小数部分
 
-            int zeroCount = 0;
             bool noZero = false;
 
             for (int i = 0; i < vs.Length; i++)
@@ -211,7 +210,6 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
                 }
                 else if (j == 0)//遇见0.如果右边一位亦是零，则跳过（零….零），但须判断是否为零亿....零万...零元
                 {
-                    zeroCount++;
                     if (!noZero && vs.Length != i + 1)
                     {
                         //零万....零元
@@ -233,7 +231,6 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
 
                     if (vs.Length == i + 1)
                     {
-                        if (rstr.EndsWith(hz[0])) rstr = rstr.Substring(0, rstr.Length - 1);
                         rstr += dw[vs.Length - i - 1];
                     }
                 }
@@ -242,9 +239,9 @@ namespace SellaVia.IskpBusiness.SkpKpPrint
             //验证是否0.00 或者整数
             if (vs.Length > 2)
             {
-                if (zeroCount == vs.Length - 1 && rstr.IndexOf('零') >= 0)
+                if (rstr.EndsWith(hz[0] + dw[0]))
                 {
-                    rstr = rstr.Remove(rstr.IndexOf('零'), 1);
+                    rstr = rstr.Remove(rstr.Length - 2, 1);
                 }
             }
             #region  转换小数位
