@@ -169,6 +169,28 @@ namespace SellaVia.Tests
         }
 
         [Fact]
+        public void T5_AnApplyThatFailsPartwayIsRolledBack()
+        {
+            using (var tree = new TrayTree(_release.Port))
+            {
+                tree.Start("TtTray");
+                Assert.True(TrayTree.WaitFor(() => tree.Log().Contains("完成所有升级文件下载，验证文件通过"), 120), tree.Log());
+                tree.KillAll();
+                var state = tree.P("TtTray", "DownloaderState.json");
+                var j = JObject.Parse(File.ReadAllText(state));
+                j["BaseStateStep"]["StateStepId"] = 70;
+                File.WriteAllText(state, j.ToString());
+                // The updater's settings folder can't be made again: a file has its name. It is met after the updater's .vs file.
+                Directory.Delete(tree.P("TtUpdate", "SystemFolder"), true);
+                File.WriteAllText(tree.P("TtUpdate", "SystemFolder"), "");
+                tree.Start("TtTray");
+                Assert.True(TrayTree.WaitFor(() => tree.Log().Contains("需要回滚回老版本"), 180), tree.Log());
+                TrayTree.WaitFor(() => tree.Log().Contains("回滚旧版本成功"), 30);
+                Assert.Equal("0.9.0.0", (string)JObject.Parse(File.ReadAllText(tree.P("TtUpdate", "TtUpdate.vs")))["AppVesion"]);
+            }
+        }
+
+        [Fact]
         public void T6_T7_TheDownloadListAndTheCheckByHand()
         {
             using (var tree = new TrayTree(_release.Port))

@@ -63,9 +63,9 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
             {
                 downStateContext.RaiseUpdateResultHandler(new UpdateResultEventArgs(false, "升级出现问题，即将回滚回老版本，请等待" + ex.Message));
                 downStateContext.Logger.Debug("升级出现问题，需要回滚回老版本" + ex.ToString());
-                // The second argument true asks RunAppHandler to roll back to the old version
-                // after a failed apply.
-                downStateContext.SetStateHandler(new RunAppHandler(false, true));
+                // RollBackHandler restores the old version after a failed apply, then RunAppHandler
+                // shows the rollback message.
+                downStateContext.SetStateHandler(new RollBackHandler());
             }
         }
     }

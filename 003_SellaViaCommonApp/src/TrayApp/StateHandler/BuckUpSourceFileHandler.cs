@@ -1,4 +1,5 @@
 using SellaVia.Common.UpdateCore.CoreUpdateMode;
+using SellaVia.Common.UpdateCore.Helper;
 
 namespace SellaVia.CommonApp.TrayApp.StateHandler
 {
@@ -16,10 +17,11 @@ namespace SellaVia.CommonApp.TrayApp.StateHandler
 
         public override void Handle(DownloaderStateContext downStateContext)
         {
-            // Step 60 does no copying itself; it only routes to the apply step, or to running the
-            // app when nothing needs updating.
+            // Step 60 backs up the app folders the update replaces, then routes to the apply step,
+            // or to running the app when nothing needs updating.
             if (downStateContext.SystemLoadVersion.DoUpdateVersions.Count > 0)
             {
+                AutoUpdateHelper.BuckUp(downStateContext.SystemLoadVersion.DoUpdateVersions);
                 downStateContext.SetStateHandler(new ApplyUpDateFilesHandler());
             }
             else

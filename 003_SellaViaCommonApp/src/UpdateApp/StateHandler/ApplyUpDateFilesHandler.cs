@@ -57,8 +57,8 @@ namespace SellaVia.CommonApp.UpdateApp.StateHandler
 	  {
 		updaterContext.RaiseUpdateResultHandler(new UpdateResultEventArgs(false, "升级出现问题，请等待" + ex.Message));
 		updaterContext.Logger.Info("升级出现问题，请等待" + ex.ToString());
-		// The failure path shows a message and restarts the programs; it does not move to
-		// RollBackHandler.
+		// The failure path restores the backed-up files, shows a message and restarts the programs.
+		AutoUpdateHelper.RollBack(updaterContext.SystemLoadVersion.DoUpdateVersions);
 		NotifacionHelper.SellaViaMessageBox("升级发生意外，回滚回旧版本，建议你将程序目录" + Directory.GetParent(Application.StartupPath).FullName + "加入到杀毒软件，安全卫士，电脑管家信任目录后，退出程序，后再启动完成最新版本的更新！");
 		updaterContext.SetStateHandler(new RunMainAppHandler(true, false, false, true));
 	  }

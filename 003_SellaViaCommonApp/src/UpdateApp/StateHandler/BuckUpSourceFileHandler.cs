@@ -3,7 +3,7 @@ using SellaVia.Common.UpdateCore.Helper;
 namespace SellaVia.CommonApp.UpdateApp.StateHandler
 {
   /// <summary>
-  /// Step 60 only hands off to applying the files; it copies nothing itself.
+  /// Step 60 backs up the app folders the update replaces, then hands off to applying the files.
   /// </summary>
   public class BuckUpSourceFileHandler : AbstractStateHandler
   {
@@ -17,6 +17,7 @@ namespace SellaVia.CommonApp.UpdateApp.StateHandler
 
 	public override void Handle(UpdaterStateContext updaterContext)
 	{
+	  AutoUpdateHelper.BuckUp(updaterContext.SystemLoadVersion.DoUpdateVersions);
 	  updaterContext.SetStateHandler(new ApplyUpDateFilesHandler());
 	}
   }

@@ -503,6 +503,20 @@ namespace SellaVia.Common.UpdateCore.Helper
             return allAppVersion;
         }
         /// <summary>
+        /// 备份: copies each app folder that the update replaces into the folder RollBack restores from
+        /// </summary>
+        public static void BuckUp(List<PublishFileVs> doUpdateVersions)
+        {
+            FolderOpHelper helper = new FolderOpHelper();
+            CheckAppFolders(doUpdateVersions);
+            foreach (PublishFileVs publishInfo in doUpdateVersions)
+            {
+                string srcDir = UpdateParamConfig.ParentDir + publishInfo.AppFolder;
+                if (Directory.Exists(srcDir))
+                    helper.CopyFolder(srcDir, UpdateParamConfig.BuckDir + publishInfo.AppFolder, "", "");
+            }
+        }
+        /// <summary>
         /// 回滚
         /// </summary>
         /// <param name="doUpdateVersions"></param>
