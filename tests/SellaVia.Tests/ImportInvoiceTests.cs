@@ -265,6 +265,8 @@ namespace SellaVia.Tests
             var bll = FpBusinessBase.GetFpBussiness("026");
             Assert.Contains(bll.QueryV_Fpcx(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), "026", "-1", "", "", "-1", ""), f => f.fphm == s.FpkjReply.fphm);
             Assert.NotEmpty(bll.QueryV_Fpmx(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), "026", s.FpkjReply.fphm, false, ""));
+            foreach (var view in new[] { bll, FpBusinessBase.GetFpBussiness("007") }.Select(b => b.GetFpMxViewConfig()))
+                Assert.Equal("hjse", view[1].Split('|')[Array.IndexOf(view[0].Split('|'), "合计税额")]);
         });
 
         [Fact]
