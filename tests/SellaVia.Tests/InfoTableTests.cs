@@ -54,6 +54,12 @@ namespace SellaVia.Tests
                 Assert.Contains(cells, c => c.Contains("办公用品"));
                 Assert.Contains(cells, c => c.Contains("2017年07月25日"));
                 Assert.DoesNotContain(cells, c => c.Contains("$["));
+
+                // A second file with a date it can't read leaves nothing to print, not a mix of the two.
+                var isPrint = typeof(PrintControl).GetField("isPrint", BindingFlags.Instance | BindingFlags.NonPublic);
+                isPrint.SetValue(print, true);
+                Assert.ThrowsAny<TargetInvocationException>(() => Import(form, SampleXml.Replace("2017-07-25", "2017年")));
+                Assert.False((bool)isPrint.GetValue(print));
             }
         }
 

@@ -101,8 +101,8 @@ namespace SellaVia.XxbglgjLauncher.From
             this.textBox1.Text = filePanth;
             try
             {
-                // A missing element or a malformed date makes duXml throw. The error is reported
-                // and the previous display is left unchanged.
+                // A missing element or a malformed date makes duXml throw. The error is reported,
+                // the previous display is left unchanged and printing waits for a good import.
                 duXml();
             }
             catch(Exception ex)
@@ -195,6 +195,8 @@ namespace SellaVia.XxbglgjLauncher.From
         /// </summary>
         private void duXml()
         {
+            // fp is overwritten from here on, so nothing is printable until the import completes.
+            isPrint = false;
             // These four are cleared before the empty-path check, so an empty path still blanks
             // the old codes.
             fp.xffpdm = "";
