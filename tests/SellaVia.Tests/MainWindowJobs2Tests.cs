@@ -8,7 +8,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using SellaVia.CommonPluginCore.Event;
+using SellaVia.Cszs.Business.CheckSystem;
 using SellaVia.Cszs.Business.LauncherForm;
+using SellaVia.Cszs.Mode.CheckSystem;
 using SellaVia.Cszs.Mode.RushServerPay;
 using SellaVia.Cszs.Launcher.RushServerPay;
 using SellaVia.Cszs.Mode.Config;
@@ -184,6 +186,15 @@ namespace SellaVia.Tests
             Assert.Equal(check.FenShu.ToString(), score);
             Assert.InRange(check.FenShu, 1, 100);
             Assert.Contains("秒", Ui(() => ((Label)Get(check, "ysLab")).Text));
+            // Three pages of 3 s each: the 4 s past five are charged once, at the end.
+            Ui(() =>
+            {
+                check.ticks = 0; check.CheckNumCount = 3; check.FenShu = 100;
+                foreach (var page in new[] { CheckPage.开票环境, CheckPage.硬件检测, CheckPage.主机环境 })
+                    check.GetType().GetMethod("CheckSystemBussiness_CheckSystemFinishEventHandler", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(check, new object[] { null,
+                        new CheckSystemBussiness.CheckSystemFinishEventArgs(new CheckPageMode(new List<CheckGroupMode>(), page), TimeSpan.FromSeconds(3)) });
+            });
+            Assert.Equal(92, check.FenShu);
             Ui(() => check.Close());
         });
 

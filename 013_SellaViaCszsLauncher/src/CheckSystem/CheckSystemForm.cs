@@ -210,11 +210,11 @@ namespace SellaVia.Cszs.Launcher.CheckSystem
                 #endregion
 
                 TimeSpan timespan1 = new TimeSpan(this.ticks);
-                // Two points come off per whole second past five of the summed time.
-                // Convert.ToInt32 rounds, so 8.4 s gives an offset of 3 and a 6 point drop, while
-                // 5.4 s gives 0. This runs after every page result.
+                // Two points come off per whole second past five of the summed time, once all pages
+                // are in. Convert.ToInt32 rounds, so 8.4 s gives an offset of 3 and a 6 point drop,
+                // while 5.4 s gives 0.
                 int offset = Convert.ToInt32(timespan1.TotalSeconds - 5);
-                if (offset > 0)
+                if (offset > 0 && this.CheckNumCount == 0)
                 {
                     FenShu -= offset * 2;
                 }
