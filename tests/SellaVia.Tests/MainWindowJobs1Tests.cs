@@ -288,6 +288,12 @@ namespace SellaVia.Tests
             Assert.DoesNotContain((Control)btn, panel.Controls.Cast<Control>());
             Assert.DoesNotContain(Login.MyShortcutwarper.MyShortcuts, m => m.ShortcutName == "示例网站");
             Assert.DoesNotContain("示例网站", File.ReadAllText(Login.GetMyShortcutSavePath()));
+            // A button from AddButton just ahead of the add-shortcut button keeps its place; the add-shortcut button ends the panel.
+            var extra = panel.AddButton(new MyShortcutMode { ShortcutName = "示例" }, 0);
+            panel.Controls.SetChildIndex(extra, panel.Controls.Count - 2);
+            panel.FixButtonLocation();
+            Assert.Equal(new[] { "示例", "快捷方式" }, panel.Controls.Cast<Control>().Skip(panel.Controls.Count - 2).Select(c => c.Text));
+            panel.Controls.Remove(extra);
         });
 
         public static void L15(string[] args) => Start(args, f =>

@@ -171,13 +171,12 @@ namespace SellaVia.Cszs.Launcher.MyShortcut.ChildControl
         public void FixButtonLocation()
         {
             // Remove then Add moves a control to the end, and the panel lays out in collection
-            // order. Every OfficeButton moves, including ones from AddButton. Count is unchanged,
-            // so the loop ends; moved buttons are met again and moved again, which keeps their
-            // order.
+            // order. Only the add-shortcut button moves; buttons from AddButton carry their
+            // shortcut in Tag and keep their place. Count is unchanged, so the loop ends.
             for (int i = 0; i < this.Controls.Count; i++)
             {
                 Control item = this.Controls[i];
-                if (item is OfficeButton)
+                if (item is OfficeButton && !(item.Tag is MyShortcutMode))
                 {
                     this.Controls.Remove(item);
                     this.Controls.Add(item);
