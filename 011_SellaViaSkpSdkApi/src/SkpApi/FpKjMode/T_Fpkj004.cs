@@ -962,9 +962,9 @@ namespace SellaVia.SkpSdkApi.SkpApi.FpKjMode
                 zzstsgl.InnerText = mr.zzstsgl;
                 group.AppendChild(zzstsgl);
 
-                // Unlike the device message, every line's amount is summed as given, whatever its
-                // tax-included flag.
-                amountSum = Convert.ToDouble(mr.je) + amountSum;
+                // As in the device message, a tax-included line's amount is turned back into a net
+                // amount before summing.
+                amountSum = Convert.ToDouble(mr.hsbz == 0 ? mr.je : (Convert.ToDouble(mr.je) / (1 + Convert.ToDouble(mr.sl))).ToString("f2")) + amountSum;
                 taxSum = Convert.ToDouble(mr.se) + taxSum;
             }
 
