@@ -11,6 +11,11 @@ namespace LauncherKpCszs
     static class Program
     {
         /// <summary>
+        /// Held for the whole run, so a second launcher started meanwhile stops at the check.
+        /// </summary>
+        static Mutex instanceMutex;
+
+        /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
         [STAThread]
@@ -20,11 +25,9 @@ namespace LauncherKpCszs
             Application.SetCompatibleTextRenderingDefault(false);
             bool createdNew;
 
-            using (new Mutex(true, "40a20b00-357a-4bfe-95e1-30b162844c0f", out createdNew))
-            {
-                if (!createdNew)
-                { return; }
-            }
+            instanceMutex = new Mutex(true, "40a20b00-357a-4bfe-95e1-30b162844c0f", out createdNew);
+            if (!createdNew)
+            { return; }
             string kpExe = Application.StartupPath + "\\kp.exe";
             var kpfiles = Directory.GetFiles(Application.StartupPath);
             // Fewer than 10 files in the startup folder is treated as an incomplete invoicing
