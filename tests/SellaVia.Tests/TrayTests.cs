@@ -148,18 +148,24 @@ namespace SellaVia.Tests
             }
         }
 
+        /// <summary>The tray downloads the release and is stopped; its saved state says the apply was under way.</summary>
+        static void CutOffAtApply(TrayTree tree)
+        {
+            tree.Start("TtTray");
+            Assert.True(TrayTree.WaitFor(() => tree.Log().Contains("完成所有升级文件下载，验证文件通过"), 120), tree.Log());
+            tree.KillAll();
+            var state = tree.P("TtTray", "DownloaderState.json");
+            var j = JObject.Parse(File.ReadAllText(state));
+            j["BaseStateStep"]["StateStepId"] = 70;
+            File.WriteAllText(state, j.ToString());
+        }
+
         [Fact]
         public void T5_AnInterruptedApplyIsResumedOnceAtTheNextStart()
         {
             using (var tree = new TrayTree(_release.Port))
             {
-                tree.Start("TtTray");
-                Assert.True(TrayTree.WaitFor(() => tree.Log().Contains("完成所有升级文件下载，验证文件通过"), 120), tree.Log());
-                tree.KillAll();
-                var state = tree.P("TtTray", "DownloaderState.json");
-                var j = JObject.Parse(File.ReadAllText(state));
-                j["BaseStateStep"]["StateStepId"] = 70;
-                File.WriteAllText(state, j.ToString());
+                CutOffAtApply(tree);
                 tree.Start("TtTray");
                 Assert.True(TrayTree.WaitFor(() => File.Exists(tree.P("TtTray", "SystemFolder", "notice.txt")) && tree.Runs.Contains("v1.0.1.0"), 180), tree.Log());
                 Assert.Contains("恢复中断：", tree.Log());
@@ -173,13 +179,7 @@ namespace SellaVia.Tests
         {
             using (var tree = new TrayTree(_release.Port))
             {
-                tree.Start("TtTray");
-                Assert.True(TrayTree.WaitFor(() => tree.Log().Contains("完成所有升级文件下载，验证文件通过"), 120), tree.Log());
-                tree.KillAll();
-                var state = tree.P("TtTray", "DownloaderState.json");
-                var j = JObject.Parse(File.ReadAllText(state));
-                j["BaseStateStep"]["StateStepId"] = 70;
-                File.WriteAllText(state, j.ToString());
+                CutOffAtApply(tree);
                 // The updater's settings folder can't be made again: a file has its name. It is met after the updater's .vs file.
                 Directory.Delete(tree.P("TtUpdate", "SystemFolder"), true);
                 File.WriteAllText(tree.P("TtUpdate", "SystemFolder"), "");
